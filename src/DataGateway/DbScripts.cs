@@ -477,6 +477,10 @@ namespace RentaDor.DataGateway
                         SQLiteCommand sqlite = new SQLiteCommand(queryString, m_dbConnection);
                         sqlite.ExecuteNonQuery();
                         sqlite.Dispose();
+                        // The version row that updateDBVersionValue writes lives in its own table.
+                        sqlite = new SQLiteCommand("CREATE TABLE IF NOT EXISTS [DB_Version] ([CurrentVersion] INTEGER NULL)", m_dbConnection);
+                        sqlite.ExecuteNonQuery();
+                        sqlite.Dispose();
                         trans.Commit();
                     }
                     

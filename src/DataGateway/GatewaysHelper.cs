@@ -16,9 +16,9 @@ namespace RentaDor.DataGateway
         public static string GetConnectionString(ConnectionStringType ct)
         {
             if (ct == ConnectionStringType.EntityFramwork)
-                return string.Format("metadata=res://*/Model.VmailModel.csdl|res://*/Model.VmailModel.ssdl|res://*/Model.VmailModel.msl;provider=System.Data.SQLite.EF6;provider connection string=data source={0}\\{1}", CommonHelper.GetDatabaseFolderPath, Global.DatabaseFileName);
+                return string.Format("metadata=res://*/Model.VmailModel.csdl|res://*/Model.VmailModel.ssdl|res://*/Model.VmailModel.msl;provider=System.Data.SQLite.EF6;provider connection string=data source={0}", System.IO.Path.Combine(CommonHelper.GetDatabaseFolderPath, Global.DatabaseFileName));
             else if (ct == ConnectionStringType.Slq)
-                return string.Format("Data Source={0}\\{1};Pooling=true;FailIfMissing=false", CommonHelper.GetDatabaseFolderPath, Global.DatabaseFileName);
+                return string.Format("Data Source={0};Pooling=true;FailIfMissing=false", System.IO.Path.Combine(CommonHelper.GetDatabaseFolderPath, Global.DatabaseFileName));
 
             throw new System.Exception("BRIDALIA connection string type not defined. Connection String can not be empty");
         }

@@ -469,6 +469,50 @@ namespace RentaDor.DataGateway
             return mail;
         }
 
+        BridaliaEmailMessage IMailsDbMagament.GetNetMessageByID(long id)
+        {
+            BridaliaEmailMessage mail = null;
+            try
+            {
+                using (VmailDB dbContext = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
+                {
+                    mail = (from m in dbContext.DboBaseMailMessages
+                            join f in dbContext.DboMailBoxFolders on m.MailBoxFolderId equals f.MailBoxFolderId
+                            join n in dbContext.DboNetMailMessages on m.BaseMailId equals n.BaseMailId
+                            where m.BaseMailId == id
+                            select new BridaliaEmailMessage()
+                            {
+                                CreatedBy = m.UserName,
+                                CreatedOnUnix = m.CreatedOn,
+                                From = m.FromAddress,
+                                To = m.ToAddresses,
+                                CC = m.CcAddresses,
+                                Bcc = m.BccAddresses,
+                                hasAttchments = m.HasAttachments > 0,
+                                ID = m.BaseMailId,
+                                IsFavorite = m.IsFavorite.HasValue && m.IsFavorite.Value > 0,
+                                IsRead = m.IsRead > 0,
+                                MailBoxFolderID = m.MailBoxFolderId,
+                                MailBoxFolderType = f.FolderType,
+                                ReceivedOnUnix = m.ReceivedOn,
+                                Subject = m.Subject,
+                                MailFileName = n.MailFilePath,
+                                MessageSize = m.MessageSize,
+                                ForwardOrReplyAction = m.ForwardOrReplyAction,
+                                ForwardOrReplyActionMailId = m.ForwardOrReplyActionMailId
+                            }).FirstOrDefault();
+                }
+            }
+            catch (Exception ex)
+            {
+                if (logger != null)
+                {
+                    logger.LogError("IMailsDbMagament.GetNetMessageByID", ex);
+                }
+            }
+            return mail;
+        }
+
         int IMailsDbMagament.GetTotalNumberOfMessages(long mailBoxFolderId)
         {
             var total = 0;

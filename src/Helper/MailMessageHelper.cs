@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Mail;
 using System.Threading;
-using System.Windows;
+using System.Windows.Forms;
 using RentaDor.DataGateway;
 using RentaDor.Entity;
 using MimeKit;
@@ -247,7 +247,7 @@ namespace RentaDor.Helper
             {
                 foreach (string toAddr in toAddresses)
                 {
-                    message.To.Add(new MailboxAddress(toAddr));
+                    message.To.Add(MailboxAddress.Parse(toAddr));
                 }
             }
 
@@ -255,7 +255,7 @@ namespace RentaDor.Helper
             {
                 foreach (string bccAddr in bccAddresses)
                 {
-                    message.Bcc.Add(new MailboxAddress(bccAddr));
+                    message.Bcc.Add(MailboxAddress.Parse(bccAddr));
                 }
             }
 
@@ -263,7 +263,7 @@ namespace RentaDor.Helper
             {
                 foreach (string ccAddr in ccAddresses)
                 {
-                    message.Cc.Add(new MailboxAddress(ccAddr));
+                    message.Cc.Add(MailboxAddress.Parse(ccAddr));
                 }
             }
 
@@ -287,7 +287,7 @@ namespace RentaDor.Helper
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(string.Format("Unalbe to attach file: {0}{1} {2}", file, Environment.NewLine, ex.Message), "Attachment Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                        MessageBox.Show(string.Format("Unalbe to attach file: {0}{1} {2}", file, Environment.NewLine, ex.Message), "Attachment Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
             }
@@ -366,7 +366,7 @@ namespace RentaDor.Helper
                     if (toAddresses != null && toAddresses.Count > 1)
                     {
                         mimeMessage.To.Clear();
-                        mimeMessage.To.Add(new MailboxAddress(toAddresses[0]));
+                        mimeMessage.To.Add(MailboxAddress.Parse(toAddresses[0]));
                     }
                 }
                 catch { }

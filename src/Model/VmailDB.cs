@@ -11,6 +11,11 @@ namespace RentaDor.Model
     /// </summary>
     public class VmailDB : DbContext
     {
+        static VmailDB()
+        {
+            DbConfiguration.SetConfiguration(new VmailDbConfiguration());
+        }
+
         /// <summary>
         /// The context owns the connection it is given here, so disposing the context also closes
         /// that connection.

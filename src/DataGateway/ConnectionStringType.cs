@@ -1,0 +1,8 @@
+namespace RentaDor.DataGateway
+{
+    public enum ConnectionStringType
+    {
+        EntityFramwork,
+        Slq
+    }
+}

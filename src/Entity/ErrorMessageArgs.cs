@@ -1,0 +1,9 @@
+using System;
+
+namespace RentaDor.Entity
+{
+    public class ErrorMessageArgs : EventArgs
+    {
+        public string ErrorMessage { get; set; }
+    }
+}
