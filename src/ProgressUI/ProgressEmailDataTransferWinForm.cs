@@ -465,6 +465,33 @@ namespace RentaDor.ProgressUI
 
 
         #region Imported Interface
+        /// <summary>
+        /// Stock MailKit reports no direction, so whoever hands this form to MailKit sets it:
+        /// upload while SmtpService sends, download while MailKitPopService fetches.
+        /// </summary>
+        public TransferProgressContext TransferDirection { get; set; }
+        private long _lastReportedBytes;
+
+        void ITransferProgress.Report(long bytesTransferred)
+        {
+            Report(bytesTransferred, bytesInThisStroke(bytesTransferred), TransferDirection);
+        }
+
+        void ITransferProgress.Report(long bytesTransferred, long totalSize)
+        {
+            Report(bytesTransferred, bytesInThisStroke(bytesTransferred), totalSize, TransferDirection);
+        }
+
+        /// <summary>
+        /// MailKit reports the running total of one transfer; a smaller value starts a new one.
+        /// </summary>
+        private long bytesInThisStroke(long bytesTransferred)
+        {
+            long stroke = bytesTransferred >= _lastReportedBytes ? bytesTransferred - _lastReportedBytes : bytesTransferred;
+            _lastReportedBytes = bytesTransferred;
+            return stroke;
+        }
+
         public void Report(long bytesTransferred, long bytesTransferedInCurrentStroke, TransferProgressContext context)
         {
 

@@ -1,5 +1,4 @@
 using FalconMegaSolutions.Logger;
-using RentaDor.DataHandler;
 using RentaDor.Helper;
 using System;
 using System.Collections.Generic;
@@ -112,7 +111,7 @@ namespace RentaDor.RentaVel.Attachment
                                 fileFullPathName = getAttachmentTempFilePath(finalFileName, "noname");
                                 using (var stream = File.Create(fileFullPathName))
                                 {
-                                    attachment.ContentObject.DecodeTo(stream);
+                                    attachment.Content.DecodeTo(stream);
                                 }
                             }
                         }
@@ -137,7 +136,7 @@ namespace RentaDor.RentaVel.Attachment
                                 fileFullPathName = getAttachmentTempFilePath(finalFileName, "unknown");
                                 using (var stream = File.Create(fileFullPathName))
                                 {
-                                    file.ContentObject.DecodeTo(stream);
+                                    file.Content.DecodeTo(stream);
                                 }
                             }
                         }
