@@ -49,6 +49,16 @@ namespace RentaDor
         /// Loading starts on Shown, so the window handle exists before the worker's Invoke calls
         /// need it.
         /// </summary>
+        /// <summary>
+        /// Brings the window back when the main window finds it already open.
+        /// </summary>
+        public void Restore()
+        {
+            if (this.WindowState == FormWindowState.Minimized)
+                this.WindowState = FormWindowState.Normal;
+            this.Activate();
+        }
+
         private void EmailsHeadersListForm_Shown(object sender, EventArgs e)
         {
             loadHeaders();

@@ -1,0 +1,11 @@
+using System;
+using System.Windows.Forms;
+
+namespace RentaDor
+{
+    // SKELETON: to be filled in by its issue.
+    public class BackupRestoreForm : Form
+    {
+
+    }
+}

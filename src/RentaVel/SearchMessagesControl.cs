@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+namespace RentaDor.RentaVel
+{
+    // SKELETON: to be filled in by its issue.
+    public class SearchMessagesControl : UserControl
+    {
+        public event EventHandler<SearchMessagesEventArgs> OnSearchCompleted;
+        public event EventHandler OnSearchClose;
+    }
+}
