@@ -13,6 +13,10 @@ namespace RentaDor
         Trash,
         Favorite,
         AllEmailMessages,
-        AllUnRead
+        AllUnRead,
+        /// <summary>
+        /// A folder of a mailbox whose messages are those its FilterRule finds.
+        /// </summary>
+        Filter
     }
 }
