@@ -31,15 +31,33 @@ namespace RentaDor.Tests
         }
 
         [Fact]
-        public void InsertedMessageComesBackByFolderAndById()
+        public void InsertedMessageComesBackByFolderAndByIdAndTakesUpdates()
         {
+            long inbox, trash;
+            using (var folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
+            {
+                inbox = folders.CreateMailBoxFolder(1, 0, "Inbox", 1, BridaliaMessageFolderType.Inbox);
+                trash = folders.CreateMailBoxFolder(1, 0, "Trash", 2, BridaliaMessageFolderType.Trash);
+            }
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
             {
-                long id = mails.InsertNetMail(7, "a@ship.test", new List<string> { "b@ship.test", "c@ship.test" }, new List<string> { "d@ship.test" }, new List<string>(), "Hello", "Data\\Mails\\1.eml", false, 100, "admin", false, false, false, 42);
-                Assert.True(id > 0);
-                Assert.Equal(id, Assert.Single(mails.GetMailsGivenByFolderID(7)).ID);
+                long id = mails.InsertNetMail(inbox, "a@ship.test", new List<string> { "b@ship.test", "c@ship.test" }, new List<string> { "d@ship.test" }, new List<string>(), "Hello", "Data\\Mails\\1.eml", false, 100, "admin", false, false, false, 42);
+                Assert.Equal(id, Assert.Single(mails.GetMailsGivenByFolderID(inbox)).ID);
                 BridaliaEmailMessage message = mails.GetNetMessageByID(id);
-                Assert.Null(message); // no folder row 7 yet: the message joins its folder
+                Assert.Equal(new List<string> { "b@ship.test", "c@ship.test" }, CommonHelper.CreateListFromCommaSeperatedString(message.To));
+                Assert.Equal("d@ship.test", message.CC);
+                Assert.Equal("Data\\Mails\\1.eml", message.MailFileName);
+                Assert.Equal((long)BridaliaMessageFolderType.Inbox, message.MailBoxFolderType);
+                Assert.Equal(1, mails.GetTotalNumberOfUnReadMessage(inbox));
+
+                Assert.True(mails.UpdateMessageIsRead(id, true));
+                Assert.True(mails.UpdateMessageIsFavorite(id, true));
+                Assert.True(mails.UpdateMessageFolder(id, trash));
+                message = mails.GetNetMessageByID(id);
+                Assert.True(message.IsRead && message.IsFavorite);
+                Assert.Equal(trash, message.MailBoxFolderID);
+                Assert.Null(mails.GetMailsGivenByFolderID(inbox)); // an empty folder gives no list
+                Assert.Equal(id, Assert.Single(mails.GetAllFavoriteEmails()).ID);
             }
         }
 
