@@ -31,18 +31,21 @@ namespace RentaDor
                 return null;
             }
             string zipPath = Path.Combine(destinationFolder, string.Format("VMailBackup_{0}.zip", DateTime.Now.ToString("yyyyMMdd_HHmmss")));
+            // Saved before the database is packed, so the backup holds its own folder too.
+            string previousFolder = VMailSettingsHelper.GetSettingValue(VMailSettingName.BackupPath, string.Empty);
             try
             {
+                VMailSettingsHelper.UpsertSettingValue(VMailSettingName.BackupPath, destinationFolder);
                 var entryFiles = new Dictionary<string, string>();
                 entryFiles.Add(Global.DatabaseFileName, Path.Combine(CommonHelper.GetDatabaseFolderPath, Global.DatabaseFileName));
                 addFolderFiles(entryFiles, "Mails", MailMessageHelper.GetMailsFolderPath);
                 addFolderFiles(entryFiles, "Attachments", AttachmentFileHelper.GetAttachmentFolderPath);
                 System.Data.SQLite.SQLiteConnection.ClearAllPools();
                 ZipHelper.CreateZip(zipPath, entryFiles);
-                VMailSettingsHelper.UpsertSettingValue(VMailSettingName.BackupPath, destinationFolder);
             }
             catch (Exception ex)
             {
+                VMailSettingsHelper.UpsertSettingValue(VMailSettingName.BackupPath, previousFolder);
                 CommonHelper.GetLoggerInstance.LogError("BackupDataForm.BackupData", ex);
                 message = string.Format("The backup could not be written to \"{0}\": {1}", destinationFolder, ex.Message);
                 return null;

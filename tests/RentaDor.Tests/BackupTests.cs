@@ -47,7 +47,6 @@ namespace RentaDor.Tests
             string message;
             string zipPath = new BackupDataForm().BackupData(backupFolder, out message);
             Assert.True(zipPath != null, message);
-            Assert.Equal(backupFolder, VMailSettingsHelper.GetSettingValue(VMailSettingName.BackupPath));
 
             MailMessageHelper.DeleteEmlFile(id);
             Assert.Empty(Directory.GetFiles(MailMessageHelper.GetMailsFolderPath, "*", SearchOption.AllDirectories));
@@ -58,6 +57,8 @@ namespace RentaDor.Tests
             }
 
             Assert.Null(new BackupRestoreForm().RestoreData(zipPath));
+            // the backup holds the folder it was written to
+            Assert.Equal(backupFolder, VMailSettingsHelper.GetSettingValue(VMailSettingName.BackupPath));
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
             {
                 BridaliaEmailMessage restored = mails.GetNetMessageByID(id);
