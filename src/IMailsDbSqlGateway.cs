@@ -13,6 +13,6 @@ namespace RentaDor
         /// <summary>
         /// The caller supplies the SQL text; the folder ids are passed as a single string.
         /// </summary>
-        List<BridaliaEmailMessageBase> GetSearchMailMessages(string sql, BridaliaMessageFolderType selectedFolderType, string lookIntoFolderIds);
+        List<BridaliaEmailMessageBase> GetSearchMailMessages(string sql, BridaliaMessageFolderType selectedFolderType, string lookIntoFolderIds, params System.Data.SQLite.SQLiteParameter[] parameters);
     }
 }

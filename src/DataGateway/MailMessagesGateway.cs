@@ -189,7 +189,7 @@ namespace RentaDor.DataGateway
             return containt;
         }
 
-        List<BridaliaEmailMessageBase> IMailsDbSqlGateway.GetSearchMailMessages(string sql,BridaliaMessageFolderType selectedFolderType,string lookIntoFolderIds)
+        List<BridaliaEmailMessageBase> IMailsDbSqlGateway.GetSearchMailMessages(string sql,BridaliaMessageFolderType selectedFolderType,string lookIntoFolderIds, params SQLiteParameter[] parameters)
         {
             List<BridaliaEmailMessageBase> containt = null;
             try
@@ -224,6 +224,7 @@ namespace RentaDor.DataGateway
 
 
                     SQLiteCommand command = new SQLiteCommand(commandText, dbConnection);
+                    command.Parameters.AddRange(parameters);
                     var reader = command.ExecuteReader();
                     containt = new List<BridaliaEmailMessageBase>();
                     while (reader.Read())
