@@ -376,7 +376,7 @@ namespace RentaDor
         }
 
         //Event fires when user will click on context menu items of an email item.
-        void panelListView1_OnContextMenuItemClicked(object sender, MessageUserActionArgs e)
+        internal void panelListView1_OnContextMenuItemClicked(object sender, MessageUserActionArgs e)
         {
             try
             {
@@ -421,12 +421,14 @@ namespace RentaDor
                                             }
                                             catch { }
                                             gateway.DeleteMessage(id);
+                                            this.bridaliaMailsListViewControl.RemoveMessage(id);
                                         }
                                         catch (Exception ex)
                                         {
                                             this.showErrorMessageBox(ex.Message, "Error");
                                         }
                                     }
+                                    bridaliaTreeView.RefreshNodesData();
                                 }
                             }
                             else if (e.Operation == MessageUserAction.Reply || e.Operation == MessageUserAction.Forward)
@@ -1653,7 +1655,7 @@ namespace RentaDor
 
         void removeClickEvent(Button b)
         {
-            FieldInfo f1 = typeof(Control).GetField("EventClick", BindingFlags.Static | BindingFlags.NonPublic);
+            FieldInfo f1 = typeof(Control).GetField("EventClick", BindingFlags.Static | BindingFlags.NonPublic) ?? typeof(Control).GetField("ClickEvent", BindingFlags.Static | BindingFlags.NonPublic); // ClickEvent under Mono
 
             object obj = f1.GetValue(b);
             PropertyInfo pi = b.GetType().GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);

@@ -3,9 +3,10 @@ using System.Windows.Forms;
 
 namespace RentaDor.RentaVel
 {
-    // SKELETON: to be filled in by its issue.
+    /// <summary>
+    /// A button of the main window's tool bar (image before text, flat; set by the designer).
+    /// </summary>
     public class MenuButton : Button
     {
-
     }
 }
