@@ -15,6 +15,14 @@ namespace RentaDor
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             DbScripts.CreateOrCheckDataBaseAndTables();
+            signInAndRun();
+            // Under Mono the runtime's shutdown can wait forever on the X connection of the closed
+            // windows, so the process is ended here.
+            Environment.Exit(0);
+        }
+
+        private static void signInAndRun()
+        {
             while (true)
             {
                 using (LoginForm login = new LoginForm())
