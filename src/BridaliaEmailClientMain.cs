@@ -735,6 +735,7 @@ namespace RentaDor
                                                         CommonHelper.GetLoggerInstance.LogError("Error occured while compressing data", ex);
                                                     }
 
+                                                    progressSrc.TransferDirection = TransferProgressContext.Upload;
                                                     bool isMessageSent = smtServer.SendEmail(oMessage, token, progressSrc);
                                                     progressSrc.ProgressText(string.Format("Net: {0} of {1} email(s) sent successfully! Please wait", counter, mails.Count), subject);
                                                     if (isMessageSent)
@@ -916,6 +917,7 @@ namespace RentaDor
                                         {
                                             emailCounter++;
                                             progressSrc.MessageSizeInBytes = messageSizes[index];
+                                            progressSrc.TransferDirection = TransferProgressContext.Download;
                                             progressSrc?.ProgressText(string.Format("Net: {0} of {1} email(s) downloading. Please wait", emailCounter, messageSizes.Count), "Downloading Emails");
                                             try
                                             {

@@ -119,8 +119,8 @@ namespace RentaDor.Helper
                 {
                     if (serverPopMessage.Headers?["BridaliaCom"] != null)
                     {
-                        // Only the value GC1 triggers decompression; CompressEmailAndHeaders
-                        // writes GD1, so messages it produces are not unpacked here.
+                        // Only the value GC1, the one CompressEmailAndHeaders writes, triggers
+                        // decompression.
                         if (serverPopMessage.Headers?["BridaliaCom"] == "GC1")
                         {
                             try
@@ -359,7 +359,7 @@ namespace RentaDor.Helper
                     newBody += temp1;
                 }
                 txt.Text = SevenZipHelper.GCompressString(newBody);
-                mimeMessage.Headers.Add("BridaliaCom", "GD1");
+                mimeMessage.Headers.Add("BridaliaCom", "GC1");
 
                 try
                 {
