@@ -1,0 +1,270 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using MimeKit;
+using RentaDor.DataGateway;
+using RentaDor.EmailService;
+using RentaDor.Entity;
+using RentaDor.Helper;
+using RentaDor.RentaVel;
+using Xunit;
+
+namespace RentaDor.Tests
+{
+    /// <summary>
+    /// Send/Receive and Download Headers from the main window against the Postfix + Dovecot that
+    /// .ci/mail-servers.sh starts (POP3 127.0.0.1:1110, SMTP 127.0.0.1:2525).
+    /// </summary>
+    [Collection("Database")]
+    public class MailTests : IDisposable
+    {
+        private const string Address = "vessel1@ship-post.example";
+        private long mailBoxId;
+
+        public MailTests()
+        {
+            TestData.FreshDatabase();
+            Global.LoggedInUserName = "admin";
+            EmptyServerMailbox();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                f.Dispose();
+            try { MailKitPopService.Instance.Disconnect(); } catch { }
+        }
+
+        [Fact]
+        public void OutboxMessageIsSentAndComesBackIntoInbox()
+        {
+            CreateMailBox("secret");
+            long outboxId = PutInOutbox("Noon report");
+            var main = ShowMainWindow();
+
+            ClickSendReceive(main);
+            Pump(() => FolderOf(outboxId) == BridaliaMessageFolderType.Sent && SendReceiveEnabled(main));
+            Assert.Equal(1, ServerMessageCount());
+
+            ClickSendReceive(main);
+            Pump(() => MessagesIn(BridaliaMessageFolderType.Inbox).Count == 1 && SendReceiveEnabled(main));
+            using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+            {
+                var received = mails.GetNetMessageByID(MessagesIn(BridaliaMessageFolderType.Inbox)[0].ID);
+                Assert.Equal(Address, received.From);
+                Assert.True(System.IO.File.Exists(MailMessageHelper.GetFullPathFromRelativePath(received.MailFileName)));
+            }
+            Assert.Equal(0, ServerMessageCount());
+            using (IAddressBookDbManagement book = new AddressBookGateway(CommonHelper.GetLoggerInstance))
+                Assert.NotNull(book.GetAddressBookItemGivenEmail(Address));
+        }
+
+        [Fact]
+        public void SettingsEmailChangesMailboxLimitsInsteadOfBeingStored()
+        {
+            CreateMailBox("secret");
+            SendFromShore(Global.SettingsEmailSubject, "EmailBodyTextLimit: 4096<br>AttachmentSizeLimit: 2097152<br>AllowHtmlBody: 1<br>CheckMailsAddressMinutes: 30", true);
+            var main = ShowMainWindow();
+
+            ClickSendReceive(main);
+            Pump(() => MailBox().EmailBodyTextLimit == 4096 && SendReceiveEnabled(main));
+            var mb = MailBox();
+            Assert.Equal(2097152, mb.AttachmentSizeLimit);
+            Assert.Equal(1, mb.AllowHtmlBody);
+            Assert.Equal(30, mb.CheckMailsAddressMinutes);
+            Assert.Empty(MessagesIn(BridaliaMessageFolderType.Inbox));
+            Assert.Equal(0, ServerMessageCount());
+        }
+
+        [Fact]
+        public void HoldAndDownloadTakesTheMarkedMessageAndLeavesTheOthersOnTheServer()
+        {
+            CreateMailBox("secret");
+            SendFromShore("Weather routing", "Storm ahead", false);
+            SendFromShore("Crew list", "Attached", false);
+            var main = ShowMainWindow();
+
+            Find<Button>(main, "menuButtonDownloadHeadersOnly").PerformClick();
+            HeadersListForm headers = null;
+            Pump(() => (headers = Application.OpenForms.OfType<HeadersListForm>().FirstOrDefault()) != null
+                && Find<Button>(headers, "buttonDownloadAndDeleteMessages").Enabled);
+            var rows = headers.Controls.Find("flpHeaderControlsContainer", true)[0].Controls.OfType<MailHeaderControl>().ToList();
+            Assert.Equal(new[] { "Weather routing", "Crew list" }, rows.Select(r => r.SubjectText));
+            Assert.Equal(new int?[] { 0, 1 }, rows.Select(r => r.MessageIndex));
+
+            Find<CheckBox>(rows[1], "checkBoxSelect").Checked = true;
+            Assert.True(Find<Button>(headers, "buttonHoldAndDownload").Enabled);
+            AnswerNextMessageBox(DialogResult.Yes);
+            Find<Button>(headers, "buttonHoldAndDownload").PerformClick();
+            Pump(() => MessagesIn(BridaliaMessageFolderType.Inbox).Count == 1 && SendReceiveEnabled(main));
+
+            Assert.Equal("Crew list", MessagesIn(BridaliaMessageFolderType.Inbox)[0].Subject);
+            Assert.Equal(1, ServerMessageCount());
+        }
+
+        [Fact]
+        public void WrongPasswordIsReportedAndTheMessageStaysInTheOutbox()
+        {
+            CreateMailBox("wrong");
+            long outboxId = PutInOutbox("Noon report");
+            var main = ShowMainWindow();
+
+            ClickSendReceive(main);
+            ListBox log = null;
+            Pump(() => (log = ProgressLog()) != null && log.Items.Cast<ListViewItem>().Any(i => i.Text.Contains("Net: Failed")) && SendReceiveEnabled(main));
+
+            var failed = log.Items.Cast<ListViewItem>().First(i => i.Text.Contains("Net: Failed"));
+            Assert.Contains("authentication failed", failed.Text.ToLower());
+            Assert.Equal(System.Drawing.Color.Red, failed.ForeColor);
+            Assert.Equal(BridaliaMessageFolderType.Compose, FolderOf(outboxId));
+        }
+
+        private void CreateMailBox(string password)
+        {
+            using (var boxes = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
+                mailBoxId = boxes.UpSertMailBox(null, "Vessel One", "MV One", Address, password, MailProtocol.POP3, "127.0.0.1", 1110, "127.0.0.1", 2525, "", 15, "admin");
+            VMailSettingsHelper.UpsertSettingValue(VMailSettingName.BatchDownloadLimitSize, "1048576");
+            using (var folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
+            {
+                long root = folders.CreateMailBoxFolder(mailBoxId, 0, "Vessel One", 0, BridaliaMessageFolderType.Root);
+                foreach (var t in new[] { BridaliaMessageFolderType.Inbox, BridaliaMessageFolderType.Draft, BridaliaMessageFolderType.Compose, BridaliaMessageFolderType.Sent, BridaliaMessageFolderType.Trash })
+                    folders.CreateMailBoxFolder(mailBoxId, root, t.ToString(), (long)t, t);
+            }
+        }
+
+        private long PutInOutbox(string subject)
+        {
+            var message = new MimeMessage();
+            message.From.Add(new MailboxAddress("Vessel One", Address));
+            message.To.Add(MailboxAddress.Parse(Address));
+            message.Subject = subject;
+            message.Body = new TextPart("html") { Text = "<p>All well on board</p>" };
+            using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+            {
+                long folder = FolderId(BridaliaMessageFolderType.Compose);
+                long id = mails.InsertNetMail(folder, Address, Address, "", "", subject, "", true, 0, "admin", true, false, false, 0);
+                long size;
+                string path = MailMessageHelper.WriteMimeMessageToFile(message, id, out size);
+                mails.UpdateMessage(id, path, size);
+                return id;
+            }
+        }
+
+        private static void SendFromShore(string subject, string body, bool html)
+        {
+            var message = new MimeMessage();
+            message.From.Add(new MailboxAddress("Fleet Office", "fleet@shore.example"));
+            message.To.Add(MailboxAddress.Parse(Address));
+            message.Subject = subject;
+            message.Body = new TextPart(html ? "html" : "plain") { Text = body };
+            using (var smtp = new SmtpService(Address, "secret", "127.0.0.1", 2525, false))
+                Assert.True(smtp.SendEmail(message, CancellationToken.None, null));
+            Thread.Sleep(1500); // Postfix hands it to Dovecot LMTP
+        }
+
+        private static int ServerMessageCount()
+        {
+            MailKitPopService.Instance.Connect(Address, "secret", "127.0.0.1", 1110, false);
+            int count = MailKitPopService.Instance.GetMessageSizes().Count;
+            MailKitPopService.Instance.Disconnect();
+            return count;
+        }
+
+        private static void EmptyServerMailbox()
+        {
+            MailKitPopService.Instance.Connect(Address, "secret", "127.0.0.1", 1110, false);
+            int count = MailKitPopService.Instance.GetMessageSizes().Count;
+            if (count > 0)
+                MailKitPopService.Instance.DeleteMessages(Enumerable.Range(0, count).ToList(), CancellationToken.None);
+            MailKitPopService.Instance.Disconnect();
+        }
+
+        private static BridaliaEmailClientMain ShowMainWindow()
+        {
+            var main = new BridaliaEmailClientMain();
+            main.Show();
+            Pump(() => SendReceiveEnabled(main));
+            return main;
+        }
+
+        private static void ClickSendReceive(BridaliaEmailClientMain main)
+        {
+            Find<Button>(main, "buttonSendReceive").PerformClick();
+        }
+
+        private static bool SendReceiveEnabled(BridaliaEmailClientMain main)
+        {
+            return Find<Button>(main, "buttonSendReceive").Enabled;
+        }
+
+        private static ListBox ProgressLog()
+        {
+            var progress = Application.OpenForms.OfType<ProgressUI.ProgressEmailDataTransferWinForm>().LastOrDefault();
+            return progress == null ? null : Find<ListBox>(progress, "listBoxTaskDescription");
+        }
+
+        /// <summary>
+        /// Answers the next modal message box from inside its own loop.
+        /// </summary>
+        private static void AnswerNextMessageBox(DialogResult answer)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (box != null)
+                {
+                    timer.Stop();
+                    box.DialogResult = answer;
+                }
+            };
+            timer.Start();
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        private static void Pump(Func<bool> done, int seconds = 60)
+        {
+            var until = DateTime.Now.AddSeconds(seconds);
+            // Send/Receive's worker first disables the button, so give it a moment to start.
+            for (int i = 0; i < 10; i++) { Application.DoEvents(); Thread.Sleep(50); }
+            while (!done())
+            {
+                Assert.True(DateTime.Now < until, "timed out waiting for the mail job");
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        private long FolderId(BridaliaMessageFolderType type)
+        {
+            using (var folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
+                return folders.GetMailBoxFolderId(mailBoxId, type);
+        }
+
+        private BridaliaMessageFolderType? FolderOf(long messageId)
+        {
+            foreach (BridaliaMessageFolderType t in new[] { BridaliaMessageFolderType.Compose, BridaliaMessageFolderType.Sent })
+                if (MessagesIn(t).Any(m => m.ID == messageId))
+                    return t;
+            return null;
+        }
+
+        private List<BridaliaEmailMessageBase> MessagesIn(BridaliaMessageFolderType type)
+        {
+            using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+                return mails.GetMailsGivenByFolderID(FolderId(type)) ?? new List<BridaliaEmailMessageBase>();
+        }
+
+        private Model.DboMailBox MailBox()
+        {
+            using (var boxes = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
+                return boxes.GetAllMailBoxes().Single(m => m.MailBoxId == mailBoxId);
+        }
+    }
+}
