@@ -737,6 +737,7 @@ namespace RentaDor
                                                         CommonHelper.GetLoggerInstance.LogError("Error occured while compressing data", ex);
                                                     }
 
+                                                    progressSrc.TransferDirection = TransferProgressContext.Upload;
                                                     bool isMessageSent = smtServer.SendEmail(oMessage, token, progressSrc);
                                                     progressSrc.ProgressText(string.Format("Net: {0} of {1} email(s) sent successfully! Please wait", counter, mails.Count), subject);
                                                     if (isMessageSent)
@@ -918,6 +919,7 @@ namespace RentaDor
                                         {
                                             emailCounter++;
                                             progressSrc.MessageSizeInBytes = messageSizes[index];
+                                            progressSrc.TransferDirection = TransferProgressContext.Download;
                                             progressSrc?.ProgressText(string.Format("Net: {0} of {1} email(s) downloading. Please wait", emailCounter, messageSizes.Count), "Downloading Emails");
                                             try
                                             {
