@@ -212,6 +212,7 @@ namespace RentaDor.DataGateway
                             result.City = dboAddresses.City;
                             result.CompanyName = dboAddresses.CompanyName;
                             result.Country = dboAddresses.Country;
+                            result.Designation = dboAddresses.Designation;
                             // The address rows are filtered by the id argument, so each row
                             // carries the same id as the contact returned.
                             result.ListOfAddresses = ctx.DboAddressBookAddresses.Where(l => l.AddressId == addressBookItemId)

@@ -17,6 +17,8 @@ namespace RentaDor.Security
             // The binding source must exist before createUsersDataGridView assigns it as the
             // grid's DataSource. InitializeComponent must run first so that dgvUsers exists.
             this.bindingSourceUsers = new BindingSource();
+            // Under Mono the grid maps its columns only to an item type known when it is bound.
+            this.bindingSourceUsers.DataSource = typeof(RentaDorUser);
             this.createUsersDataGridView();
 
             this.Shown += Users_Shown;
@@ -192,13 +194,14 @@ namespace RentaDor.Security
             this.dgvUsers.Columns.Add(userRoleColumn);
 
             DataGridViewLinkColumn changePasswdColumn = new DataGridViewLinkColumn();
+            // Under Mono the link column's setters reach its grid, so it is added first.
+            this.dgvUsers.Columns.Add(changePasswdColumn);
             // Every row shows the same "Change Password" text. The column has no DataPropertyName
             // and is not bound to any user field.
             changePasswdColumn.UseColumnTextForLinkValue = true;
             changePasswdColumn.TrackVisitedState = false;
             changePasswdColumn.LinkBehavior = LinkBehavior.HoverUnderline;
             changePasswdColumn.Text = "Change Password";
-            this.dgvUsers.Columns.Add(changePasswdColumn);
 
 			this.dgvUsers.MultiSelect = false;
 
