@@ -154,7 +154,7 @@ namespace RentaDor
 
         #region Email Processing
        
-        private void loadTreeViewMailBoxes()
+        internal void loadTreeViewMailBoxes()
         {
             enableControl(buttonConnectSerialPort, false);
             enableControl(buttonSendReceive, false);
@@ -1299,7 +1299,7 @@ namespace RentaDor
             }
         }
 
-        void commManager_OnFromVmailClientToIdpMessageReceived(object sender, BridaliaTerminalMessageReceivedArgs e)
+        internal void commManager_OnFromVmailClientToIdpMessageReceived(object sender, BridaliaTerminalMessageReceivedArgs e)
         {
             if (e != null)
             {
@@ -1325,7 +1325,7 @@ namespace RentaDor
             }
         }
 
-        void commManager_OnIdpMessageStatusChanged(object sender, BridaliaTerminalMessageStatusArgs e)
+        internal void commManager_OnIdpMessageStatusChanged(object sender, BridaliaTerminalMessageStatusArgs e)
         {
             if (MASSAGE_SENDING_QUEUE != null)
             {
@@ -1382,7 +1382,7 @@ namespace RentaDor
             }
         }
 
-        void commManager_OnIdpBridaliaMessageReceived(object sender, BridaliaSerialArgs e)
+        internal void commManager_OnIdpBridaliaMessageReceived(object sender, BridaliaSerialArgs e)
         {
             if (e != null)
             {

@@ -1,0 +1,113 @@
+using System.Collections.Generic;
+using System.Linq;
+using MimeKit;
+using RentaDor.DataGateway;
+using RentaDor.Entity;
+using RentaDor.EmailService;
+using RentaDor.Helper;
+using RentaDor.RentaVel;
+using Xunit;
+
+namespace RentaDor.Tests
+{
+    /// <summary>
+    /// The rules the IDP satellite-terminal jobs rest on; the terminal itself cannot be reached here.
+    /// </summary>
+    [Collection("Database")]
+    public class IdpTests
+    {
+        public IdpTests()
+        {
+            TestData.FreshDatabase();
+            Global.LoggedInUserName = "admin"; // as the sign-in leaves it
+            BridaliaEmailClientMain.MASSAGE_SENDING_QUEUE.Clear();
+        }
+
+        /// <summary>
+        /// An IDP mailbox with its six folders as the Settings window makes it, and one message in its
+        /// outbox (Compose) stored on disk as the program stores messages.
+        /// </summary>
+        private static long CreateIdpMailBoxWithOutgoingMessage(out long messageId)
+        {
+            long mailBoxId, composeId;
+            using (var mailBoxes = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
+                mailBoxId = mailBoxes.UpSertMailBox(null, "MV Test", string.Empty, "ship@terminal-relay.example", string.Empty, MailProtocol.IDP, string.Empty, 0, string.Empty, 0, "Master", 5, "admin");
+            using (var folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
+            {
+                long rootId = folders.CreateMailBoxFolder(mailBoxId, 0, "MV Test", 0, BridaliaMessageFolderType.Root);
+                folders.CreateMailBoxFolder(mailBoxId, rootId, "Inbox", 1, BridaliaMessageFolderType.Inbox);
+                folders.CreateMailBoxFolder(mailBoxId, rootId, "Draft", 2, BridaliaMessageFolderType.Draft);
+                composeId = folders.CreateMailBoxFolder(mailBoxId, rootId, "Compose", 2, BridaliaMessageFolderType.Compose);
+                folders.CreateMailBoxFolder(mailBoxId, rootId, "Sent", 3, BridaliaMessageFolderType.Sent);
+                folders.CreateMailBoxFolder(mailBoxId, rootId, "Trash", 4, BridaliaMessageFolderType.Trash);
+            }
+            var to = new List<string> { "office@shore.example" };
+            MimeMessage mime = MailMessageHelper.ToMineMessage("ship@terminal-relay.example", string.Empty, to, null, null, "Noon report", "All well.", null, false);
+            using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+            {
+                messageId = mails.InsertNetMail(composeId, "ship@terminal-relay.example", to, null, null, "Noon report", string.Empty, false, 0, "admin", true, false, false, 0);
+                long size;
+                mails.UpdateMessage(messageId, MailMessageHelper.WriteMimeMessageToFile(mime, messageId, out size), size);
+            }
+            return mailBoxId;
+        }
+
+        private static long FolderId(long mailBoxId, BridaliaMessageFolderType type)
+        {
+            using (var folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
+                return folders.GetMailBoxFolderId(mailBoxId, type);
+        }
+
+        [Fact]
+        public void TerminalStatusCodesMapToDeliveryStatus()
+        {
+            Assert.Equal(ToMobileMessageStatus.Cancelled, CommonHelper.GetTerminalSendingMessageStatus(2));
+            Assert.Equal(ToMobileMessageStatus.Success, CommonHelper.GetTerminalSendingMessageStatus(3));
+            Assert.Equal(ToMobileMessageStatus.Failure, CommonHelper.GetTerminalSendingMessageStatus(4));
+            foreach (int other in new[] { 0, 1, 5, -1 })
+                Assert.Equal(ToMobileMessageStatus.undefined, CommonHelper.GetTerminalSendingMessageStatus(other));
+        }
+
+        [Fact]
+        public void TerminalSuccessMovesTheQueuedMessageFromOutboxToSent()
+        {
+            long mailBoxId = CreateIdpMailBoxWithOutgoingMessage(out long messageId);
+            // what sendIdpMessage queues once it has written the frame to the terminal
+            BridaliaEmailClientMain.MASSAGE_SENDING_QUEUE.Add(new BridaliaTerminalMessage { MessageID = messageId });
+            using (var main = new BridaliaEmailClientMain())
+            {
+                // <trytofmtmessagestart>id 41<trytofmtmessageend>, then <fmtmessageresultstart>41 3<fmtmessageresultend>
+                main.commManager_OnFromVmailClientToIdpMessageReceived(null, new BridaliaTerminalMessageReceivedArgs { MessageID = (int)messageId, TerminalAssigesMessageID = 41 });
+                main.commManager_OnIdpMessageStatusChanged(null, new BridaliaTerminalMessageStatusArgs { TerminalAssigesMessageID = 41, ToMobileMessageStatus = CommonHelper.GetTerminalSendingMessageStatus(3) });
+            }
+            Assert.Empty(BridaliaEmailClientMain.MASSAGE_SENDING_QUEUE);
+            using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+                Assert.Equal(FolderId(mailBoxId, BridaliaMessageFolderType.Sent), mails.GetNetMessageByID(messageId).MailBoxFolderID);
+        }
+
+        [Fact]
+        public void CompressedEmailFrameFromTerminalIsStoredInIdpInbox()
+        {
+            long mailBoxId = CreateIdpMailBoxWithOutgoingMessage(out long messageId);
+            long inboxId = FolderId(mailBoxId, BridaliaMessageFolderType.Inbox);
+            // frame payload: receive time, then the compressed lines From, To, Cc, Subject, body
+            string body = SevenZipHelper.GCompressString("office@shore.example\nship@terminal-relay.example\n\nWeather routing\nGale warning.\nAlter course to 090.");
+            using (var main = new BridaliaEmailClientMain())
+            {
+                main.loadTreeViewMailBoxes();
+                new BridaliaTreeView().FireSelectedNodeEvent(new BridaliaTreeNodeArgs { MailBoxID = mailBoxId, MailBoxFolderId = inboxId, Folder = BridaliaMessageFolderType.Inbox, Node = new BridaliaTreeNode(mailBoxId, inboxId, (long)BridaliaMessageFolderType.Inbox, "Inbox", 0, 0) });
+                main.commManager_OnIdpBridaliaMessageReceived(IdpCommService.Instance, new BridaliaSerialArgs { Data = "1700000000\n" + body });
+            }
+            using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+            {
+                var received = mails.GetNetMessageByID(Assert.Single(mails.GetMailsGivenByFolderID(inboxId)).ID);
+                Assert.Equal("office@shore.example", received.From);
+                Assert.Equal("Weather routing", received.Subject);
+                Assert.Equal(1700000000, received.ReceivedOnUnix);
+                string text = MimeMessage.Load(MailMessageHelper.GetFullPathFromRelativePath(received.MailFileName)).TextBody;
+                Assert.Contains("Gale warning.", text);
+                Assert.Contains("Alter course to 090.", text);
+            }
+        }
+    }
+}
