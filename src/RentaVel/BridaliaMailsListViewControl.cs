@@ -129,32 +129,31 @@ namespace RentaDor.RentaVel
         private void BridaliaTreeView_OnSelectedNodeChanged(object sender, BridaliaTreeNodeArgs e)
         {
             this.currentFolder = e;
-            List<BridaliaEmailMessageBase> messages = null;
-            if (e != null)
+            this.MyDataBind(e != null ? GetFolderMessages(e.Folder, e.MailBoxFolderId) : null);
+        }
+
+        /// <summary>
+        /// The messages a folder node shows: the three views across all mailboxes, a filter
+        /// folder's matches, or the folder's own messages.
+        /// </summary>
+        internal static List<BridaliaEmailMessageBase> GetFolderMessages(BridaliaMessageFolderType folder, long mailBoxFolderId)
+        {
+            using (IMailsDbMagament gateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
             {
-                using (IMailsDbMagament gateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+                switch (folder)
                 {
-                    switch (e.Folder)
-                    {
-                        case BridaliaMessageFolderType.Favorite:
-                            messages = gateway.GetAllFavoriteEmails();
-                            break;
-                        case BridaliaMessageFolderType.AllEmailMessages:
-                            messages = gateway.GetAllEmailsOfAllMailBoxes();
-                            break;
-                        case BridaliaMessageFolderType.AllUnRead:
-                            messages = gateway.GetAllUnReadEmails();
-                            break;
-                        case BridaliaMessageFolderType.Filter:
-                            messages = GatewaysHelper.GetMessageOfFilterFolder(e.MailBoxFolderId);
-                            break;
-                        default:
-                            messages = gateway.GetMailsGivenByFolderID(e.MailBoxFolderId);
-                            break;
-                    }
+                    case BridaliaMessageFolderType.Favorite:
+                        return gateway.GetAllFavoriteEmails();
+                    case BridaliaMessageFolderType.AllEmailMessages:
+                        return gateway.GetAllEmailsOfAllMailBoxes();
+                    case BridaliaMessageFolderType.AllUnRead:
+                        return gateway.GetAllUnReadEmails();
+                    case BridaliaMessageFolderType.Filter:
+                        return GatewaysHelper.GetMessageOfFilterFolder(mailBoxFolderId);
+                    default:
+                        return gateway.GetMailsGivenByFolderID(mailBoxFolderId);
                 }
             }
-            this.MyDataBind(messages);
         }
 
         private void listViewMails_SelectedIndexChanged(object sender, EventArgs e)

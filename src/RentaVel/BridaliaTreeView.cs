@@ -198,28 +198,22 @@ namespace RentaDor.RentaVel
 
         private void countMessages(BridaliaTreeNode node)
         {
-            List<BridaliaEmailMessageBase> messages = null;
-            using (IMailsDbMagament gateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+            List<BridaliaEmailMessageBase> messages;
+            switch (node.MailBoxFolderType)
             {
-                switch (node.MailBoxFolderType)
-                {
-                    case BridaliaMessageFolderType.Favorite:
-                        messages = gateway.GetAllFavoriteEmails();
-                        break;
-                    case BridaliaMessageFolderType.AllEmailMessages:
-                        messages = gateway.GetAllEmailsOfAllMailBoxes();
-                        break;
-                    case BridaliaMessageFolderType.AllUnRead:
-                        messages = gateway.GetAllUnReadEmails();
-                        break;
-                    case BridaliaMessageFolderType.Filter:
-                        messages = GatewaysHelper.GetMessageOfFilterFolder(node.MailBoxFolderId);
-                        break;
-                    default:
+                case BridaliaMessageFolderType.Favorite:
+                case BridaliaMessageFolderType.AllEmailMessages:
+                case BridaliaMessageFolderType.AllUnRead:
+                case BridaliaMessageFolderType.Filter:
+                    messages = BridaliaMailsListViewControl.GetFolderMessages(node.MailBoxFolderType, node.MailBoxFolderId);
+                    break;
+                default:
+                    using (IMailsDbMagament gateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+                    {
                         node.TotalMessages = gateway.GetTotalNumberOfMessages(node.MailBoxFolderId);
                         node.UnReadMessages = gateway.GetTotalNumberOfUnReadMessage(node.MailBoxFolderId);
-                        return;
-                }
+                    }
+                    return;
             }
             node.TotalMessages = messages != null ? messages.Count : 0;
             node.UnReadMessages = messages != null ? messages.Count(m => !m.IsRead) : 0;
