@@ -116,12 +116,12 @@ namespace RentaDor.Helper
             try
             {
                 string baseFullPath = Path.GetFullPath(tempFolderPath);
-                if (!baseFullPath.EndsWith("\\"))
+                if (!baseFullPath.EndsWith("\\") && !baseFullPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 {
-                    baseFullPath += "\\";
+                    baseFullPath += Path.DirectorySeparatorChar;
                 }
                 // A name containing "..\" or a rooted path resolves outside the temp folder and is
-                // rejected here; the trailing backslash on the base stops a sibling folder such as
+                // rejected here; the trailing separator on the base stops a sibling folder such as
                 // "temp2" from matching the prefix.
                 if (!Path.GetFullPath(fileFullPath).StartsWith(baseFullPath, StringComparison.OrdinalIgnoreCase))
                 {

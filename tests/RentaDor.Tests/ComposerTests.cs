@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MimeKit;
+using RentaDor.DataGateway;
+using RentaDor.Entity;
+using RentaDor.Helper;
+using Xunit;
+
+namespace RentaDor.Tests
+{
+    [Collection("Database")]
+    public class ComposerTests
+    {
+        private readonly long mailBoxId;
+
+        public ComposerTests()
+        {
+            TestData.FreshDatabase();
+            Global.LoggedInUserName = "admin";
+            using (MailBoxesGateway gateway = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
+            {
+                mailBoxId = gateway.UpSertMailBox(null, "Ship", "Nautilus", "ship@vessel.test", "secret", MailProtocol.POP3,
+                    "127.0.0.1", 1110, "127.0.0.1", 2525, "Capt. Nemo", 0, "admin");
+            }
+            // the folders the Settings window creates with a new account
+            using (MailBoxFoldersGateway folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
+            {
+                long rootId = folders.CreateMailBoxFolder(mailBoxId, 0, "Ship", 0, BridaliaMessageFolderType.Root);
+                folders.CreateMailBoxFolder(mailBoxId, rootId, "Inbox", 1, BridaliaMessageFolderType.Inbox);
+                folders.CreateMailBoxFolder(mailBoxId, rootId, "Draft", 2, BridaliaMessageFolderType.Draft);
+                folders.CreateMailBoxFolder(mailBoxId, rootId, "Compose", 2, BridaliaMessageFolderType.Compose);
+                folders.CreateMailBoxFolder(mailBoxId, rootId, "Sent", 3, BridaliaMessageFolderType.Sent);
+            }
+        }
+
+        private List<BridaliaEmailMessageBase> messagesIn(BridaliaMessageFolderType type)
+        {
+            using (MailBoxFoldersGateway folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
+            using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+            {
+                return mails.GetMailsGivenByFolderID(folders.GetMailBoxFolderId(mailBoxId, type)) ?? new List<BridaliaEmailMessageBase>();
+            }
+        }
+
+        /// <summary>
+        /// Runs action while a timer closes the message boxes it shows; returns their texts.
+        /// </summary>
+        private static string closingMessageBoxes(Action action)
+        {
+            string texts = string.Empty;
+            using (Timer timer = new Timer() { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    {
+                        // Mono's message box paints its text from a private field
+                        texts += string.Join(" ", box.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        private static string lf(string text)
+        {
+            return text.Replace("\r\n", "\n").TrimEnd();
+        }
+
+        [Fact]
+        public void DraftSavedComesBackFieldByFieldAndIsUpdatedInPlace()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "crew-list.zip");
+            File.WriteAllText(file, "crew");
+            long id;
+            using (EmailComposer composer = new EmailComposer(mailBoxId, null))
+            {
+                Assert.Contains("Capt. Nemo", composer.emailBodyEditorControl.RalvidorText);
+                composer.textBoxTo.Text = "port@harbour.test, agent@harbour.test";
+                composer.textBoxCc.Text = "owner@line.test";
+                composer.textBoxBcc.Text = "log@vessel.test";
+                composer.textBoxSubject.Text = "ETA Monday";
+                composer.emailBodyEditorControl.RalvidorText = "Arriving at 0600.\r\nCapt. Nemo";
+                composer.draftAttachmentsCollectionControl.AddAttachment(file, "crew-list.zip");
+                Assert.True(composer.SaveDraft());
+                id = Assert.Single(messagesIn(BridaliaMessageFolderType.Draft)).ID;
+            }
+
+            using (EmailComposer composer = new EmailComposer(null, null))
+            {
+                composer.OpenMessage(id, MessageUserAction.None, true);
+                Assert.Equal("ship@vessel.test", composer.comboBoxFrom.Text.Split('<', '>')[1]);
+                Assert.Equal("port@harbour.test,agent@harbour.test", composer.textBoxTo.Text);
+                Assert.Equal("owner@line.test", composer.textBoxCc.Text);
+                Assert.Equal("log@vessel.test", composer.textBoxBcc.Text);
+                Assert.Equal("ETA Monday", composer.textBoxSubject.Text);
+                Assert.Equal("Arriving at 0600.\nCapt. Nemo", lf(composer.emailBodyEditorControl.RalvidorText));
+                hasOneAttachment(composer, "crew-list.zip", "crew");
+
+                composer.textBoxSubject.Text = "ETA Tuesday";
+                Assert.True(composer.SaveDraft());
+            }
+            BridaliaEmailMessageBase row = Assert.Single(messagesIn(BridaliaMessageFolderType.Draft));
+            Assert.Equal(id, row.ID);
+            Assert.Equal("ETA Tuesday", row.Subject);
+        }
+
+        private static void hasOneAttachment(EmailComposer composer, string name, string content)
+        {
+            var attachment = Assert.Single(composer.draftAttachmentsCollectionControl.GetAttachmentsPath);
+            Assert.Equal(name, Path.GetFileName(attachment.FilePath));
+            Assert.Equal(content, File.ReadAllText(attachment.FilePath));
+        }
+
+        [Fact]
+        public void SendPutsTheMessageInTheOutboxAndRaisesTryMessageSend()
+        {
+            MessageArgs raised = null;
+            using (EmailComposer composer = new EmailComposer(mailBoxId, null))
+            {
+                composer.TryMessageSend += (s, e) => raised = e;
+                composer.textBoxTo.Text = "port@harbour.test";
+                composer.textBoxSubject.Text = "Noon report";
+                composer.emailBodyEditorControl.RalvidorText = "All well.";
+                Assert.True(composer.Send());
+            }
+            BridaliaEmailMessageBase row = Assert.Single(messagesIn(BridaliaMessageFolderType.Compose));
+            Assert.Empty(messagesIn(BridaliaMessageFolderType.Draft));
+            Assert.NotNull(raised);
+            Assert.Equal(row.ID, raised.MessageID);
+            Assert.Equal(mailBoxId, raised.MailBoxID);
+            using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+            {
+                MimeMessage stored = MimeMessage.Load(MailMessageHelper.GetFullPathFromRelativePath(mails.GetNetMessageByID(row.ID).MailFileName));
+                Assert.Equal("port@harbour.test", stored.To.Mailboxes.Single().Address);
+                Assert.Equal("Noon report", stored.Subject);
+                Assert.Equal("All well.", lf(stored.TextBody));
+            }
+        }
+
+        [Fact]
+        public void SendWithNoRecipientIsRefusedAndNothingIsSaved()
+        {
+            using (EmailComposer composer = new EmailComposer(mailBoxId, null))
+            {
+                bool raised = false;
+                composer.TryMessageSend += (s, e) => raised = true;
+                composer.textBoxTo.Text = " , ";
+                composer.textBoxSubject.Text = "Nobody";
+                bool sent = true;
+                string shown = closingMessageBoxes(() => sent = composer.Send());
+                Assert.False(sent);
+                Assert.False(raised);
+                Assert.Contains("at least one valid recipient", shown);
+            }
+            Assert.Empty(messagesIn(BridaliaMessageFolderType.Compose));
+            Assert.Empty(messagesIn(BridaliaMessageFolderType.Draft));
+        }
+
+        [Fact]
+        public void SendOverTheAccountsTextLimitIsRefusedWithTheLimitShown()
+        {
+            using (EmailComposer composer = new EmailComposer(mailBoxId, null))
+            {
+                composer.textBoxTo.Text = "port@harbour.test";
+                composer.emailBodyEditorControl.RalvidorText = new string('x', 10241);
+                bool sent = true;
+                string shown = closingMessageBoxes(() => sent = composer.Send());
+                Assert.False(sent);
+                Assert.Contains("10240", shown);
+            }
+            Assert.Empty(messagesIn(BridaliaMessageFolderType.Compose));
+        }
+
+        private long storeReceived(string file)
+        {
+            MimeMessage original = MailMessageHelper.ToMineMessage("port@harbour.test", "Port", new List<string> { "ship@vessel.test" }, null, null,
+                "Berth 4", "Berth 4 is free.", file == null ? null : new List<string> { file }, false);
+            using (MailBoxFoldersGateway folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
+            using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+            {
+                long id = mails.InsertNetMail(folders.GetMailBoxFolderId(mailBoxId, BridaliaMessageFolderType.Inbox), "port@harbour.test", "ship@vessel.test", string.Empty, string.Empty, "Berth 4", string.Empty, false, 0, "admin", true, false, file != null, 0);
+                long size;
+                mails.UpdateMessage(id, MailMessageHelper.WriteMimeMessageToFile(original, id, out size), size);
+                return id;
+            }
+        }
+
+        [Fact]
+        public void ReplyCarriesTheSenderSubjectQuoteAndOriginalId()
+        {
+            long originalId = storeReceived(null);
+            using (EmailComposer composer = new EmailComposer(mailBoxId, null))
+            {
+                composer.OpenMessage(originalId, MessageUserAction.Reply, false);
+                Assert.Equal("port@harbour.test", composer.textBoxTo.Text);
+                Assert.Equal("RE: Berth 4", composer.textBoxSubject.Text);
+                Assert.Contains("> Berth 4 is free.", composer.emailBodyEditorControl.RalvidorText);
+                Assert.True(composer.Send());
+            }
+            using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+            {
+                BridaliaEmailMessage reply = mails.GetNetMessageByID(Assert.Single(messagesIn(BridaliaMessageFolderType.Compose)).ID);
+                Assert.Equal((long)MessageUserAction.Reply, reply.ForwardOrReplyAction);
+                Assert.Equal(originalId, reply.ForwardOrReplyActionMailId);
+            }
+        }
+
+        [Fact]
+        public void ForwardCarriesTheOriginalsAttachmentsAndNoRecipient()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "berth-plan.zip");
+            File.WriteAllText(file, "plan");
+            long originalId = storeReceived(file);
+            using (EmailComposer composer = new EmailComposer(mailBoxId, null))
+            {
+                composer.OpenMessage(originalId, MessageUserAction.Forward, false);
+                Assert.Equal(string.Empty, composer.textBoxTo.Text);
+                Assert.Equal("FW: Berth 4", composer.textBoxSubject.Text);
+                hasOneAttachment(composer, "berth-plan.zip", "plan");
+            }
+        }
+    }
+}
