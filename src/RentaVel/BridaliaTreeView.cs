@@ -86,8 +86,9 @@ namespace RentaDor.RentaVel
                     toSelect = node;
             }
             this.EndUpdate();
-            if (toSelect != null)
-                this.SelectedNode = toSelect;
+            // As a Windows tree view does, the first node is selected when nothing else is, so
+            // the main window always has a selected folder.
+            this.SelectedNode = toSelect ?? (BridaliaTreeNode)this.Nodes[0];
         }
 
         /// <summary>
