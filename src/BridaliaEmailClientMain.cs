@@ -1591,7 +1591,7 @@ namespace RentaDor
                 {
                     cts.Cancel();
                 };
-                if (this.selectedFolder.Folder == BridaliaMessageFolderType.Draft)
+                if (this.selectedFolder?.Folder == BridaliaMessageFolderType.Draft)
                 {
                     bridaliaMailsListViewControl.AddMessage(this.selectedFolder, e.MessageID);
                 }

@@ -474,6 +474,7 @@ namespace RentaDor
             Point location = this.PointToClient(textBox.Parent.PointToScreen(new Point(textBox.Left, textBox.Bottom)));
             this.listBoxAddressSuggestions.Location = location;
             this.listBoxAddressSuggestions.Width = Math.Min(textBox.Width, 400);
+            this.listBoxAddressSuggestions.Height = Math.Min(this.listBoxAddressSuggestions.Items.Count, 6) * this.listBoxAddressSuggestions.ItemHeight + 6;
             this.listBoxAddressSuggestions.Visible = true;
             this.listBoxAddressSuggestions.BringToFront();
         }
