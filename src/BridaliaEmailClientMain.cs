@@ -1595,7 +1595,7 @@ namespace RentaDor
                 {
                     cts.Cancel();
                 };
-                if (this.selectedFolder?.Folder == BridaliaMessageFolderType.Draft)
+                if (this.selectedFolder.Folder == BridaliaMessageFolderType.Draft)
                 {
                     bridaliaMailsListViewControl.AddMessage(this.selectedFolder, e.MessageID);
                 }
