@@ -1,10 +1,12 @@
 using System;
-using System.Windows.Forms;
 using System.Collections.Generic;
 using RentaDor.Entity;
+
 namespace RentaDor.RentaVel
 {
-    // SKELETON: to be filled in by its issue.
+    /// <summary>
+    /// The messages a search found.
+    /// </summary>
     public class SearchMessagesEventArgs : EventArgs
     {
         public List<BridaliaEmailMessageBase> ListOfMails { get; set; }
