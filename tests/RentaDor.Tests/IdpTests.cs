@@ -52,12 +52,6 @@ namespace RentaDor.Tests
             return mailBoxId;
         }
 
-        private static long FolderId(long mailBoxId, BridaliaMessageFolderType type)
-        {
-            using (var folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
-                return folders.GetMailBoxFolderId(mailBoxId, type);
-        }
-
         [Fact]
         public void TerminalStatusCodesMapToDeliveryStatus()
         {
@@ -82,14 +76,14 @@ namespace RentaDor.Tests
             }
             Assert.Empty(BridaliaEmailClientMain.MASSAGE_SENDING_QUEUE);
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
-                Assert.Equal(FolderId(mailBoxId, BridaliaMessageFolderType.Sent), mails.GetNetMessageByID(messageId).MailBoxFolderID);
+                Assert.Equal(TestData.FolderId(mailBoxId, BridaliaMessageFolderType.Sent), mails.GetNetMessageByID(messageId).MailBoxFolderID);
         }
 
         [Fact]
         public void CompressedEmailFrameFromTerminalIsStoredInIdpInbox()
         {
             long mailBoxId = CreateIdpMailBoxWithOutgoingMessage(out long messageId);
-            long inboxId = FolderId(mailBoxId, BridaliaMessageFolderType.Inbox);
+            long inboxId = TestData.FolderId(mailBoxId, BridaliaMessageFolderType.Inbox);
             // frame payload: receive time, then the compressed lines From, To, Cc, Subject, body
             string body = SevenZipHelper.GCompressString("office@shore.example\nship@terminal-relay.example\n\nWeather routing\nGale warning.\nAlter course to 090.");
             using (var main = new BridaliaEmailClientMain())

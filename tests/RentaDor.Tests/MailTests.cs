@@ -86,18 +86,18 @@ namespace RentaDor.Tests
             SendFromShore("Crew list", "Attached", false);
             var main = ShowMainWindow();
 
-            Find<Button>(main, "menuButtonDownloadHeadersOnly").PerformClick();
+            TestData.Find<Button>(main, "menuButtonDownloadHeadersOnly").PerformClick();
             HeadersListForm headers = null;
             Pump(() => (headers = Application.OpenForms.OfType<HeadersListForm>().FirstOrDefault()) != null
-                && Find<Button>(headers, "buttonDownloadAndDeleteMessages").Enabled);
+                && TestData.Find<Button>(headers, "buttonDownloadAndDeleteMessages").Enabled);
             var rows = headers.Controls.Find("flpHeaderControlsContainer", true)[0].Controls.OfType<MailHeaderControl>().ToList();
             Assert.Equal(new[] { "Weather routing", "Crew list" }, rows.Select(r => r.SubjectText));
             Assert.Equal(new int?[] { 0, 1 }, rows.Select(r => r.MessageIndex));
 
-            Find<CheckBox>(rows[1], "checkBoxSelect").Checked = true;
-            Assert.True(Find<Button>(headers, "buttonHoldAndDownload").Enabled);
+            TestData.Find<CheckBox>(rows[1], "checkBoxSelect").Checked = true;
+            Assert.True(TestData.Find<Button>(headers, "buttonHoldAndDownload").Enabled);
             AnswerNextMessageBox(DialogResult.Yes);
-            Find<Button>(headers, "buttonHoldAndDownload").PerformClick();
+            TestData.Find<Button>(headers, "buttonHoldAndDownload").PerformClick();
             Pump(() => MessagesIn(BridaliaMessageFolderType.Inbox).Count == 1 && SendReceiveEnabled(main));
 
             Assert.Equal("Crew list", MessagesIn(BridaliaMessageFolderType.Inbox)[0].Subject);
@@ -143,7 +143,7 @@ namespace RentaDor.Tests
             message.Body = new TextPart("html") { Text = "<p>All well on board</p>" };
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
             {
-                long folder = FolderId(BridaliaMessageFolderType.Compose);
+                long folder = TestData.FolderId(mailBoxId, BridaliaMessageFolderType.Compose);
                 long id = mails.InsertNetMail(folder, Address, Address, "", "", subject, "", true, 0, "admin", true, false, false, 0);
                 long size;
                 string path = MailMessageHelper.WriteMimeMessageToFile(message, id, out size);
@@ -191,18 +191,18 @@ namespace RentaDor.Tests
 
         private static void ClickSendReceive(BridaliaEmailClientMain main)
         {
-            Find<Button>(main, "buttonSendReceive").PerformClick();
+            TestData.Find<Button>(main, "buttonSendReceive").PerformClick();
         }
 
         private static bool SendReceiveEnabled(BridaliaEmailClientMain main)
         {
-            return Find<Button>(main, "buttonSendReceive").Enabled;
+            return TestData.Find<Button>(main, "buttonSendReceive").Enabled;
         }
 
         private static ListBox ProgressLog()
         {
             var progress = Application.OpenForms.OfType<ProgressUI.ProgressEmailDataTransferWinForm>().LastOrDefault();
-            return progress == null ? null : Find<ListBox>(progress, "listBoxTaskDescription");
+            return progress == null ? null : TestData.Find<ListBox>(progress, "listBoxTaskDescription");
         }
 
         /// <summary>
@@ -223,11 +223,6 @@ namespace RentaDor.Tests
             timer.Start();
         }
 
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
         private static void Pump(Func<bool> done, int seconds = 60)
         {
             var until = DateTime.Now.AddSeconds(seconds);
@@ -241,12 +236,6 @@ namespace RentaDor.Tests
             }
         }
 
-        private long FolderId(BridaliaMessageFolderType type)
-        {
-            using (var folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
-                return folders.GetMailBoxFolderId(mailBoxId, type);
-        }
-
         private BridaliaMessageFolderType? FolderOf(long messageId)
         {
             foreach (BridaliaMessageFolderType t in new[] { BridaliaMessageFolderType.Compose, BridaliaMessageFolderType.Sent })
@@ -258,7 +247,7 @@ namespace RentaDor.Tests
         private List<BridaliaEmailMessageBase> MessagesIn(BridaliaMessageFolderType type)
         {
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
-                return mails.GetMailsGivenByFolderID(FolderId(type)) ?? new List<BridaliaEmailMessageBase>();
+                return mails.GetMailsGivenByFolderID(TestData.FolderId(mailBoxId, type)) ?? new List<BridaliaEmailMessageBase>();
         }
 
         private Model.DboMailBox MailBox()

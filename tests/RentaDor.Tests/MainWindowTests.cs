@@ -40,7 +40,7 @@ namespace RentaDor.Tests
         public void SelectingAFolderLoadsItsMessagesIntoTheList()
         {
             long inbox = this.createMailBox(BridaliaMessageFolderType.Inbox);
-            long sent = this.folderId(BridaliaMessageFolderType.Sent);
+            long sent = TestData.FolderId(this.mailBoxId, BridaliaMessageFolderType.Sent);
             long inInbox = addMessage(inbox, "In the inbox");
             addMessage(sent, "Sent away");
             using (BridaliaTreeView tree = new BridaliaTreeView())
@@ -63,7 +63,7 @@ namespace RentaDor.Tests
         public void DeleteMovesAMessageToTrashAndASecondDeleteRemovesIt()
         {
             long inbox = this.createMailBox(BridaliaMessageFolderType.Inbox);
-            long trash = this.folderId(BridaliaMessageFolderType.Trash);
+            long trash = TestData.FolderId(this.mailBoxId, BridaliaMessageFolderType.Trash);
             long id = addMessage(inbox, "To be deleted");
             string file;
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
@@ -116,13 +116,7 @@ namespace RentaDor.Tests
                 folders.CreateMailBoxFolder(this.mailBoxId, rootId, "Sent", 3, BridaliaMessageFolderType.Sent);
                 folders.CreateMailBoxFolder(this.mailBoxId, rootId, "Trash", 4, BridaliaMessageFolderType.Trash);
             }
-            return this.folderId(folder);
-        }
-
-        private long folderId(BridaliaMessageFolderType folder)
-        {
-            using (MailBoxFoldersGateway folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
-                return folders.GetMailBoxFolderId(this.mailBoxId, folder);
+            return TestData.FolderId(this.mailBoxId, folder);
         }
 
         private List<Model.DboMailBox> mailBoxes()

@@ -51,7 +51,7 @@ namespace RentaDor.Tests
             List<DboMailBoxFolder> folders = Folders(mailBox.MailBoxId);
             Assert.Equal(new long[] { 0, 1, 2, 3, 4, 5 }, folders.Select(f => f.FolderType.Value).OrderBy(t => t));
             Assert.Equal("Ship Mail", folders.Single(f => f.FolderType == (long)BridaliaMessageFolderType.Root).DisplayName);
-            Assert.Equal("Activated", Control<Button>(form, "buttonInternetActive").Text);
+            Assert.Equal("Activated", TestData.Find<Button>(form, "buttonInternetActive").Text);
         }
 
         [Fact]
@@ -118,18 +118,18 @@ namespace RentaDor.Tests
         public void GeneralSettingsComeBackWhenTheWindowReopens()
         {
             SelectTab(form, "tabPageGeneralSettings");
-            var fonts = Control<ComboBox>(form, "fontComboBoxControl1");
+            var fonts = TestData.Find<ComboBox>(form, "fontComboBoxControl1");
             fonts.SelectedIndex = fonts.Items.Count - 1;
             string font = (string)fonts.SelectedItem;
-            Control<ComboBox>(form, "comboBoxFontSize").SelectedValue = 12d;
-            Control<CheckBox>(form, "checkBox1").Checked = false;
+            TestData.Find<ComboBox>(form, "comboBoxFontSize").SelectedValue = 12d;
+            TestData.Find<CheckBox>(form, "checkBox1").Checked = false;
             Assert.Equal(new[] { "Settings updated successfully!" }, Click(form, "buttonSaveGeneralSettings"));
 
             using (SettingsFrom reopened = OpenSettings())
             {
-                Assert.Equal(font, Control<ComboBox>(reopened, "fontComboBoxControl1").SelectedItem);
-                Assert.Equal(12d, Control<ComboBox>(reopened, "comboBoxFontSize").SelectedValue);
-                Assert.False(Control<CheckBox>(reopened, "checkBox1").Checked);
+                Assert.Equal(font, TestData.Find<ComboBox>(reopened, "fontComboBoxControl1").SelectedItem);
+                Assert.Equal(12d, TestData.Find<ComboBox>(reopened, "comboBoxFontSize").SelectedValue);
+                Assert.False(TestData.Find<CheckBox>(reopened, "checkBox1").Checked);
             }
             Assert.Equal("False", VMailSettingsHelper.GetSettingValue(VMailSettingName.AutoCheckSpelling));
         }
@@ -154,19 +154,14 @@ namespace RentaDor.Tests
                 return gateway.GetAllMailBoxesFolders(mailBoxId) ?? new List<DboMailBoxFolder>();
         }
 
-        private static T Control<T>(Form owner, string name) where T : Control
-        {
-            return (T)owner.Controls.Find(name, true).Single();
-        }
-
         private static TextBox Box(Form owner, string name)
         {
-            return Control<TextBox>(owner, name);
+            return TestData.Find<TextBox>(owner, name);
         }
 
         private static void SelectTab(Form owner, string page)
         {
-            Control<TabControl>(owner, "tabEmailSettings").SelectedTab = Control<TabPage>(owner, page);
+            TestData.Find<TabControl>(owner, "tabEmailSettings").SelectedTab = TestData.Find<TabPage>(owner, page);
             Pump(() => false, 100);
         }
 
@@ -189,7 +184,7 @@ namespace RentaDor.Tests
                     }
                 };
                 timer.Start();
-                Control<Button>(owner, button).PerformClick();
+                TestData.Find<Button>(owner, button).PerformClick();
             }
             return texts;
         }

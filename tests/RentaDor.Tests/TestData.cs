@@ -1,6 +1,7 @@
 using System;
 using Xunit;
 using System.IO;
+using System.Linq;
 using RentaDor.DataGateway;
 
 namespace RentaDor.Tests
@@ -18,6 +19,17 @@ namespace RentaDor.Tests
             if (Directory.Exists(folder))
                 Directory.Delete(folder, true);
             DbScripts.CreateOrCheckDataBaseAndTables();
+        }
+
+        public static long FolderId(long mailBoxId, BridaliaMessageFolderType type)
+        {
+            using (var folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
+                return folders.GetMailBoxFolderId(mailBoxId, type);
+        }
+
+        public static T Find<T>(System.Windows.Forms.Control parent, string name) where T : System.Windows.Forms.Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
         }
     }
 
