@@ -5,17 +5,21 @@ using RentaDor.DataGateway;
 namespace RentaDor.Security
 {
     /// <summary>
-    /// Changes the given user's password after the old one is checked.
+    /// Changes the given user's password after the old one is checked. For another user (UsersForm
+    /// allows that only to an Administrator or System user) the old password is not asked for.
     /// </summary>
     public partial class ChangePasswordForm : Form
     {
         private string userName;
+        private bool isOwnPassword;
 
         public ChangePasswordForm(string userName)
         {
             InitializeComponent();
             this.userName = userName;
             this.textBoxUserName.Text = userName;
+            this.isOwnPassword = userName == Global.LoggedInUserName;
+            this.labelOldPassword.Visible = this.textBoxOldPassword.Visible = this.isOwnPassword;
         }
 
         /// <summary>
@@ -29,6 +33,10 @@ namespace RentaDor.Security
                 return "The new password and its confirmation differ.";
             using (IBridaliaMembershipProvider provider = new BridaliaMembershipProvider(CommonHelper.GetLoggerInstance))
             {
+                if (!this.isOwnPassword)
+                {
+                    return provider.ChangePasswordByForce(this.userName, newPassword) ? null : "The password could not be changed.";
+                }
                 if (!provider.ChangePassword(this.userName, oldPassword ?? "", newPassword))
                     return "The old password is wrong.";
             }

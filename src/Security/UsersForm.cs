@@ -202,6 +202,7 @@ namespace RentaDor.Security
             changePasswdColumn.TrackVisitedState = false;
             changePasswdColumn.LinkBehavior = LinkBehavior.HoverUnderline;
             changePasswdColumn.Text = "Change Password";
+            changePasswdColumn.HeaderText = "Change Password";
 
 			this.dgvUsers.MultiSelect = false;
 
@@ -261,6 +262,12 @@ namespace RentaDor.Security
                     // delete or password change on this screen.
                     listOfUsers = provider.GetAllUsersButNotSystemUsers();
                     this.bindingSourceUsers.DataSource = listOfUsers;
+                    // Under Mono a row's link cell does not take the column's UseColumnTextForLinkValue,
+                    // so each row is given the column's text.
+                    foreach (DataGridViewRow row in this.dgvUsers.Rows)
+                    {
+                        row.Cells[5].Value = "Change Password";
+                    }
                     // Nothing is preselected after a reload, so the user must pick a row before
                     // Edit or Delete act.
                     this.dgvUsers.ClearSelection();
