@@ -281,8 +281,10 @@ namespace RentaDor.Helper
                             var tempFile = new FileInfo(file);
                             // FileInfo construction never yields null; a missing file makes
                             // builder.Attachments.Add throw, which the catch reports.
+                            // The attachment folders are built with backslashes; with the system's own separator
+                            // the attachment is named by the file's own name under Mono as well.
                             if (tempFile != null)
-                                builder.Attachments.Add(file);
+                                builder.Attachments.Add(file.Replace('\\', Path.DirectorySeparatorChar));
                         }
                     }
                     catch (Exception ex)

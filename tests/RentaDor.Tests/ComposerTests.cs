@@ -225,6 +225,19 @@ namespace RentaDor.Tests
                 Assert.Equal(string.Empty, composer.textBoxTo.Text);
                 Assert.Equal("FW: Berth 4", composer.textBoxSubject.Text);
                 hasOneAttachment(composer, "berth-plan.zip", "plan");
+                composer.textBoxTo.Text = "agent@harbour.test";
+                Assert.True(composer.Send());
+            }
+            using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+            {
+                MimeMessage stored = MimeMessage.Load(MailMessageHelper.GetFullPathFromRelativePath(mails.GetNetMessageByID(Assert.Single(messagesIn(BridaliaMessageFolderType.Compose)).ID).MailFileName));
+                MimePart attachment = (MimePart)Assert.Single(stored.Attachments);
+                Assert.Equal("berth-plan.zip", attachment.FileName);
+                using (MemoryStream content = new MemoryStream())
+                {
+                    attachment.Content.DecodeTo(content);
+                    Assert.Equal("plan", System.Text.Encoding.ASCII.GetString(content.ToArray()));
+                }
             }
         }
     }
