@@ -38,7 +38,7 @@ namespace RentaDor.Tests
                 AddressBookItem item = Assert.Single(allContacts());
                 Assert.Equal("Blue Line", item.CompanyName);
                 Assert.Equal(new[] { "ahmed@blueline.test", "captain@blueline.test" }, item.ListOfAddresses.Select(a => a.DestinationAddress).OrderBy(a => a));
-                // stored as e-mail addresses, so the composer's completion finds them
+                // Stored as e-mail addresses, so the composer's completion finds them.
                 using (IAddressBookDbManagement gateway = new AddressBookGateway(CommonHelper.GetLoggerInstance))
                     Assert.Equal("Ahmed", gateway.GetAddressBookItemGivenEmail("captain@blueline.test").FirstName);
             }
@@ -85,7 +85,7 @@ namespace RentaDor.Tests
                 Assert.NotNull(form.SaveContact(" ", "", "Blue Line", "", "", "", new List<string> { "  " }));
                 Assert.NotNull(form.SaveContact("Ahmed", "", "", "", "", "", new List<string> { "not-an-address" }));
                 Assert.Empty(allContacts());
-                // an address alone is enough
+                // An address alone is enough.
                 Assert.Null(form.SaveContact("", "", "", "", "", "", new List<string> { "bosun@vessel.test" }));
                 Assert.Single(allContacts());
             }

@@ -17,18 +17,15 @@ namespace RentaDor.Tests
         {
             TestData.FreshDatabase();
             if (Directory.Exists(backupFolder))
+            {
                 Directory.Delete(backupFolder, true);
+            }
             Directory.CreateDirectory(backupFolder);
         }
 
         private static long insertStoredMessage(string body)
         {
-            long mailBoxId;
-            using (var mailBoxes = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
-                mailBoxId = mailBoxes.UpSertMailBox(null, "Ship", "Vessel", "ship@vessel.test", "secret", MailProtocol.POP3, "127.0.0.1", 1110, "127.0.0.1", 2525, "", 0, "admin");
-            long folderId;
-            using (var folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
-                folderId = folders.CreateMailBoxFolder(mailBoxId, 0, "Inbox", 1, BridaliaMessageFolderType.Inbox);
+            long folderId = TestData.FolderId(TestData.CreateMailBox("Ship", "ship@vessel.test"), BridaliaMessageFolderType.Inbox);
             var message = new MimeMessage();
             message.From.Add(MailboxAddress.Parse("office@shore.test"));
             message.To.Add(MailboxAddress.Parse("ship@vessel.test"));
@@ -57,7 +54,7 @@ namespace RentaDor.Tests
             }
 
             Assert.Null(new BackupRestoreForm().RestoreData(zipPath));
-            // the backup holds the folder it was written to
+            // The backup holds the folder it was written to.
             Assert.Equal(backupFolder, VMailSettingsHelper.GetSettingValue(VMailSettingName.BackupPath));
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
             {
@@ -84,12 +81,14 @@ namespace RentaDor.Tests
             long id = insertStoredMessage("Still here.");
             string notZip = Path.Combine(backupFolder, "notes.zip");
             File.WriteAllText(notZip, "not an archive");
-            // a zip without the database entry is no backup either
+            // A zip without the database entry is no backup either.
             string otherZip = Path.Combine(backupFolder, "other.zip");
             BridaliaSevenZip.ZipHelper.CreateZip(otherZip, new Dictionary<string, string> { { "Mails/0001", notZip } });
 
             foreach (string file in new[] { notZip, otherZip })
+            {
                 Assert.Contains("is not a backup", new BackupRestoreForm().RestoreData(file));
+            }
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
             {
                 BridaliaEmailMessage kept = mails.GetNetMessageByID(id);

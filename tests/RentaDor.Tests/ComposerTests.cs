@@ -20,20 +20,7 @@ namespace RentaDor.Tests
         {
             TestData.FreshDatabase();
             Global.LoggedInUserName = "admin";
-            using (MailBoxesGateway gateway = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
-            {
-                mailBoxId = gateway.UpSertMailBox(null, "Ship", "Nautilus", "ship@vessel.test", "secret", MailProtocol.POP3,
-                    "127.0.0.1", 1110, "127.0.0.1", 2525, "Capt. Nemo", 0, "admin");
-            }
-            // the folders the Settings window creates with a new account
-            using (MailBoxFoldersGateway folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
-            {
-                long rootId = folders.CreateMailBoxFolder(mailBoxId, 0, "Ship", 0, BridaliaMessageFolderType.Root);
-                folders.CreateMailBoxFolder(mailBoxId, rootId, "Inbox", 1, BridaliaMessageFolderType.Inbox);
-                folders.CreateMailBoxFolder(mailBoxId, rootId, "Draft", 2, BridaliaMessageFolderType.Draft);
-                folders.CreateMailBoxFolder(mailBoxId, rootId, "Compose", 2, BridaliaMessageFolderType.Compose);
-                folders.CreateMailBoxFolder(mailBoxId, rootId, "Sent", 3, BridaliaMessageFolderType.Sent);
-            }
+            mailBoxId = TestData.CreateMailBox("Ship", "ship@vessel.test", signature: "Capt. Nemo");
         }
 
         private List<BridaliaEmailMessageBase> messagesIn(BridaliaMessageFolderType type)
@@ -43,30 +30,6 @@ namespace RentaDor.Tests
             {
                 return mails.GetMailsGivenByFolderID(folders.GetMailBoxFolderId(mailBoxId, type)) ?? new List<BridaliaEmailMessageBase>();
             }
-        }
-
-        /// <summary>
-        /// Runs action while a timer closes the message boxes it shows; returns their texts.
-        /// </summary>
-        private static string closingMessageBoxes(Action action)
-        {
-            string texts = string.Empty;
-            using (Timer timer = new Timer() { Interval = 200 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                    {
-                        // Mono's message box paints its text from a private field
-                        texts += string.Join(" ", box.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return texts;
         }
 
         private static string lf(string text)
@@ -155,7 +118,7 @@ namespace RentaDor.Tests
                 composer.textBoxTo.Text = " , ";
                 composer.textBoxSubject.Text = "Nobody";
                 bool sent = true;
-                string shown = closingMessageBoxes(() => sent = composer.Send());
+                string shown = string.Join(" ", TestData.AnswerMessageBoxes(() => sent = composer.Send()));
                 Assert.False(sent);
                 Assert.False(raised);
                 Assert.Contains("at least one valid recipient", shown);
@@ -172,7 +135,7 @@ namespace RentaDor.Tests
                 composer.textBoxTo.Text = "port@harbour.test";
                 composer.emailBodyEditorControl.RalvidorText = new string('x', 10241);
                 bool sent = true;
-                string shown = closingMessageBoxes(() => sent = composer.Send());
+                string shown = string.Join(" ", TestData.AnswerMessageBoxes(() => sent = composer.Send()));
                 Assert.False(sent);
                 Assert.Contains("10240", shown);
             }

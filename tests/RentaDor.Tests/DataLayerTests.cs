@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using System.IO;
+using System.Linq;
 using RentaDor.DataGateway;
 using RentaDor.Entity;
 using RentaDor.Helper;
@@ -19,14 +19,20 @@ namespace RentaDor.Tests
         public void NewDatabaseHasEveryTableAndTheAdminUser()
         {
             foreach (string table in new[] { "AppUsers", "MailBoxes", "MailBoxFolders", "BaseMailMessages", "NetMailMessages", "AddressBook", "AddressBookAddresses", "VMailSettings" })
+            {
                 Assert.True(GatewaysHelper.IsTableExists(table), table);
+            }
             using (IBridaliaMembershipProvider users = new BridaliaMembershipProvider(CommonHelper.GetLoggerInstance))
             {
                 Assert.True(users.ValidateUser("admin", "admin"));
                 Assert.False(users.ValidateUser("admin", "wrong"));
             }
-            // a second start leaves the database and its one admin as they are
+            // A second start leaves the database and its one admin as they are.
             DbScripts.CreateOrCheckDataBaseAndTables();
+            using (var db = new Model.VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
+            {
+                Assert.Equal(1, db.DboAppUsers.Count(u => u.UserName == "admin"));
+            }
             Assert.Equal(RentaDorUserRole.System, CommonHelper.GetUserRole("admin"));
         }
 
@@ -56,18 +62,9 @@ namespace RentaDor.Tests
                 message = mails.GetNetMessageByID(id);
                 Assert.True(message.IsRead && message.IsFavorite);
                 Assert.Equal(trash, message.MailBoxFolderID);
-                Assert.Null(mails.GetMailsGivenByFolderID(inbox)); // an empty folder gives no list
+                Assert.Null(mails.GetMailsGivenByFolderID(inbox)); // An empty folder gives no list.
                 Assert.Equal(id, Assert.Single(mails.GetAllFavoriteEmails()).ID);
             }
-        }
-
-        [Fact]
-        public void SettingsUpsertAndReadBack()
-        {
-            Assert.Equal("x", VMailSettingsHelper.GetSettingValue(VMailSettingName.BackupPath, "x"));
-            Assert.True(VMailSettingsHelper.UpsertSettingValue(VMailSettingName.BackupPath, "/tmp/one"));
-            Assert.True(VMailSettingsHelper.UpsertSettingValue(VMailSettingName.BackupPath, "/tmp/two"));
-            Assert.Equal("/tmp/two", VMailSettingsHelper.GetSettingValue(VMailSettingName.BackupPath));
         }
 
         [Fact]

@@ -19,7 +19,7 @@ namespace RentaDor.Tests
         public IdpTests()
         {
             TestData.FreshDatabase();
-            Global.LoggedInUserName = "admin"; // as the sign-in leaves it
+            Global.LoggedInUserName = "admin"; // As the sign-in leaves it.
             BridaliaEmailClientMain.MASSAGE_SENDING_QUEUE.Clear();
         }
 
@@ -29,18 +29,8 @@ namespace RentaDor.Tests
         /// </summary>
         private static long CreateIdpMailBoxWithOutgoingMessage(out long messageId)
         {
-            long mailBoxId, composeId;
-            using (var mailBoxes = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
-                mailBoxId = mailBoxes.UpSertMailBox(null, "MV Test", string.Empty, "ship@terminal-relay.example", string.Empty, MailProtocol.IDP, string.Empty, 0, string.Empty, 0, "Master", 5, "admin");
-            using (var folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
-            {
-                long rootId = folders.CreateMailBoxFolder(mailBoxId, 0, "MV Test", 0, BridaliaMessageFolderType.Root);
-                folders.CreateMailBoxFolder(mailBoxId, rootId, "Inbox", 1, BridaliaMessageFolderType.Inbox);
-                folders.CreateMailBoxFolder(mailBoxId, rootId, "Draft", 2, BridaliaMessageFolderType.Draft);
-                composeId = folders.CreateMailBoxFolder(mailBoxId, rootId, "Compose", 2, BridaliaMessageFolderType.Compose);
-                folders.CreateMailBoxFolder(mailBoxId, rootId, "Sent", 3, BridaliaMessageFolderType.Sent);
-                folders.CreateMailBoxFolder(mailBoxId, rootId, "Trash", 4, BridaliaMessageFolderType.Trash);
-            }
+            long mailBoxId = TestData.CreateMailBox("MV Test", "ship@terminal-relay.example", string.Empty, MailProtocol.IDP);
+            long composeId = TestData.FolderId(mailBoxId, BridaliaMessageFolderType.Compose);
             var to = new List<string> { "office@shore.example" };
             MimeMessage mime = MailMessageHelper.ToMineMessage("ship@terminal-relay.example", string.Empty, to, null, null, "Noon report", "All well.", null, false);
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
@@ -59,14 +49,16 @@ namespace RentaDor.Tests
             Assert.Equal(ToMobileMessageStatus.Success, CommonHelper.GetTerminalSendingMessageStatus(3));
             Assert.Equal(ToMobileMessageStatus.Failure, CommonHelper.GetTerminalSendingMessageStatus(4));
             foreach (int other in new[] { 0, 1, 5, -1 })
+            {
                 Assert.Equal(ToMobileMessageStatus.undefined, CommonHelper.GetTerminalSendingMessageStatus(other));
+            }
         }
 
         [Fact]
         public void TerminalSuccessMovesTheQueuedMessageFromOutboxToSent()
         {
             long mailBoxId = CreateIdpMailBoxWithOutgoingMessage(out long messageId);
-            // what sendIdpMessage queues once it has written the frame to the terminal
+            // What sendIdpMessage queues once it has written the frame to the terminal.
             BridaliaEmailClientMain.MASSAGE_SENDING_QUEUE.Add(new BridaliaTerminalMessage { MessageID = messageId });
             using (var main = new BridaliaEmailClientMain())
             {
@@ -84,7 +76,7 @@ namespace RentaDor.Tests
         {
             long mailBoxId = CreateIdpMailBoxWithOutgoingMessage(out long messageId);
             long inboxId = TestData.FolderId(mailBoxId, BridaliaMessageFolderType.Inbox);
-            // frame payload: receive time, then the compressed lines From, To, Cc, Subject, body
+            // The frame payload: receive time, then the compressed lines From, To, Cc, Subject, body.
             string body = SevenZipHelper.GCompressString("office@shore.example\nship@terminal-relay.example\n\nWeather routing\nGale warning.\nAlter course to 090.");
             using (var main = new BridaliaEmailClientMain())
             {

@@ -33,7 +33,9 @@ namespace RentaDor.Tests
         public void Dispose()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
                 f.Dispose();
+            }
             try { MailKitPopService.Instance.Disconnect(); } catch { }
         }
 
@@ -45,11 +47,11 @@ namespace RentaDor.Tests
             var main = ShowMainWindow();
 
             ClickSendReceive(main);
-            Pump(() => FolderOf(outboxId) == BridaliaMessageFolderType.Sent && SendReceiveEnabled(main));
+            TestData.Pump(() => FolderOf(outboxId) == BridaliaMessageFolderType.Sent && SendReceiveEnabled(main));
             Assert.Equal(1, ServerMessageCount());
 
             ClickSendReceive(main);
-            Pump(() => MessagesIn(BridaliaMessageFolderType.Inbox).Count == 1 && SendReceiveEnabled(main));
+            TestData.Pump(() => MessagesIn(BridaliaMessageFolderType.Inbox).Count == 1 && SendReceiveEnabled(main));
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
             {
                 var received = mails.GetNetMessageByID(MessagesIn(BridaliaMessageFolderType.Inbox)[0].ID);
@@ -69,7 +71,7 @@ namespace RentaDor.Tests
             var main = ShowMainWindow();
 
             ClickSendReceive(main);
-            Pump(() => MailBox().EmailBodyTextLimit == 4096 && SendReceiveEnabled(main));
+            TestData.Pump(() => MailBox().EmailBodyTextLimit == 4096 && SendReceiveEnabled(main));
             var mb = MailBox();
             Assert.Equal(2097152, mb.AttachmentSizeLimit);
             Assert.Equal(1, mb.AllowHtmlBody);
@@ -88,7 +90,7 @@ namespace RentaDor.Tests
 
             TestData.Find<Button>(main, "menuButtonDownloadHeadersOnly").PerformClick();
             HeadersListForm headers = null;
-            Pump(() => (headers = Application.OpenForms.OfType<HeadersListForm>().FirstOrDefault()) != null
+            TestData.Pump(() => (headers = Application.OpenForms.OfType<HeadersListForm>().FirstOrDefault()) != null
                 && TestData.Find<Button>(headers, "buttonDownloadAndDeleteMessages").Enabled);
             var rows = headers.Controls.Find("flpHeaderControlsContainer", true)[0].Controls.OfType<MailHeaderControl>().ToList();
             Assert.Equal(new[] { "Weather routing", "Crew list" }, rows.Select(r => r.SubjectText));
@@ -96,9 +98,8 @@ namespace RentaDor.Tests
 
             TestData.Find<CheckBox>(rows[1], "checkBoxSelect").Checked = true;
             Assert.True(TestData.Find<Button>(headers, "buttonHoldAndDownload").Enabled);
-            AnswerNextMessageBox(DialogResult.Yes);
-            TestData.Find<Button>(headers, "buttonHoldAndDownload").PerformClick();
-            Pump(() => MessagesIn(BridaliaMessageFolderType.Inbox).Count == 1 && SendReceiveEnabled(main));
+            TestData.AnswerMessageBoxes(() => TestData.Find<Button>(headers, "buttonHoldAndDownload").PerformClick(), DialogResult.Yes);
+            TestData.Pump(() => MessagesIn(BridaliaMessageFolderType.Inbox).Count == 1 && SendReceiveEnabled(main));
 
             Assert.Equal("Crew list", MessagesIn(BridaliaMessageFolderType.Inbox)[0].Subject);
             Assert.Equal(1, ServerMessageCount());
@@ -113,7 +114,7 @@ namespace RentaDor.Tests
 
             ClickSendReceive(main);
             ListBox log = null;
-            Pump(() => (log = ProgressLog()) != null && log.Items.Cast<ListViewItem>().Any(i => i.Text.Contains("Net: Failed")) && SendReceiveEnabled(main));
+            TestData.Pump(() => (log = ProgressLog()) != null && log.Items.Cast<ListViewItem>().Any(i => i.Text.Contains("Net: Failed")) && SendReceiveEnabled(main));
 
             var failed = log.Items.Cast<ListViewItem>().First(i => i.Text.Contains("Net: Failed"));
             Assert.Contains("authentication failed", failed.Text.ToLower());
@@ -123,15 +124,8 @@ namespace RentaDor.Tests
 
         private void CreateMailBox(string password)
         {
-            using (var boxes = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
-                mailBoxId = boxes.UpSertMailBox(null, "Vessel One", "MV One", Address, password, MailProtocol.POP3, "127.0.0.1", 1110, "127.0.0.1", 2525, "", 15, "admin");
+            mailBoxId = TestData.CreateMailBox("Vessel One", Address, password);
             VMailSettingsHelper.UpsertSettingValue(VMailSettingName.BatchDownloadLimitSize, "1048576");
-            using (var folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
-            {
-                long root = folders.CreateMailBoxFolder(mailBoxId, 0, "Vessel One", 0, BridaliaMessageFolderType.Root);
-                foreach (var t in new[] { BridaliaMessageFolderType.Inbox, BridaliaMessageFolderType.Draft, BridaliaMessageFolderType.Compose, BridaliaMessageFolderType.Sent, BridaliaMessageFolderType.Trash })
-                    folders.CreateMailBoxFolder(mailBoxId, root, t.ToString(), (long)t, t);
-            }
         }
 
         private long PutInOutbox(string subject)
@@ -161,7 +155,7 @@ namespace RentaDor.Tests
             message.Body = new TextPart(html ? "html" : "plain") { Text = body };
             using (var smtp = new SmtpService(Address, "secret", "127.0.0.1", 2525, false))
                 Assert.True(smtp.SendEmail(message, CancellationToken.None, null));
-            Thread.Sleep(1500); // Postfix hands it to Dovecot LMTP
+            Thread.Sleep(1500); // Postfix hands it to Dovecot LMTP.
         }
 
         private static int ServerMessageCount()
@@ -177,7 +171,9 @@ namespace RentaDor.Tests
             MailKitPopService.Instance.Connect(Address, "secret", "127.0.0.1", 1110, false);
             int count = MailKitPopService.Instance.GetMessageSizes().Count;
             if (count > 0)
+            {
                 MailKitPopService.Instance.DeleteMessages(Enumerable.Range(0, count).ToList(), CancellationToken.None);
+            }
             MailKitPopService.Instance.Disconnect();
         }
 
@@ -185,7 +181,7 @@ namespace RentaDor.Tests
         {
             var main = new BridaliaEmailClientMain();
             main.Show();
-            Pump(() => SendReceiveEnabled(main));
+            TestData.Pump(() => SendReceiveEnabled(main));
             return main;
         }
 
@@ -205,42 +201,15 @@ namespace RentaDor.Tests
             return progress == null ? null : TestData.Find<ListBox>(progress, "listBoxTaskDescription");
         }
 
-        /// <summary>
-        /// Answers the next modal message box from inside its own loop.
-        /// </summary>
-        private static void AnswerNextMessageBox(DialogResult answer)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 300 };
-            timer.Tick += (s, e) =>
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-                if (box != null)
-                {
-                    timer.Stop();
-                    box.DialogResult = answer;
-                }
-            };
-            timer.Start();
-        }
-
-        private static void Pump(Func<bool> done, int seconds = 60)
-        {
-            var until = DateTime.Now.AddSeconds(seconds);
-            // Send/Receive's worker first disables the button, so give it a moment to start.
-            for (int i = 0; i < 10; i++) { Application.DoEvents(); Thread.Sleep(50); }
-            while (!done())
-            {
-                Assert.True(DateTime.Now < until, "timed out waiting for the mail job");
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-        }
-
         private BridaliaMessageFolderType? FolderOf(long messageId)
         {
             foreach (BridaliaMessageFolderType t in new[] { BridaliaMessageFolderType.Compose, BridaliaMessageFolderType.Sent })
+            {
                 if (MessagesIn(t).Any(m => m.ID == messageId))
+                {
                     return t;
+                }
+            }
             return null;
         }
 

@@ -39,7 +39,8 @@ namespace RentaDor.Tests
         [Fact]
         public void SelectingAFolderLoadsItsMessagesIntoTheList()
         {
-            long inbox = this.createMailBox(BridaliaMessageFolderType.Inbox);
+            this.mailBoxId = TestData.CreateMailBox("Ship", "ship@vessel.test");
+            long inbox = TestData.FolderId(this.mailBoxId, BridaliaMessageFolderType.Inbox);
             long sent = TestData.FolderId(this.mailBoxId, BridaliaMessageFolderType.Sent);
             long inInbox = addMessage(inbox, "In the inbox");
             addMessage(sent, "Sent away");
@@ -62,7 +63,8 @@ namespace RentaDor.Tests
         [Fact]
         public void DeleteMovesAMessageToTrashAndASecondDeleteRemovesIt()
         {
-            long inbox = this.createMailBox(BridaliaMessageFolderType.Inbox);
+            this.mailBoxId = TestData.CreateMailBox("Ship", "ship@vessel.test");
+            long inbox = TestData.FolderId(this.mailBoxId, BridaliaMessageFolderType.Inbox);
             long trash = TestData.FolderId(this.mailBoxId, BridaliaMessageFolderType.Trash);
             long id = addMessage(inbox, "To be deleted");
             string file;
@@ -81,17 +83,7 @@ namespace RentaDor.Tests
                     Assert.Equal(trash, mails.GetBaseMailGivenByID(id).MailBoxFolderID);
 
                 tree.FireSelectedNodeEvent(nodeArgs(tree, trash));
-                using (Timer answerYes = new Timer() { Interval = 200 })
-                {
-                    answerYes.Tick += (s, e) =>
-                    {
-                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Confirmation");
-                        if (box != null)
-                            box.DialogResult = DialogResult.Yes;
-                    };
-                    answerYes.Start();
-                    main.panelListView1_OnContextMenuItemClicked(this, delete);
-                }
+                TestData.AnswerMessageBoxes(() => main.panelListView1_OnContextMenuItemClicked(this, delete), DialogResult.Yes);
                 using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
                     Assert.Null(mails.GetBaseMailGivenByID(id));
                 Assert.False(File.Exists(file));
@@ -99,25 +91,6 @@ namespace RentaDor.Tests
         }
 
         #region Helpers
-
-        /// <summary>
-        /// A POP3 mailbox with the folders the settings form makes; returns the id of the given folder.
-        /// </summary>
-        private long createMailBox(BridaliaMessageFolderType folder)
-        {
-            using (MailBoxesGateway boxes = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
-                this.mailBoxId = boxes.UpSertMailBox(null, "Ship", "Vessel", "ship@vessel.test", "secret", MailProtocol.POP3, "127.0.0.1", 1110, "127.0.0.1", 2525, string.Empty, 0, "admin");
-            using (MailBoxFoldersGateway folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
-            {
-                long rootId = folders.CreateMailBoxFolder(this.mailBoxId, 0, "Ship", 0, BridaliaMessageFolderType.Root);
-                folders.CreateMailBoxFolder(this.mailBoxId, rootId, "Inbox", 1, BridaliaMessageFolderType.Inbox);
-                folders.CreateMailBoxFolder(this.mailBoxId, rootId, "Draft", 2, BridaliaMessageFolderType.Draft);
-                folders.CreateMailBoxFolder(this.mailBoxId, rootId, "Compose", 2, BridaliaMessageFolderType.Compose);
-                folders.CreateMailBoxFolder(this.mailBoxId, rootId, "Sent", 3, BridaliaMessageFolderType.Sent);
-                folders.CreateMailBoxFolder(this.mailBoxId, rootId, "Trash", 4, BridaliaMessageFolderType.Trash);
-            }
-            return TestData.FolderId(this.mailBoxId, folder);
-        }
 
         private List<Model.DboMailBox> mailBoxes()
         {

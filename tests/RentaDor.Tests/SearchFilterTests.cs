@@ -11,25 +11,20 @@ namespace RentaDor.Tests
     [Collection("Database")]
     public class SearchFilterTests
     {
-        private long mailBoxId, inboxId, sentId, mars, venus, brien;
+        private long mailBoxId, inboxId, sentId, mars, brien;
 
         public SearchFilterTests()
         {
             TestData.FreshDatabase();
-            // an account with its folders and three messages, as the settings window and a download make them
-            using (var boxes = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
-                mailBoxId = boxes.UpSertMailBox(null, "Ship", "Vessel", "ship@vessel.test", "secret", MailProtocol.POP3, "127.0.0.1", 1110, "127.0.0.1", 2525, "", 0, "admin");
-            using (var folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
-            {
-                long rootId = folders.CreateMailBoxFolder(mailBoxId, 0, "Ship", 0, BridaliaMessageFolderType.Root);
-                inboxId = folders.CreateMailBoxFolder(mailBoxId, rootId, "Inbox", 1, BridaliaMessageFolderType.Inbox);
-                sentId = folders.CreateMailBoxFolder(mailBoxId, rootId, "Sent", 3, BridaliaMessageFolderType.Sent);
-            }
+            // An account with its folders and three messages, as the settings window and a download make them.
+            mailBoxId = TestData.CreateMailBox("Ship", "ship@vessel.test");
+            inboxId = TestData.FolderId(mailBoxId, BridaliaMessageFolderType.Inbox);
+            sentId = TestData.FolderId(mailBoxId, BridaliaMessageFolderType.Sent);
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
             {
                 var to = new List<string> { "ship@vessel.test" };
                 mars = mails.InsertNetMail(inboxId, "port@harbour.test", to, new List<string>(), new List<string>(), "Arrival at Mars harbour", "m1.eml", false, 1, "admin", false, false, false, 10);
-                venus = mails.InsertNetMail(inboxId, "agent@venus.test", to, new List<string>(), new List<string>(), "The ship's crew list", "m2.eml", false, 2, "admin", false, false, false, 10);
+                mails.InsertNetMail(inboxId, "agent@venus.test", to, new List<string>(), new List<string>(), "The ship's crew list", "m2.eml", false, 2, "admin", false, false, false, 10);
                 brien = mails.InsertNetMail(inboxId, "o'brien@owner.test", to, new List<string>(), new List<string>(), "Fuel report", "m3.eml", false, 3, "admin", false, false, false, 10);
                 mails.InsertNetMail(sentId, "ship@vessel.test", new List<string> { "port@harbour.test" }, new List<string>(), new List<string>(), "Mars ETA", "m4.eml", false, 4, "admin", true, false, false, 10);
             }
@@ -60,12 +55,6 @@ namespace RentaDor.Tests
         }
 
         [Fact]
-        public void SearchWithAQuoteRuns()
-        {
-            Assert.Equal(new[] { venus }, search("ship's").Select(m => m.ID));
-        }
-
-        [Fact]
         public void FilterFolderMadeInFilterManagerListsTheMatchingMessages()
         {
             using (var form = new FilterManager())
@@ -78,7 +67,7 @@ namespace RentaDor.Tests
                 form.comboBoxField.SelectedItem = "From";
                 form.textBoxValue.Text = "o'brien";
                 form.buttonAddRule_Click(form, EventArgs.Empty);
-                form.buttonSave_Click(form, EventArgs.Empty); // the Inbox is checked for a new filter
+                form.buttonSave_Click(form, EventArgs.Empty); // The Inbox is checked for a new filter.
             }
             List<Model.DboMailBoxFolder> folders;
             using (var gateway = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using RentaDor.DataGateway;
@@ -106,7 +105,7 @@ namespace RentaDor.Tests
 
             Assert.Equal(new[] { "All emails will be deleted permanently. Do you want to continure ?" },
                 Click(form, "buttonInternetDelete", DialogResult.Yes));
-            Pump(() => MailBoxes().Count == 0 && !Application.OpenForms.Cast<Form>().Any(f => f is RentaDor.Actions.ProgressWinForm));
+            TestData.Pump(() => MailBoxes().Count == 0 && !Application.OpenForms.Cast<Form>().Any(f => f is RentaDor.Actions.ProgressWinForm));
 
             Assert.Empty(Folders(mailBoxId));
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
@@ -138,7 +137,7 @@ namespace RentaDor.Tests
         {
             var settings = new SettingsFrom();
             settings.Show();
-            Pump(() => false, 300); // Shown loads the stored mailboxes and settings
+            TestData.Pump(() => true); // Shown loads the stored mailboxes and settings.
             return settings;
         }
 
@@ -162,7 +161,7 @@ namespace RentaDor.Tests
         private static void SelectTab(Form owner, string page)
         {
             TestData.Find<TabControl>(owner, "tabEmailSettings").SelectedTab = TestData.Find<TabPage>(owner, page);
-            Pump(() => false, 100);
+            TestData.Pump(() => true);
         }
 
         /// <summary>
@@ -171,32 +170,7 @@ namespace RentaDor.Tests
         /// </summary>
         private static List<string> Click(Form owner, string button, params DialogResult[] answers)
         {
-            var pending = new Queue<DialogResult>(answers);
-            var texts = new List<string>();
-            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
-                    {
-                        texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                        box.DialogResult = pending.Count > 0 ? pending.Dequeue() : DialogResult.OK;
-                    }
-                };
-                timer.Start();
-                TestData.Find<Button>(owner, button).PerformClick();
-            }
-            return texts;
-        }
-
-        private static void Pump(Func<bool> done, int milliseconds = 20000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            return TestData.AnswerMessageBoxes(() => TestData.Find<Button>(owner, button).PerformClick(), answers);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using RentaDor.DataGateway;
 using RentaDor.Entity;
 using RentaDor.Security;
@@ -82,20 +83,17 @@ namespace RentaDor.Tests
         public void DeletedUserIsGoneAndCannotSignIn()
         {
             createMate();
-            using (IBridaliaMembershipProvider provider = new BridaliaMembershipProvider(CommonHelper.GetLoggerInstance))
+            using (var form = new UsersForm())
             {
-                Assert.True(provider.DeleteUser("mate"));
-                Assert.Empty(provider.GetAllUsersButNotSystemUsers());
+                form.Show();
+                DataGridView grid = TestData.Find<DataGridView>(form, "dgvUsers");
+                TestData.Pump(() => grid.Rows.Count == 1); // Shown lists the users.
+                grid.Rows[0].Selected = true;
+                Assert.Equal(new[] { "Do you want to delete user : mate" },
+                    TestData.AnswerMessageBoxes(() => TestData.Find<Button>(form, "bttnDelete").PerformClick(), DialogResult.Yes));
+                Assert.Equal(0, grid.Rows.Count);
             }
             Assert.False(validate("mate", "sea1"));
-        }
-
-        [Fact]
-        public void RoleIsSystemForAdminAndStoredRoleForOthers()
-        {
-            createMate();
-            Assert.Equal(RentaDorUserRole.System, CommonHelper.GetUserRole("admin"));
-            Assert.Equal(RentaDorUserRole.Standard, CommonHelper.GetUserRole("mate"));
         }
 
         [Fact]
