@@ -69,9 +69,13 @@ namespace RentaDor
             {
                 dialog.Description = "Choose the folder to back up to";
                 if (Directory.Exists(this.textBoxBackupFolder.Text))
+                {
                     dialog.SelectedPath = this.textBoxBackupFolder.Text;
+                }
                 if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
                     this.textBoxBackupFolder.Text = dialog.SelectedPath;
+                }
             }
         }
 

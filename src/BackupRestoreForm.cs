@@ -25,10 +25,14 @@ namespace RentaDor
         internal static string CheckBackupFile(string backupFilePath)
         {
             if (string.IsNullOrWhiteSpace(backupFilePath) || !File.Exists(backupFilePath))
+            {
                 return string.Format("The backup file \"{0}\" does not exist.", backupFilePath);
+            }
             byte[] header = ZipHelper.ReadEntryStart(backupFilePath, Global.DatabaseFileName, 16);
             if (header == null || Encoding.ASCII.GetString(header) != "SQLite format 3\0")
+            {
                 return string.Format("\"{0}\" is not a backup made by Back Up Data.", backupFilePath);
+            }
             return null;
         }
 
@@ -39,13 +43,17 @@ namespace RentaDor
         {
             string message = CheckBackupFile(backupFilePath);
             if (message != null)
+            {
                 return message;
+            }
             string dataFolder = CommonHelper.GetDatabaseFolderPath;
             string stagingFolder = Path.Combine(dataFolder, "RestoreTemp");
             try
             {
                 if (Directory.Exists(stagingFolder))
+                {
                     Directory.Delete(stagingFolder, true);
+                }
                 ZipHelper.ExtractZip(backupFilePath, stagingFolder);
 
                 System.Data.SQLite.SQLiteConnection.ClearAllPools();
@@ -60,7 +68,9 @@ namespace RentaDor
                 try
                 {
                     if (Directory.Exists(stagingFolder))
+                    {
                         Directory.Delete(stagingFolder, true);
+                    }
                 }
                 catch { }
                 return string.Format("The data could not be restored from \"{0}\": {1}", backupFilePath, ex.Message);
@@ -72,9 +82,13 @@ namespace RentaDor
         {
             Directory.Delete(currentFolder, true);
             if (Directory.Exists(restoredFolder))
+            {
                 Directory.Move(restoredFolder, currentFolder);
+            }
             else
+            {
                 Directory.CreateDirectory(currentFolder);
+            }
         }
 
         private void buttonBrowse_Click(object sender, EventArgs e)
@@ -85,9 +99,13 @@ namespace RentaDor
                 dialog.Filter = "Backup files (*.zip)|*.zip|All files (*.*)|*.*";
                 string backupFolder = VMailSettingsHelper.GetSettingValue(VMailSettingName.BackupPath, string.Empty);
                 if (Directory.Exists(backupFolder))
+                {
                     dialog.InitialDirectory = backupFolder;
+                }
                 if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
                     this.textBoxBackupFile.Text = dialog.FileName;
+                }
             }
         }
 
@@ -101,7 +119,9 @@ namespace RentaDor
                 return;
             }
             if (MessageBox.Show(this, "The current database, messages and attachments will be replaced by those of the backup. Continue?", "Restore Data", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+            {
                 return;
+            }
             Cursor = Cursors.WaitCursor;
             message = RestoreData(backupFilePath);
             Cursor = Cursors.Default;

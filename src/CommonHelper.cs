@@ -41,7 +41,9 @@ namespace RentaDor
         public static string GetString(string value, int maxLength)
         {
             if (value == null || value.Length <= maxLength)
+            {
                 return value;
+            }
             return value.Substring(0, maxLength);
         }
 
@@ -63,7 +65,9 @@ namespace RentaDor
         public static List<string> CreateListFromCommaSeperatedString(string value)
         {
             if (string.IsNullOrEmpty(value))
+            {
                 return new List<string>();
+            }
             return value.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries).Select(a => a.Trim()).Where(a => a.Length > 0).ToList();
         }
 

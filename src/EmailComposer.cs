@@ -46,14 +46,18 @@ namespace RentaDor
             this.emailBodyEditorControl.RalvidorFontFamily = !string.IsNullOrEmpty(fontName) ? fontName : "Microsoft Sans Serif";
             double fontSize;
             if (!double.TryParse(VMailSettingsHelper.GetSettingValue(VMailSettingName.DefaultFontSize, string.Empty), NumberStyles.Float, CultureInfo.CurrentCulture, out fontSize) || fontSize <= 0)
+            {
                 fontSize = 10.5;
+            }
             this.emailBodyEditorControl.RalvidorFontSize = fontSize;
 
             using (MailBoxesGateway gateway = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
             {
                 List<DboMailBox> all = gateway.GetAllMailBoxes();
                 if (all != null)
+                {
                     this.mailBoxes = all.Where(m => m.IsEnabled == null || m.IsEnabled.Value > 0 || m.MailBoxId == mailBoxId).ToList();
+                }
             }
             foreach (DboMailBox mb in this.mailBoxes)
             {
@@ -80,9 +84,13 @@ namespace RentaDor
         {
             int index = this.mailBoxes.FindIndex(m => m.MailBoxId == mailBoxId);
             if (index < 0 && this.mailBoxes.Count > 0)
+            {
                 index = 0;
+            }
             if (index >= 0)
+            {
                 this.comboBoxFrom.SelectedIndex = index;
+            }
         }
 
         /// <summary>
@@ -93,7 +101,9 @@ namespace RentaDor
         {
             DboMailBox mb = this.selectedMailBox;
             if (mb == null)
+            {
                 return;
+            }
             string newSignature = mb.Signature ?? string.Empty;
             string body = this.emailBodyEditorControl.RalvidorText ?? string.Empty;
             if (this.signature.Length > 0 && body.Contains(this.signature))
@@ -109,7 +119,9 @@ namespace RentaDor
             this.emailBodyEditorControl.RalvidorText = body;
 
             if (mb.AttachmentSizeLimit.HasValue)
+            {
                 this.draftAttachmentsCollectionControl.ShowOverSizeWarning(mb.AttachmentSizeLimit.Value);
+            }
             updateTextLengthLabel();
         }
 
@@ -140,14 +152,18 @@ namespace RentaDor
                 {
                     DboMailBoxFolder folder = gateway.GetMailBoxFolder(message.MailBoxFolderID);
                     if (folder != null && this.mailBoxes.Any(m => m.MailBoxId == folder.MailBoxId))
+                    {
                         selectMailBox(folder.MailBoxId);
+                    }
                 }
 
                 MimeMessage mime = null;
                 try
                 {
                     if (!string.IsNullOrEmpty(message.MailFileName))
+                    {
                         mime = MimeMessage.Load(MailMessageHelper.GetFullPathFromRelativePath(message.MailFileName));
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -167,7 +183,9 @@ namespace RentaDor
                     this.textBoxSubject.Text = message.Subject ?? string.Empty;
                     this.emailBodyEditorControl.RalvidorText = originalBody;
                     if (mime != null)
+                    {
                         addAttachmentsOf(mime);
+                    }
                     this.Text = "Draft: " + this.textBoxSubject.Text;
                 }
                 else if (action == MessageUserAction.Reply || action == MessageUserAction.Forward)
@@ -183,7 +201,9 @@ namespace RentaDor
                     this.textBoxSubject.Text = subject.StartsWith(prefix.Trim(), StringComparison.OrdinalIgnoreCase) ? subject : prefix + subject;
                     this.emailBodyEditorControl.RalvidorText = Environment.NewLine + Environment.NewLine + (this.signature.Length > 0 ? this.signature + Environment.NewLine + Environment.NewLine : string.Empty) + quote(message, mime, originalBody);
                     if (action == MessageUserAction.Forward && mime != null)
+                    {
                         addAttachmentsOf(mime);
+                    }
                     this.Text = this.textBoxSubject.Text;
                 }
             }
@@ -197,9 +217,13 @@ namespace RentaDor
         private static string getTextBody(MimeMessage mime)
         {
             if (!string.IsNullOrEmpty(mime.TextBody))
+            {
                 return mime.TextBody;
+            }
             if (!string.IsNullOrEmpty(mime.HtmlBody))
+            {
                 return System.Net.WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(mime.HtmlBody, @"<br\s*/?>|</p>|</div>", Environment.NewLine, RegexOptions.IgnoreCase), "<[^>]*>", string.Empty));
+            }
             return string.Empty;
         }
 
@@ -209,10 +233,14 @@ namespace RentaDor
             text.AppendLine("-----Original Message-----");
             text.AppendLine("From: " + message.From);
             if (mime != null && mime.Date != DateTimeOffset.MinValue)
+            {
                 text.AppendLine("Sent: " + mime.Date.LocalDateTime.ToString("f"));
+            }
             text.AppendLine("To: " + message.To);
             if (!string.IsNullOrEmpty(message.CC))
+            {
                 text.AppendLine("Cc: " + message.CC);
+            }
             text.AppendLine("Subject: " + message.Subject);
             text.AppendLine();
             foreach (string line in body.Replace("\r\n", "\n").Split('\n'))
@@ -260,7 +288,9 @@ namespace RentaDor
         private void buttonSend_Click(object sender, EventArgs e)
         {
             if (Send())
+            {
                 this.Close();
+            }
         }
 
         /// <summary>
@@ -360,7 +390,9 @@ namespace RentaDor
                 folderId = gateway.GetMailBoxFolderId(mb.MailBoxId, folderType);
             }
             if (folderId <= 0)
+            {
                 throw new InvalidOperationException(string.Format("The account {0} has no {1} folder.", mb.EmailAddress, folderType));
+            }
 
             List<string> files = this.draftAttachmentsCollectionControl.GetAttachmentsPath.Select(a => a.FilePath).ToList();
             string subject = this.textBoxSubject.Text;
@@ -374,7 +406,9 @@ namespace RentaDor
                 {
                     long id = gateway.InsertNetMail(folderId, mb.EmailAddress, to, cc, bcc, subject, string.Empty, false, null, Global.LoggedInUserName, true, false, files.Count > 0, 0, this.forwardOrReplyAction, this.forwardOrReplyActionMailId);
                     if (id <= 0)
+                    {
                         throw new InvalidOperationException("The message could not be stored.");
+                    }
                     string relativePath = MailMessageHelper.WriteMimeMessageToFile(mime, id, out messageSize);
                     gateway.UpdateMessage(id, relativePath, messageSize);
                     this.messageId = id;
@@ -384,8 +418,10 @@ namespace RentaDor
                     BridaliaEmailMessage stored = gateway.GetNetMessageByID(this.messageId.Value);
                     string relativePath = MailMessageHelper.WriteMimeMessageToFile(mime, this.messageId.Value, out messageSize);
                     if (!gateway.UpdateMessage(this.messageId.Value, folderId, relativePath, mb.EmailAddress, to, cc, bcc, subject, messageSize, CommonHelper.DateTimeToUnixTimeStamp(DateTime.Now)))
+                    {
                         throw new InvalidOperationException("The message could not be stored.");
-                    // a draft saved on another day had its file in that day's folder
+                    }
+                    // A draft saved on another day had its file in that day's folder.
                     if (stored != null && !string.IsNullOrEmpty(stored.MailFileName) && stored.MailFileName != relativePath)
                     {
                         try { File.Delete(MailMessageHelper.GetFullPathFromRelativePath(stored.MailFileName)); }
@@ -450,7 +486,9 @@ namespace RentaDor
         {
             TextBox textBox = (TextBox)sender;
             if (!textBox.Focused)
+            {
                 return;
+            }
             string part = lastAddressPart(textBox.Text);
             List<ViewAddressBookAutoComplete> matches = null;
             if (part.Length > 0)
@@ -488,7 +526,9 @@ namespace RentaDor
         private void addressTextBox_KeyDown(object sender, KeyEventArgs e)
         {
             if (!this.listBoxAddressSuggestions.Visible)
+            {
                 return;
+            }
             if (e.KeyCode == Keys.Down)
             {
                 this.listBoxAddressSuggestions.Focus();
@@ -504,7 +544,9 @@ namespace RentaDor
         private void addressTextBox_Leave(object sender, EventArgs e)
         {
             if (!this.listBoxAddressSuggestions.Focused)
+            {
                 this.listBoxAddressSuggestions.Visible = false;
+            }
         }
 
         private void listBoxAddressSuggestions_Leave(object sender, EventArgs e)
@@ -538,7 +580,9 @@ namespace RentaDor
         {
             TextBox textBox = this.suggestionsTextBox;
             if (textBox == null || this.listBoxAddressSuggestions.SelectedItem == null)
+            {
                 return;
+            }
             string text = textBox.Text;
             int comma = text.LastIndexOfAny(new[] { ',', ';' });
             string before = comma >= 0 ? text.Substring(0, comma + 1) + " " : string.Empty;

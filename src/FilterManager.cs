@@ -235,7 +235,7 @@ namespace RentaDor
                     long positionIndex = gateway.GetMaxPositionIndex(mailBoxId, rootId, BridaliaMessageFolderType.Filter, out hasRows);
                     if (!hasRows)
                     {
-                        // the first filter comes after the account's own folders
+                        // The first filter comes after the account's own folders.
                         positionIndex = (gateway.GetAllMailBoxesFolders(mailBoxId) ?? new List<DboMailBoxFolder>()).Max(f => f.PositionIndex) ?? 0;
                     }
                     folderId = gateway.CreateMailBoxFolder(mailBoxId, rootId, name, positionIndex + 1, BridaliaMessageFolderType.Filter);

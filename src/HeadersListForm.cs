@@ -46,19 +46,21 @@ namespace RentaDor
             }
         }
         /// <summary>
-        /// Loading starts on Shown, so the window handle exists before the worker's Invoke calls
-        /// need it.
-        /// </summary>
-        /// <summary>
         /// Brings the window back when the main window finds it already open.
         /// </summary>
         public void Restore()
         {
             if (this.WindowState == FormWindowState.Minimized)
+            {
                 this.WindowState = FormWindowState.Normal;
+            }
             this.Activate();
         }
 
+        /// <summary>
+        /// Loading starts on Shown, so the window handle exists before the worker's Invoke calls
+        /// need it.
+        /// </summary>
         private void EmailsHeadersListForm_Shown(object sender, EventArgs e)
         {
             loadHeaders();

@@ -20,11 +20,15 @@ namespace RentaDor
         internal string SignIn(string userName, string password)
         {
             if (string.IsNullOrWhiteSpace(userName) || string.IsNullOrEmpty(password))
+            {
                 return "Enter the user name and the password.";
+            }
             using (IBridaliaMembershipProvider provider = new BridaliaMembershipProvider(CommonHelper.GetLoggerInstance))
             {
                 if (!provider.ValidateUser(userName.Trim(), password))
+                {
                     return "The user name or the password is wrong.";
+                }
             }
             Global.LoggedInUserName = userName.Trim();
             return null;

@@ -28,7 +28,9 @@ namespace RentaDor
                 using (LoginForm login = new LoginForm())
                 {
                     if (login.ShowDialog() != DialogResult.OK)
+                    {
                         return;
+                    }
                 }
                 bool signedOut = false;
                 BridaliaEmailClientMain main = new BridaliaEmailClientMain();
@@ -39,7 +41,9 @@ namespace RentaDor
                 };
                 Application.Run(main);
                 if (!signedOut)
+                {
                     return;
+                }
             }
         }
     }

@@ -35,7 +35,7 @@ namespace RentaDor
             long mailBoxId = this.folder != null ? this.folder.MailBoxID : 0;
             if (mailBoxId == 0)
             {
-                // the Favourite, All messages and Unread views belong to no mailbox
+                // The Favourite, All messages and Unread views belong to no mailbox.
                 using (MailBoxFoldersGateway gateway = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
                 {
                     Model.DboMailBoxFolder messageFolder = gateway.GetMailBoxFolder(this.message.MailBoxFolderID);

@@ -40,7 +40,9 @@ namespace RentaDor.AddessBook
             set
             {
                 if (this.showSelectedAddressPanel == value)
+                {
                     return;
+                }
                 this.showSelectedAddressPanel = value;
                 this.panelSelectedAddress.Visible = value;
                 // The panel is docked below the rest, so the window grows or shrinks by its height.
@@ -94,7 +96,9 @@ namespace RentaDor.AddessBook
         private long getSelectedItemId()
         {
             if (this.dgvContacts.SelectedRows.Count > 0)
+            {
                 return Convert.ToInt64(this.dgvContacts.SelectedRows[0].Cells[0].Value);
+            }
             return 0;
         }
 
@@ -122,7 +126,9 @@ namespace RentaDor.AddessBook
             {
                 AddressBookItem item = gateway.GetAddressBook_Address(addressBookItemId);
                 if (item == null)
+                {
                     return;
+                }
                 this.editingItemId = item.AddressBookItemId;
                 this.textBoxFirstName.Text = item.FirstName;
                 this.textBoxLastName.Text = item.LastName;
@@ -133,7 +139,9 @@ namespace RentaDor.AddessBook
                 if (item.ListOfAddresses != null)
                 {
                     foreach (AddressBookAddress address in item.ListOfAddresses)
+                    {
                         this.listBoxAddresses.Items.Add(address.DestinationAddress);
+                    }
                 }
                 this.groupBoxContact.Text = "Edit contact";
             }
@@ -147,11 +155,15 @@ namespace RentaDor.AddessBook
         {
             addresses = addresses.Where(a => !string.IsNullOrWhiteSpace(a)).Select(a => a.Trim()).ToList();
             if (string.IsNullOrWhiteSpace(firstName) && string.IsNullOrWhiteSpace(lastName) && addresses.Count == 0)
+            {
                 return "Enter a name or an e-mail address.";
+            }
             foreach (string address in addresses)
             {
                 if (!emailRegex.IsMatch(address))
+                {
                     return string.Format("\"{0}\" is not an e-mail address.", address);
+                }
             }
 
             AddressBookItem item = new AddressBookItem();
@@ -179,7 +191,9 @@ namespace RentaDor.AddessBook
                 {
                     int newId = gateway.InsertAddressBook_Address(item);
                     if (newId <= 0)
+                    {
                         return "The contact could not be saved.";
+                    }
                     this.editingItemId = newId;
                 }
                 else if (!gateway.UpdateAddressBookItem(item))
@@ -207,28 +221,36 @@ namespace RentaDor.AddessBook
         {
             long id = this.getSelectedItemId();
             if (id > 0)
+            {
                 this.LoadContact(id);
+            }
         }
 
         private void buttonAddAddress_Click(object sender, EventArgs e)
         {
             string address = this.textBoxAddress.Text.Trim();
             if (address.Length == 0)
+            {
                 return;
+            }
             if (!emailRegex.IsMatch(address))
             {
                 MessageBox.Show(this, string.Format("\"{0}\" is not an e-mail address.", address), "Address Book", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             if (!this.listBoxAddresses.Items.Contains(address))
+            {
                 this.listBoxAddresses.Items.Add(address);
+            }
             this.textBoxAddress.Text = string.Empty;
         }
 
         private void buttonRemoveAddress_Click(object sender, EventArgs e)
         {
             if (this.listBoxAddresses.SelectedIndex >= 0)
+            {
                 this.listBoxAddresses.Items.RemoveAt(this.listBoxAddresses.SelectedIndex);
+            }
         }
 
         private void buttonNew_Click(object sender, EventArgs e)
@@ -243,7 +265,9 @@ namespace RentaDor.AddessBook
             List<string> addresses = this.listBoxAddresses.Items.Cast<string>().ToList();
             // An address typed but not yet added goes with the others.
             if (this.textBoxAddress.Text.Trim().Length > 0)
+            {
                 addresses.Add(this.textBoxAddress.Text);
+            }
             string message = this.SaveContact(this.textBoxFirstName.Text, this.textBoxLastName.Text, this.textBoxCompany.Text, this.textBoxDesignation.Text, this.textBoxCountry.Text, this.textBoxCity.Text, addresses);
             if (message != null)
             {
@@ -263,22 +287,32 @@ namespace RentaDor.AddessBook
             }
             string name = Convert.ToString(this.dgvContacts.SelectedRows[0].Cells[1].Value);
             if (string.IsNullOrEmpty(name))
+            {
                 name = Convert.ToString(this.dgvContacts.SelectedRows[0].Cells[3].Value);
+            }
             var result = MessageBox.Show(this, string.Format("Do you want to delete contact : {0}", name), "Confirmation", MessageBoxButtons.YesNo);
             if (result == DialogResult.Yes)
+            {
                 this.DeleteContact(id);
+            }
         }
 
         private void addSelectedAddressTo(TextBox textBox)
         {
             if (this.dgvContacts.SelectedRows.Count == 0)
+            {
                 return;
+            }
             string address = Convert.ToString(this.dgvContacts.SelectedRows[0].Cells[3].Value);
             if (string.IsNullOrEmpty(address))
+            {
                 return;
+            }
             List<string> list = CommonHelper.CreateListFromCommaSeperatedString(textBox.Text);
             if (!list.Contains(address))
+            {
                 list.Add(address);
+            }
             textBox.Text = CommonHelper.GetEmailAddressesString(list);
         }
 

@@ -37,7 +37,10 @@ namespace RentaDor.DataGateway
             }
             catch (Exception ex)
             {
-                if (logger != null) logger.LogError("IVmailSettingsGateway.UpsertSettingValue", ex);
+                if (logger != null)
+                {
+                    logger.LogError("IVmailSettingsGateway.UpsertSettingValue", ex);
+                }
                 return false;
             }
         }

@@ -13,7 +13,9 @@ namespace BridaliaSevenZip
         {
             string zipPath = Path.Combine(destFolder, Path.GetFileName(sourceFile) + ".zip");
             if (File.Exists(zipPath))
+            {
                 File.Delete(zipPath);
+            }
             using (ZipArchive archive = ZipFile.Open(zipPath, ZipArchiveMode.Create))
             {
                 archive.CreateEntryFromFile(sourceFile, Path.GetFileName(sourceFile), CompressionLevel.Optimal);
@@ -45,7 +47,9 @@ namespace BridaliaSevenZip
             catch
             {
                 if (File.Exists(zipPath))
+                {
                     File.Delete(zipPath);
+                }
                 throw;
             }
         }
@@ -62,13 +66,17 @@ namespace BridaliaSevenZip
                 {
                     ZipArchiveEntry entry = archive.GetEntry(entryName);
                     if (entry == null)
+                    {
                         return null;
+                    }
                     using (Stream stream = entry.Open())
                     {
                         byte[] buffer = new byte[count];
                         int read = 0, n;
                         while (read < count && (n = stream.Read(buffer, read, count - read)) > 0)
+                        {
                             read += n;
+                        }
                         System.Array.Resize(ref buffer, read);
                         return buffer;
                     }

@@ -21,9 +21,13 @@ namespace RentaDor.Model
             public DbProviderFactory ResolveProviderFactory(DbConnection connection)
             {
                 if (connection is SQLiteConnection)
+                {
                     return SQLiteFactory.Instance;
+                }
                 if (connection is EntityConnection)
+                {
                     return EntityProviderFactory.Instance;
+                }
                 return DbProviderFactories.GetFactory(connection);
             }
         }

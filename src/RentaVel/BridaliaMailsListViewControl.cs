@@ -67,7 +67,9 @@ namespace RentaDor.RentaVel
         public void AddMessage(BridaliaTreeNodeArgs folder, long messageId)
         {
             if (folder == null || this.currentFolder == null || folder.MailBoxFolderId != this.currentFolder.MailBoxFolderId || folder.Folder != this.currentFolder.Folder)
+            {
                 return;
+            }
             this.UpdateMessageListItem(messageId);
         }
 
@@ -80,7 +82,9 @@ namespace RentaDor.RentaVel
             }
             ListViewItem item = this.findItem(messageId);
             if (item != null)
+            {
                 this.listViewMails.Items.Remove(item);
+            }
         }
 
         /// <summary>
@@ -110,7 +114,9 @@ namespace RentaDor.RentaVel
             if (message == null || !this.isInCurrentFolder(message))
             {
                 if (item != null)
+                {
                     this.listViewMails.Items.Remove(item);
+                }
             }
             else if (item != null)
             {
@@ -159,11 +165,13 @@ namespace RentaDor.RentaVel
         private void listViewMails_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.listViewMails.SelectedItems.Count != 1)
+            {
                 return;
+            }
             ListViewItem item = this.listViewMails.SelectedItems[0];
             BridaliaEmailMessageBase message = (BridaliaEmailMessageBase)item.Tag;
             this.OnMessageSelected?.Invoke(this, new MessageArgs() { MessageID = message.ID, MailBoxID = this.getMailBoxId(message) });
-            // the main window marks the message read when it shows it
+            // The main window marks the message read when it shows it.
             message.IsRead = true;
             this.showMessage(item, message);
         }
@@ -172,7 +180,9 @@ namespace RentaDor.RentaVel
         {
             ListViewItem item = this.listViewMails.GetItemAt(e.X, e.Y);
             if (item == null || e.Button != MouseButtons.Left || e.X > this.columnHeaderFavorite.Width)
+            {
                 return;
+            }
             BridaliaEmailMessageBase message = (BridaliaEmailMessageBase)item.Tag;
             message.IsFavorite = !message.IsFavorite;
             this.showMessage(item, message);
@@ -183,7 +193,9 @@ namespace RentaDor.RentaVel
         {
             ListViewItem item = this.listViewMails.GetItemAt(e.X, e.Y);
             if (item == null)
+            {
                 return;
+            }
             BridaliaEmailMessageBase message = (BridaliaEmailMessageBase)item.Tag;
             this.OnMessageDoubleClick?.Invoke(this, new MessageArgs() { MessageID = message.ID, MailBoxID = this.getMailBoxId(message) });
         }
@@ -201,7 +213,9 @@ namespace RentaDor.RentaVel
         {
             List<BridaliaEmailMessageBase> selected = this.listViewMails.SelectedItems.Cast<ListViewItem>().Select(i => (BridaliaEmailMessageBase)i.Tag).ToList();
             if (selected.Count == 0)
+            {
                 return;
+            }
             MessageUserAction operation = (MessageUserAction)((ToolStripItem)sender).Tag;
             this.OnContextMenuItemClicked?.Invoke(this, new MessageUserActionArgs()
             {
@@ -249,7 +263,9 @@ namespace RentaDor.RentaVel
         private bool isInCurrentFolder(BridaliaEmailMessageBase message)
         {
             if (this.currentFolder == null)
+            {
                 return false;
+            }
             switch (this.currentFolder.Folder)
             {
                 case BridaliaMessageFolderType.Favorite:
@@ -273,7 +289,9 @@ namespace RentaDor.RentaVel
         private long getMailBoxId(BridaliaEmailMessageBase message)
         {
             if (this.currentFolder != null && this.currentFolder.MailBoxID > 0)
+            {
                 return this.currentFolder.MailBoxID;
+            }
             using (MailBoxFoldersGateway gateway = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
             {
                 Model.DboMailBoxFolder folder = gateway.GetMailBoxFolder(message.MailBoxFolderID);

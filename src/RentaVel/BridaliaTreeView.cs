@@ -71,7 +71,9 @@ namespace RentaDor.RentaVel
                     BridaliaTreeNode rootNode = new BridaliaTreeNode(mailBox.MailBoxId, root != null ? root.MailBoxFolderId : 0, (long)BridaliaMessageFolderType.Root,
                         root != null ? root.DisplayName : mailBox.DisplayName, rootImage, rootImage);
                     if (root != null)
+                    {
                         this.addChildFolders(rootNode, folders);
+                    }
                     this.Nodes.Add(rootNode);
                 }
             }
@@ -83,7 +85,9 @@ namespace RentaDor.RentaVel
             {
                 this.countMessages(node);
                 if (previous != null && node.MailBoxID == previous.MailBoxID && node.MailBoxFolderId == previous.MailBoxFolderId && node.MailBoxFolderType == previous.MailBoxFolderType)
+                {
                     toSelect = node;
+                }
             }
             this.EndUpdate();
             // As a Windows tree view does, the first node is selected when nothing else is, so
@@ -117,7 +121,9 @@ namespace RentaDor.RentaVel
             this.Invalidate();
             BridaliaTreeNode selected = this.SelectedNode as BridaliaTreeNode;
             if (selected != null)
+            {
                 this.OnTreeNodeRefreshData?.Invoke(this, createArgs(selected));
+            }
         }
 
         protected override void OnAfterSelect(TreeViewEventArgs e)
@@ -125,7 +131,9 @@ namespace RentaDor.RentaVel
             base.OnAfterSelect(e);
             BridaliaTreeNode node = e.Node as BridaliaTreeNode;
             if (node != null)
+            {
                 this.FireSelectedNodeEvent(createArgs(node));
+            }
         }
 
         /// <summary>
@@ -146,14 +154,20 @@ namespace RentaDor.RentaVel
             Color foreColor = selected ? SystemColors.HighlightText : this.ForeColor;
             string counts = string.Empty;
             if (node.UnReadMessages > 0)
+            {
                 counts += " (" + node.UnReadMessages + ")";
+            }
             if (node.TotalMessages > 0)
+            {
                 counts += " [" + node.TotalMessages + "]";
+            }
             Size nameSize = TextRenderer.MeasureText(e.Graphics, node.Text, font);
             Size countSize = TextRenderer.MeasureText(e.Graphics, counts, font);
             Rectangle bounds = new Rectangle(e.Bounds.X, e.Bounds.Y, nameSize.Width + countSize.Width, e.Bounds.Height);
             if (selected)
+            {
                 e.Graphics.FillRectangle(SystemBrushes.Highlight, bounds);
+            }
             TextRenderer.DrawText(e.Graphics, node.Text, font, new Point(bounds.X, bounds.Y + (bounds.Height - nameSize.Height) / 2), foreColor);
             TextRenderer.DrawText(e.Graphics, counts, font, new Point(bounds.X + nameSize.Width, bounds.Y + (bounds.Height - countSize.Height) / 2), selected ? foreColor : Color.RoyalBlue);
         }
@@ -191,9 +205,13 @@ namespace RentaDor.RentaVel
             foreach (TreeNode node in nodes)
             {
                 if (node is BridaliaTreeNode)
+                {
                     yield return (BridaliaTreeNode)node;
+                }
                 foreach (BridaliaTreeNode child in this.allNodes(node.Nodes))
+                {
                     yield return child;
+                }
             }
         }
 

@@ -57,13 +57,13 @@ namespace RentaDor.RentaVel
                 {
                     if (this.selectedFolder.Folder == BridaliaMessageFolderType.Root)
                     {
-                        // an account: all of its folders
+                        // An account: all of its folders.
                         List<DboMailBoxFolder> folders = gateway.GetAllMailBoxesFolders(this.selectedFolder.MailBoxID) ?? new List<DboMailBoxFolder>();
                         lookIntoFolderIds = string.Join(",", folders.Select(f => f.MailBoxFolderId).DefaultIfEmpty(0));
                     }
                     else
                     {
-                        // a filter folder: its own rule over the folders it looks into
+                        // A filter folder: its own rule over the folders it looks into.
                         DboMailBoxFolder filter = gateway.GetMailBoxFolder(this.selectedFolder.MailBoxFolderId);
                         if (filter == null || string.IsNullOrEmpty(filter.FilterRule) || string.IsNullOrEmpty(filter.FilterApplyOnFolders))
                         {

@@ -24,7 +24,9 @@ namespace RentaDor.RentaVel
         public void ClearControls()
         {
             if (this.IsDisposed)
+            {
                 return;
+            }
             this.labelSubject.Text = string.Empty;
             this.labelFrom.Text = string.Empty;
             this.labelTo.Text = string.Empty;
@@ -39,30 +41,38 @@ namespace RentaDor.RentaVel
         {
             this.ClearControls();
             if (message == null)
+            {
                 return;
+            }
             this.labelSubject.Text = message.Subject;
             this.labelFrom.Text = message.From;
             this.labelTo.Text = message.To;
             this.labelCc.Text = message.CC;
             this.labelDate.Text = DateTimeOffset.FromUnixTimeSeconds(message.ReceivedOnUnix ?? message.CreatedOnUnix).LocalDateTime.ToString("dd-MMM-yyyy HH:mm");
             if (string.IsNullOrEmpty(message.MailFileName))
+            {
                 return;
+            }
             try
             {
                 MimeMessage mimeMessage = MimeMessage.Load(MailMessageHelper.GetFullPathFromRelativePath(message.MailFileName));
                 List<InternetAddress> ccAddresses;
                 string body = MailMessageHelper.GetEmailBodyText(mimeMessage.HtmlBody != null, mimeMessage, out ccAddresses);
                 // GetEmailBodyText gives the HTML body; a plain text message (decompressed by it
-                // in place) is read from its text part
+                // in place) is read from its text part.
                 this.richTextBoxBody.Text = !string.IsNullOrEmpty(body) ? htmlToText(body) : (mimeMessage.TextBody ?? string.Empty);
                 if (string.IsNullOrEmpty(message.CC) && ccAddresses.Count > 0)
+                {
                     this.labelCc.Text = string.Join(", ", ccAddresses.Select(a => a.ToString()));
+                }
                 foreach (MimeEntity attachment in mimeMessage.Attachments)
                 {
                     MimePart part = attachment as MimePart;
                     string fileName = attachment.ContentDisposition?.FileName ?? part?.FileName;
                     if (string.IsNullOrEmpty(fileName))
+                    {
                         continue;
+                    }
                     long? size = null;
                     if (part?.Content != null)
                     {

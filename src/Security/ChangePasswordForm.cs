@@ -24,13 +24,19 @@ namespace RentaDor.Security
         internal string ChangePassword(string oldPassword, string newPassword, string confirmPassword)
         {
             if (string.IsNullOrEmpty(newPassword))
+            {
                 return "Enter the new password.";
+            }
             if (newPassword != confirmPassword)
+            {
                 return "The new password and its confirmation differ.";
+            }
             using (IBridaliaMembershipProvider provider = new BridaliaMembershipProvider(CommonHelper.GetLoggerInstance))
             {
                 if (!provider.ChangePassword(this.userName, oldPassword ?? "", newPassword))
+                {
                     return "The old password is wrong.";
+                }
             }
             return null;
         }

@@ -68,19 +68,27 @@ namespace RentaDor.Security
         {
             userName = (userName ?? "").Trim();
             if (userName.Length == 0)
+            {
                 return "Enter the user name.";
+            }
             if (this.FormConnectionString == ConnectionString.NewUser)
             {
                 if (string.IsNullOrEmpty(password))
+                {
                     return "Enter the password.";
+                }
                 if (password != confirmPassword)
+                {
                     return "The password and its confirmation differ.";
+                }
                 try
                 {
                     using (IBridaliaMembershipLinqProvider provider = new BridaliaMembershipLinqProvider(CommonHelper.GetLoggerInstance))
                     {
                         if (!provider.CreateUser(userName, password, emailAddress, (int)role, fullName))
+                        {
                             return "The user could not be saved.";
+                        }
                     }
                 }
                 catch (DuplicateRentaDorUserName ex)
@@ -93,11 +101,15 @@ namespace RentaDor.Security
                 using (IBridaliaMembershipProvider provider = new BridaliaMembershipProvider(CommonHelper.GetLoggerInstance))
                 {
                     if (!provider.UpdateUserInformation(userName, fullName, emailAddress, (int)role))
+                    {
                         return "The user could not be saved.";
+                    }
                 }
             }
             if (this.OnDataUpdated != null)
+            {
                 this.OnDataUpdated(this, EventArgs.Empty);
+            }
             return null;
         }
 
