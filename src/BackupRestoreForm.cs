@@ -22,7 +22,7 @@ namespace RentaDor
         /// <summary>
         /// Returns null when the file is a backup made by Back Up Data, else the reason it is refused.
         /// </summary>
-        internal static string CheckBackupFile(string backupFilePath)
+        private static string CheckBackupFile(string backupFilePath)
         {
             if (string.IsNullOrWhiteSpace(backupFilePath) || !File.Exists(backupFilePath))
             {

@@ -305,9 +305,9 @@ namespace RentaDor
         #endregion
 
         private System.Windows.Forms.Label labelMailBox;
-        internal System.Windows.Forms.ComboBox comboBoxMailBoxes;
+        private System.Windows.Forms.ComboBox comboBoxMailBoxes;
         private System.Windows.Forms.Label labelFilters;
-        internal System.Windows.Forms.ListBox listBoxFilters;
+        private System.Windows.Forms.ListBox listBoxFilters;
         private System.Windows.Forms.Button buttonNew;
         private System.Windows.Forms.Button buttonDelete;
         private System.Windows.Forms.Button buttonMoveUp;
@@ -321,10 +321,10 @@ namespace RentaDor
         private System.Windows.Forms.Label labelContains;
         internal System.Windows.Forms.TextBox textBoxValue;
         private System.Windows.Forms.Button buttonAddRule;
-        internal System.Windows.Forms.ListBox listBoxRules;
+        private System.Windows.Forms.ListBox listBoxRules;
         private System.Windows.Forms.Button buttonRemoveRule;
         private System.Windows.Forms.Label labelLookInto;
-        internal System.Windows.Forms.CheckedListBox checkedListBoxFolders;
+        private System.Windows.Forms.CheckedListBox checkedListBoxFolders;
         private System.Windows.Forms.Button buttonSave;
         private System.Windows.Forms.Button buttonClose;
         private System.Windows.Forms.ToolTip toolTip;

@@ -30,7 +30,7 @@ namespace RentaDor
             this.Show();
         }
 
-        internal void buttonUserAction_Click(object sender, EventArgs e)
+        private void buttonUserAction_Click(object sender, EventArgs e)
         {
             long mailBoxId = this.folder != null ? this.folder.MailBoxID : 0;
             if (mailBoxId == 0)

@@ -209,7 +209,7 @@ namespace RentaDor.RentaVel
         /// Raises OnContextMenuItemClicked with the selected messages, then reads them again, so
         /// that moved, deleted and unread messages show as the main window has left them.
         /// </summary>
-        internal void messageActionToolStripMenuItem_Click(object sender, EventArgs e)
+        private void messageActionToolStripMenuItem_Click(object sender, EventArgs e)
         {
             List<BridaliaEmailMessageBase> selected = this.listViewMails.SelectedItems.Cast<ListViewItem>().Select(i => (BridaliaEmailMessageBase)i.Tag).ToList();
             if (selected.Count == 0)

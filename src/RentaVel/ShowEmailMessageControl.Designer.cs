@@ -169,6 +169,6 @@ namespace RentaDor.RentaVel
         private System.Windows.Forms.Label labelDateCaption;
         private System.Windows.Forms.Label labelDate;
         private RentaDor.RentaVel.Attachment.AttachmentsCollectionControl attachmentsCollectionControl;
-        internal System.Windows.Forms.RichTextBox richTextBoxBody;
+        private System.Windows.Forms.RichTextBox richTextBoxBody;
     }
 }
