@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
 using RentaDor.DataGateway;
 using RentaDor.Entity;
 
@@ -95,6 +97,19 @@ namespace RentaDor
                 RentaDorUser user = provider.GetUser(userName);
                 return user == null ? RentaDorUserRole.Standard : user.UserRole;
             }
+        }
+
+        /// <summary>
+        /// The text of an HTML body: style, script and head dropped, a line break where a line or
+        /// block ends, the other tags removed and entities decoded.
+        /// </summary>
+        public static string HtmlToText(string html)
+        {
+            string text = Regex.Replace(html, @"<(style|script|head)[^>]*>.*?</\1>", string.Empty, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            text = Regex.Replace(text, @"\s*\r?\n\s*", " ");
+            text = Regex.Replace(text, @"<(br|/p|/div|/tr|/h\d|/li)[^>]*>", Environment.NewLine, RegexOptions.IgnoreCase);
+            text = Regex.Replace(text, @"<[^>]+>", string.Empty);
+            return WebUtility.HtmlDecode(text).Trim();
         }
     }
 }

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Net.Mail;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using MimeKit;
 using RentaDor.DataGateway;
@@ -222,7 +221,7 @@ namespace RentaDor
             }
             if (!string.IsNullOrEmpty(mime.HtmlBody))
             {
-                return System.Net.WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(mime.HtmlBody, @"<br\s*/?>|</p>|</div>", Environment.NewLine, RegexOptions.IgnoreCase), "<[^>]*>", string.Empty));
+                return CommonHelper.HtmlToText(mime.HtmlBody);
             }
             return string.Empty;
         }

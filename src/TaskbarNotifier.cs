@@ -17,14 +17,13 @@ namespace RentaDor
         }
 
         /// <summary>
-        /// Shows the sender, the subject and the start of the body (HTML tags dropped).
+        /// Shows the sender, the subject and the start of the body as plain text on one line.
         /// </summary>
         public void Show(string from, string subject, string body)
         {
             this.labelFrom.Text = from;
             this.labelSubject.Text = subject;
-            string text = Regex.Replace(body ?? string.Empty, "<[^>]*>", " ");
-            text = Regex.Replace(System.Net.WebUtility.HtmlDecode(text), @"\s+", " ").Trim();
+            string text = Regex.Replace(CommonHelper.HtmlToText(body ?? string.Empty), @"\s+", " ");
             this.labelBody.Text = text.Length > 200 ? text.Substring(0, 200) + "..." : text;
             Rectangle area = Screen.PrimaryScreen.WorkingArea;
             this.Location = new Point(area.Right - this.Width - 10, area.Bottom - this.Height - 10);

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using MimeKit;
 using RentaDor.Entity;
@@ -60,7 +58,7 @@ namespace RentaDor.RentaVel
                 string body = MailMessageHelper.GetEmailBodyText(mimeMessage.HtmlBody != null, mimeMessage, out ccAddresses);
                 // GetEmailBodyText gives the HTML body; a plain text message (decompressed by it
                 // in place) is read from its text part.
-                this.richTextBoxBody.Text = !string.IsNullOrEmpty(body) ? htmlToText(body) : (mimeMessage.TextBody ?? string.Empty);
+                this.richTextBoxBody.Text = !string.IsNullOrEmpty(body) ? CommonHelper.HtmlToText(body) : (mimeMessage.TextBody ?? string.Empty);
                 if (string.IsNullOrEmpty(message.CC) && ccAddresses.Count > 0)
                 {
                     this.labelCc.Text = string.Join(", ", ccAddresses.Select(a => a.ToString()));
@@ -91,15 +89,6 @@ namespace RentaDor.RentaVel
                 CommonHelper.GetLoggerInstance.LogError("ShowEmailMessageControl.ShowMessage", ex);
                 this.richTextBoxBody.Text = "The message file could not be read.";
             }
-        }
-
-        private static string htmlToText(string html)
-        {
-            string text = Regex.Replace(html, @"<(style|script|head)[^>]*>.*?</\1>", string.Empty, RegexOptions.IgnoreCase | RegexOptions.Singleline);
-            text = Regex.Replace(text, @"\s*\r?\n\s*", " ");
-            text = Regex.Replace(text, @"<(br|/p|/div|/tr|/h\d|/li)[^>]*>", "\n", RegexOptions.IgnoreCase);
-            text = Regex.Replace(text, @"<[^>]+>", string.Empty);
-            return WebUtility.HtmlDecode(text).Trim();
         }
     }
 }
