@@ -28,9 +28,13 @@ namespace RentaDor.Security
         internal string ChangePassword(string oldPassword, string newPassword, string confirmPassword)
         {
             if (string.IsNullOrEmpty(newPassword))
+            {
                 return "Enter the new password.";
+            }
             if (newPassword != confirmPassword)
+            {
                 return "The new password and its confirmation differ.";
+            }
             using (IBridaliaMembershipProvider provider = new BridaliaMembershipProvider(CommonHelper.GetLoggerInstance))
             {
                 if (!this.isOwnPassword)
@@ -38,7 +42,9 @@ namespace RentaDor.Security
                     return provider.ChangePasswordByForce(this.userName, newPassword) ? null : "The password could not be changed.";
                 }
                 if (!provider.ChangePassword(this.userName, oldPassword ?? "", newPassword))
+                {
                     return "The old password is wrong.";
+                }
             }
             return null;
         }
