@@ -103,13 +103,15 @@ namespace RentaDor.Tests
             using (var users = new UsersForm())
             {
                 users.Show();
-                System.Windows.Forms.Application.DoEvents();
-                var row = TestData.Find<System.Windows.Forms.DataGridView>(users, "dgvUsers").Rows[0];
-                Assert.Equal("Change Password", row.Cells[5].FormattedValue);
+                DataGridView grid = TestData.Find<DataGridView>(users, "dgvUsers");
+                TestData.Pump(() => grid.Rows.Count == 1);
+                Assert.Equal("Change Password", grid.Rows[0].Cells[5].FormattedValue);
             }
             // The administrator sets another user's password without knowing the old one.
             using (var form = new ChangePasswordForm("mate"))
+            {
                 Assert.Null(form.ChangePassword("", "wave2", "wave2"));
+            }
             Assert.True(validate("mate", "wave2"));
             using (var form = new ChangePasswordForm("admin"))
             {
