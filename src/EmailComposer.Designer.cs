@@ -20,6 +20,7 @@ namespace RentaDor
             this.panelButtons = new System.Windows.Forms.Panel();
             this.buttonSaveDraft = new System.Windows.Forms.Button();
             this.buttonSend = new System.Windows.Forms.Button();
+            this.buttonAddressBook = new System.Windows.Forms.Button();
             this.tableLayoutPanelHeader = new System.Windows.Forms.TableLayoutPanel();
             this.labelFrom = new System.Windows.Forms.Label();
             this.comboBoxFrom = new System.Windows.Forms.ComboBox();
@@ -47,6 +48,7 @@ namespace RentaDor
             // 
             this.panelButtons.Controls.Add(this.buttonSaveDraft);
             this.panelButtons.Controls.Add(this.buttonSend);
+            this.panelButtons.Controls.Add(this.buttonAddressBook);
             this.panelButtons.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelButtons.Location = new System.Drawing.Point(0, 0);
             this.panelButtons.Name = "panelButtons";
@@ -78,6 +80,19 @@ namespace RentaDor
             this.buttonSaveDraft.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.buttonSaveDraft.UseVisualStyleBackColor = true;
             this.buttonSaveDraft.Click += new System.EventHandler(this.buttonSaveDraft_Click);
+            // 
+            // buttonAddressBook
+            // 
+            this.buttonAddressBook.Image = global::RentaDor.Properties.Resources.Address_Book_Blue_24x24;
+            this.buttonAddressBook.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonAddressBook.Location = new System.Drawing.Point(218, 5);
+            this.buttonAddressBook.Name = "buttonAddressBook";
+            this.buttonAddressBook.Size = new System.Drawing.Size(120, 30);
+            this.buttonAddressBook.TabIndex = 2;
+            this.buttonAddressBook.Text = "Address Book";
+            this.buttonAddressBook.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.buttonAddressBook.UseVisualStyleBackColor = true;
+            this.buttonAddressBook.Click += new System.EventHandler(this.buttonAddressBook_Click);
             // 
             // tableLayoutPanelHeader
             // 
@@ -281,6 +296,7 @@ namespace RentaDor
         private System.Windows.Forms.Panel panelButtons;
         private System.Windows.Forms.Button buttonSend;
         private System.Windows.Forms.Button buttonSaveDraft;
+        private System.Windows.Forms.Button buttonAddressBook;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanelHeader;
         private System.Windows.Forms.Label labelFrom;
         internal System.Windows.Forms.ComboBox comboBoxFrom;

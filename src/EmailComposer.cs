@@ -440,6 +440,37 @@ namespace RentaDor
 
         #endregion
 
+        #region Address book
+
+        /// <summary>
+        /// Opens the address book with its selected-address panel; on OK its To, Cc and Bcc
+        /// addresses are added to this message's, each address once.
+        /// </summary>
+        private void buttonAddressBook_Click(object sender, EventArgs e)
+        {
+            using (var ab = new AddessBook.AddressBook())
+            {
+                ab.ShowSelectedAddressPanel = true;
+                ab.StartPosition = FormStartPosition.CenterParent;
+                ab.ShowInTaskbar = false;
+                if (ab.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                addAddresses(this.textBoxTo, ab.SelectedToAddresses);
+                addAddresses(this.textBoxCc, ab.SelectedCcAddresses);
+                addAddresses(this.textBoxBcc, ab.SelectedBccAddresses);
+            }
+        }
+
+        private static void addAddresses(TextBox textBox, string addresses)
+        {
+            List<string> list = CommonHelper.CreateListFromCommaSeperatedString(textBox.Text);
+            textBox.Text = CommonHelper.GetEmailAddressesString(list.Union(CommonHelper.CreateListFromCommaSeperatedString(addresses), StringComparer.OrdinalIgnoreCase).ToList());
+        }
+
+        #endregion
+
         #region Address completion
 
         /// <summary>

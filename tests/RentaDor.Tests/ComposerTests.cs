@@ -179,6 +179,46 @@ namespace RentaDor.Tests
             Assert.Empty(messagesIn(BridaliaMessageFolderType.Compose));
         }
 
+        [Fact]
+        public void AddressBookButtonAddsTheChosenContactsToToAndCcOnce()
+        {
+            foreach (string address in new[] { "port@harbour.test", "agent@harbour.test", "owner@line.test" })
+            {
+                using (var book = new AddessBook.AddressBook())
+                {
+                    Assert.Null(book.SaveContact(address.Split('@')[0], "", "", "", "", "", new List<string> { address }));
+                }
+            }
+            using (EmailComposer composer = new EmailComposer(mailBoxId, null))
+            using (Timer timer = new Timer() { Interval = 200 })
+            {
+                composer.textBoxTo.Text = "port@harbour.test";
+                composer.Show();
+                timer.Tick += (s, e) =>
+                {
+                    Form book = Application.OpenForms.OfType<AddessBook.AddressBook>().FirstOrDefault(f => f.Visible);
+                    if (book == null)
+                    {
+                        return;
+                    }
+                    timer.Stop();
+                    DataGridView grid = TestData.Find<DataGridView>(book, "dgvContacts");
+                    // The contact already in To is picked again; it must stay there once.
+                    foreach (string[] pick in new[] { new[] { "port@harbour.test", "buttonTo" }, new[] { "agent@harbour.test", "buttonTo" }, new[] { "owner@line.test", "buttonCc" } })
+                    {
+                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[3].Value == pick[0]).Cells[3];
+                        TestData.Find<Button>(book, pick[1]).PerformClick();
+                    }
+                    TestData.Find<Button>(book, "buttonOk").PerformClick();
+                };
+                timer.Start();
+                TestData.Find<Button>(composer, "buttonAddressBook").PerformClick();
+                Assert.Equal("port@harbour.test,agent@harbour.test", composer.textBoxTo.Text);
+                Assert.Equal("owner@line.test", composer.textBoxCc.Text);
+                Assert.Equal(string.Empty, composer.textBoxBcc.Text);
+            }
+        }
+
         private long storeReceived(string file)
         {
             MimeMessage original = MailMessageHelper.ToMineMessage("port@harbour.test", "Port", new List<string> { "ship@vessel.test" }, null, null,
