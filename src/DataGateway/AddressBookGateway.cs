@@ -106,11 +106,12 @@ namespace RentaDor.DataGateway
                     }
                 }
             }
-            catch(Exception)
+            catch(Exception ex)
             {
+                if(logger != null)
+                    logger.LogError("GetAllAddressBook_Addresses", ex);
             }
-            // Null means either no contacts or a failed query, because exceptions here are caught
-            // without logging.
+            // Null means either no contacts or a failed query; a failed query is logged.
             return result;
         }
         

@@ -37,34 +37,36 @@ namespace RentaDor.DataGateway
             bool returnResult = false;
             try
             {
-                SQLiteConnection cn = new SQLiteConnection(
-                    GatewaysHelper.GetConnectionString(ConnectionStringType.Slq));
-                cn.Open();
-                string sqlCommand =
-                        string.Format(
-                            "update AppUsers set password=@np" +
-                            " where username = @un and password = @op");
-                using (SQLiteTransaction trn = cn.BeginTransaction())
+                using (SQLiteConnection cn = new SQLiteConnection(
+                    GatewaysHelper.GetConnectionString(ConnectionStringType.Slq)))
                 {
-                    SQLiteCommand cmd = new SQLiteCommand(sqlCommand, cn);
-                    try
+                    cn.Open();
+                    string sqlCommand =
+                            string.Format(
+                                "update AppUsers set password=@np" +
+                                " where username = @un and password = @op");
+                    using (SQLiteTransaction trn = cn.BeginTransaction())
                     {
-                        cmd.Parameters.AddWithValue("@un", username);
-                        cmd.Parameters.AddWithValue("@op", SSTCryptographer.Encrypt(oldPassword));
-                        cmd.Parameters.AddWithValue("@np", SSTCryptographer.Encrypt(newPassword));
-                        int result = cmd.ExecuteNonQuery();
+                        SQLiteCommand cmd = new SQLiteCommand(sqlCommand, cn);
+                        try
+                        {
+                            cmd.Parameters.AddWithValue("@un", username);
+                            cmd.Parameters.AddWithValue("@op", SSTCryptographer.Encrypt(oldPassword));
+                            cmd.Parameters.AddWithValue("@np", SSTCryptographer.Encrypt(newPassword));
+                            int result = cmd.ExecuteNonQuery();
+                            cmd.Dispose();
+                            if (result > 0) returnResult = true;
+                        }
+                        catch (Exception ex)
+                        {
+                            if (logger != null) logger.LogError("UpdateUserInformation", ex);
+                            returnResult = false;
+                        }
+                        trn.Commit();
                         cmd.Dispose();
-                        if (result > 0) returnResult = true;
                     }
-                    catch (Exception ex)
-                    {
-                        if (logger != null) logger.LogError("UpdateUserInformation", ex);
-                        returnResult = false;
-                    }
-                    trn.Commit();
-                    cmd.Dispose();
+                    cn.Close();
                 }
-                cn.Close();
             }
             catch (Exception ex)
             {
@@ -79,32 +81,34 @@ namespace RentaDor.DataGateway
             bool returnResult = false;
             try
             {
-                SQLiteConnection cn = new SQLiteConnection(
-                    GatewaysHelper.GetConnectionString(ConnectionStringType.Slq));
-                cn.Open();
-                string sqlCommand =
-                        string.Format(
-                            "update AppUsers set password=@np where username = @un");
-                using (SQLiteTransaction trn = cn.BeginTransaction())
+                using (SQLiteConnection cn = new SQLiteConnection(
+                    GatewaysHelper.GetConnectionString(ConnectionStringType.Slq)))
                 {
-                    SQLiteCommand cmd = new SQLiteCommand(sqlCommand, cn);
-                    try
+                    cn.Open();
+                    string sqlCommand =
+                            string.Format(
+                                "update AppUsers set password=@np where username = @un");
+                    using (SQLiteTransaction trn = cn.BeginTransaction())
                     {
-                        cmd.Parameters.AddWithValue("@un", username);
-                        cmd.Parameters.AddWithValue("@np", SSTCryptographer.Encrypt(newPassword));
-                        int result = cmd.ExecuteNonQuery();
+                        SQLiteCommand cmd = new SQLiteCommand(sqlCommand, cn);
+                        try
+                        {
+                            cmd.Parameters.AddWithValue("@un", username);
+                            cmd.Parameters.AddWithValue("@np", SSTCryptographer.Encrypt(newPassword));
+                            int result = cmd.ExecuteNonQuery();
+                            cmd.Dispose();
+                            if (result > 0) returnResult = true;
+                        }
+                        catch (Exception ex)
+                        {
+                            if (logger != null) logger.LogError("UpdateUserInformation", ex);
+                            returnResult = false;
+                        }
+                        trn.Commit();
                         cmd.Dispose();
-                        if (result > 0) returnResult = true;
                     }
-                    catch (Exception ex)
-                    {
-                        if (logger != null) logger.LogError("UpdateUserInformation", ex);
-                        returnResult = false;
-                    }
-                    trn.Commit();
-                    cmd.Dispose();
+                    cn.Close();
                 }
-                cn.Close();
             }
             catch (Exception ex)
             {
@@ -119,35 +123,37 @@ namespace RentaDor.DataGateway
             bool returnResult = false;
             try
             {
-                SQLiteConnection cn = new SQLiteConnection(
-                    GatewaysHelper.GetConnectionString(ConnectionStringType.Slq));
-                cn.Open();
-                string sqlCommand = 
-                        string.Format(
-                            "update AppUsers set fullname=@fn," +
-                            "\r\nemailaddress=@em, userRole=@ur where username = @un");
-                using (SQLiteTransaction trn = cn.BeginTransaction())
+                using (SQLiteConnection cn = new SQLiteConnection(
+                    GatewaysHelper.GetConnectionString(ConnectionStringType.Slq)))
                 {
-                    SQLiteCommand cmd = new SQLiteCommand(sqlCommand, cn);
-                    try
+                    cn.Open();
+                    string sqlCommand = 
+                            string.Format(
+                                "update AppUsers set fullname=@fn," +
+                                "\r\nemailaddress=@em, userRole=@ur where username = @un");
+                    using (SQLiteTransaction trn = cn.BeginTransaction())
                     {
-                        cmd.Parameters.AddWithValue("@fn", fullName);
-                        cmd.Parameters.AddWithValue("@un", userName);
-                        cmd.Parameters.AddWithValue("@em", emailAddress);
-                        cmd.Parameters.AddWithValue("@ur", userRoleValue);
-                        cmd.ExecuteNonQuery();
-                        cmd.Dispose(); 
-                        returnResult = true;
+                        SQLiteCommand cmd = new SQLiteCommand(sqlCommand, cn);
+                        try
+                        {
+                            cmd.Parameters.AddWithValue("@fn", fullName);
+                            cmd.Parameters.AddWithValue("@un", userName);
+                            cmd.Parameters.AddWithValue("@em", emailAddress);
+                            cmd.Parameters.AddWithValue("@ur", userRoleValue);
+                            cmd.ExecuteNonQuery();
+                            cmd.Dispose(); 
+                            returnResult = true;
+                        }
+                        catch (Exception ex)
+                        {
+                            if (logger != null) logger.LogError("UpdateUserInformation", ex);
+                            returnResult = false;
+                        }
+                        trn.Commit();
+                        cmd.Dispose();
                     }
-                    catch (Exception ex)
-                    {
-                        if (logger != null) logger.LogError("UpdateUserInformation", ex);
-                        returnResult = false;
-                    }
-                    trn.Commit();
-                    cmd.Dispose();
+                    cn.Close();
                 }
-                cn.Close();
             }
             catch (Exception ex)
             {
@@ -162,30 +168,32 @@ namespace RentaDor.DataGateway
             bool returnResult = false;
             try
             {
-                SQLiteConnection cn = new SQLiteConnection(
-                    GatewaysHelper.GetConnectionString(ConnectionStringType.Slq));
-                cn.Open();
-                string sqlCommand =
-                    string.Format(
-                        "delete from AppUsers where username = @un");
-                using (SQLiteTransaction trn = cn.BeginTransaction())
+                using (SQLiteConnection cn = new SQLiteConnection(
+                    GatewaysHelper.GetConnectionString(ConnectionStringType.Slq)))
                 {
-                    SQLiteCommand cmd = new SQLiteCommand(sqlCommand, cn);
-                    try
+                    cn.Open();
+                    string sqlCommand =
+                        string.Format(
+                            "delete from AppUsers where username = @un");
+                    using (SQLiteTransaction trn = cn.BeginTransaction())
                     {
-                        cmd.Parameters.AddWithValue("@un", username);
-                        cmd.ExecuteNonQuery();
-                        cmd.Dispose();
-                        returnResult = true;
+                        SQLiteCommand cmd = new SQLiteCommand(sqlCommand, cn);
+                        try
+                        {
+                            cmd.Parameters.AddWithValue("@un", username);
+                            cmd.ExecuteNonQuery();
+                            cmd.Dispose();
+                            returnResult = true;
+                        }
+                        catch (Exception ex)
+                        {
+                            if (logger != null) logger.LogError("DeleteUser", ex);
+                            returnResult = false;
+                        }
+                        trn.Commit();
                     }
-                    catch (Exception ex)
-                    {
-                        if (logger != null) logger.LogError("DeleteUser", ex);
-                        returnResult = false;
-                    }
-                    trn.Commit();
+                    cn.Close();
                 }
-                cn.Close();
             }
             catch (Exception ex)
             {
@@ -200,15 +208,18 @@ namespace RentaDor.DataGateway
             bool returnResult = false;
             try
             {
-                SQLiteConnection cn = new SQLiteConnection(
-                    GatewaysHelper.GetConnectionString(ConnectionStringType.Slq));
-                cn.Open();
-                SQLiteCommand cmd = new SQLiteCommand("select count(userid) from AppUsers where username=@un and password=@p", cn);
-                cmd.Parameters.AddWithValue("@un", username);
-                cmd.Parameters.AddWithValue("@p", SSTCryptographer.Encrypt(password));
-                returnResult = (Convert.ToInt32(cmd.ExecuteScalar()) > 0);
-                cmd.Dispose();
-                cn.Close();
+                using (SQLiteConnection cn = new SQLiteConnection(
+                    GatewaysHelper.GetConnectionString(ConnectionStringType.Slq)))
+                {
+                    cn.Open();
+                    using (SQLiteCommand cmd = new SQLiteCommand("select count(userid) from AppUsers where username=@un and password=@p", cn))
+                    {
+                        cmd.Parameters.AddWithValue("@un", username);
+                        cmd.Parameters.AddWithValue("@p", SSTCryptographer.Encrypt(password));
+                        returnResult = (Convert.ToInt32(cmd.ExecuteScalar()) > 0);
+                    }
+                    cn.Close();
+                }
             }
             catch (Exception ex)
             { 
@@ -221,24 +232,26 @@ namespace RentaDor.DataGateway
         {
             try
             {
-                SQLiteConnection cn = new SQLiteConnection(
-                    GatewaysHelper.GetConnectionString(ConnectionStringType.Slq));
-                cn.Open();
-                SQLiteCommand cmd = new SQLiteCommand("select * from AppUsers", cn);
-                try
+                using (SQLiteConnection cn = new SQLiteConnection(
+                    GatewaysHelper.GetConnectionString(ConnectionStringType.Slq)))
                 {
-                    SQLiteDataReader sqlLiteReader = cmd.ExecuteReader();
-                    while (sqlLiteReader.Read())
+                    cn.Open();
+                    SQLiteCommand cmd = new SQLiteCommand("select * from AppUsers", cn);
+                    try
                     {
+                        SQLiteDataReader sqlLiteReader = cmd.ExecuteReader();
+                        while (sqlLiteReader.Read())
+                        {
+                        }
+                        sqlLiteReader.Dispose();
+                        cmd.Dispose();
                     }
-                    sqlLiteReader.Dispose();
-                    cmd.Dispose();
+                    catch (Exception ex)
+                    {
+                        if (logger != null) logger.LogError("GetAllAddressBookItems", ex);
+                    }
+                    cn.Close();
                 }
-                catch (Exception ex)
-                {
-                    if (logger != null) logger.LogError("GetAllAddressBookItems", ex);
-                }
-                cn.Close();
             }
             catch (Exception) { }
             return string.Empty;
@@ -250,30 +263,31 @@ namespace RentaDor.DataGateway
             List<RentaDorUser> fullUsers = null;
             try
             {
-                SQLiteConnection cn = new SQLiteConnection(
-                      GatewaysHelper.GetConnectionString(ConnectionStringType.Slq));
-                cn.Open();
-                SQLiteCommand cmd = new SQLiteCommand(
-                    "select userid, fullname, username, emailaddress, userrole, " +
-                    "\r\nCreatedOn from AppUsers where  userrole <> 1 " +
-                    "\r\norder by username, fullname asc", cn);
-
-                    SQLiteDataReader sqlLiteReader = cmd.ExecuteReader();
-                    fullUsers = new List<RentaDorUser>();
-                    while (sqlLiteReader.Read())
+                using (SQLiteConnection cn = new SQLiteConnection(
+                      GatewaysHelper.GetConnectionString(ConnectionStringType.Slq)))
+                {
+                    cn.Open();
+                    using (SQLiteCommand cmd = new SQLiteCommand(
+                        "select userid, fullname, username, emailaddress, userrole, " +
+                        "\r\nCreatedOn from AppUsers where  userrole <> 1 " +
+                        "\r\norder by username, fullname asc", cn))
+                    using (SQLiteDataReader sqlLiteReader = cmd.ExecuteReader())
                     {
-                        RentaDorUser user = new RentaDorUser();
-                        user.UserID = !sqlLiteReader.IsDBNull(0) ? int.Parse(sqlLiteReader["userid"].ToString()) : -1;
-                        user.FullName = !sqlLiteReader.IsDBNull(1) ? sqlLiteReader["fullname"].ToString() : string.Empty;
-                        user.UserName = !sqlLiteReader.IsDBNull(2) ? sqlLiteReader["username"].ToString() : string.Empty;
-                        user.EmailAddress = !sqlLiteReader.IsDBNull(3) ? sqlLiteReader["emailaddress"].ToString() : string.Empty;
-                        user.UserRoleValue = !sqlLiteReader.IsDBNull(4) ? int.Parse(sqlLiteReader["userrole"].ToString()) : -1;
-                        user.CreatedOnUnix = !sqlLiteReader.IsDBNull(5) ? long.Parse(sqlLiteReader["CreatedOn"].ToString()) : 0;
-                        fullUsers.Add(user);
+                        fullUsers = new List<RentaDorUser>();
+                        while (sqlLiteReader.Read())
+                        {
+                            RentaDorUser user = new RentaDorUser();
+                            user.UserID = !sqlLiteReader.IsDBNull(0) ? int.Parse(sqlLiteReader["userid"].ToString()) : -1;
+                            user.FullName = !sqlLiteReader.IsDBNull(1) ? sqlLiteReader["fullname"].ToString() : string.Empty;
+                            user.UserName = !sqlLiteReader.IsDBNull(2) ? sqlLiteReader["username"].ToString() : string.Empty;
+                            user.EmailAddress = !sqlLiteReader.IsDBNull(3) ? sqlLiteReader["emailaddress"].ToString() : string.Empty;
+                            user.UserRoleValue = !sqlLiteReader.IsDBNull(4) ? int.Parse(sqlLiteReader["userrole"].ToString()) : -1;
+                            user.CreatedOnUnix = !sqlLiteReader.IsDBNull(5) ? long.Parse(sqlLiteReader["CreatedOn"].ToString()) : 0;
+                            fullUsers.Add(user);
+                        }
                     }
-                    sqlLiteReader.Dispose();
-                    cmd.Dispose();
-                cn.Close();
+                    cn.Close();
+                }
             }
             catch (Exception ex)
             {

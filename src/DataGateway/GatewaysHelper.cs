@@ -32,13 +32,16 @@ namespace RentaDor.DataGateway
             int tableExists = 0;
             try
             {
-                System.Data.SQLite.SQLiteConnection dbconnection = new System.Data.SQLite.SQLiteConnection(GetConnectionString(ConnectionStringType.Slq));
-                dbconnection.Open();
-                System.Data.SQLite.SQLiteCommand command = new System.Data.SQLite.SQLiteCommand(@"SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name = @name COLLATE NOCASE", dbconnection);
-                command.Parameters.AddWithValue("@name", tableName);
-                tableExists = Convert.ToInt32(command.ExecuteScalar());
-                command.Dispose();
-                dbconnection.Close();
+                using (System.Data.SQLite.SQLiteConnection dbconnection = new System.Data.SQLite.SQLiteConnection(GetConnectionString(ConnectionStringType.Slq)))
+                {
+                    dbconnection.Open();
+                    using (System.Data.SQLite.SQLiteCommand command = new System.Data.SQLite.SQLiteCommand(@"SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name = @name COLLATE NOCASE", dbconnection))
+                    {
+                        command.Parameters.AddWithValue("@name", tableName);
+                        tableExists = Convert.ToInt32(command.ExecuteScalar());
+                    }
+                    dbconnection.Close();
+                }
             }
             catch (Exception ex)
             {

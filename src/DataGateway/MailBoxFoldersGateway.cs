@@ -9,7 +9,8 @@ namespace RentaDor.DataGateway
 {
     /// <summary>
     /// Each method opens and disposes its own database context. Read and update failures are logged
-    /// and reported as null, 0 or false. Folder creation is the exception to this.
+    /// and reported as null, 0 or false. Folder creation, and the deletion of a mailbox's folders,
+    /// which logs the failure, pass it to the caller instead.
     /// </summary>
     public class MailBoxFoldersGateway : IDisposable
     {
@@ -152,7 +153,7 @@ namespace RentaDor.DataGateway
                     // rows whose indices are all null. For example, indices 0, 3 and 7 give 7 with
                     // hasRows true.
                     var maxIndex = (from m in entityDB.DboMailBoxFolders
-                                    where m.MailBoxId == mailBoxId && m.FolderType == (long)folderType
+                                    where m.MailBoxId == mailBoxId && m.ParentFolderId == parentId && m.FolderType == (long)folderType
                                     select m.PositionIndex).Max();
 
                     if (maxIndex.HasValue)
@@ -332,6 +333,7 @@ namespace RentaDor.DataGateway
             {
                 if (this.logger != null)
                     this.logger.LogError("DeleteMailBoxFolders given by MailId:" + mailBoxId, e);
+                throw;
             }
         }
 

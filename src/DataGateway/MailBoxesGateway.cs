@@ -74,7 +74,7 @@ namespace RentaDor.DataGateway
                         GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
             {
             DboMailBox mb = new DboMailBox();
-            mb.DisplayName = displayName;
+            mb.DisplayName = CommonHelper.GetString(displayName, 150);
             mb.VesselName = vesselName;
             mb.EmailAddress = emailAdddress;
             mb.Password = password;
@@ -150,7 +150,7 @@ namespace RentaDor.DataGateway
                             GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
                     DboMailBox mb = 
-                        (from m in db.DboMailBoxes where m.EmailAddress.ToLower() == emailAddress select m)
+                        (from m in db.DboMailBoxes where m.EmailAddress.ToLower() == emailAddress.ToLower() select m)
                         .FirstOrDefault();
                     if (mb != null)
                     {
@@ -181,7 +181,7 @@ namespace RentaDor.DataGateway
                             GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
                     DboMailBox mb =
-                        (from m in db.DboMailBoxes where m.EmailAddress.ToLower() == emailAddress select m)
+                        (from m in db.DboMailBoxes where m.EmailAddress.ToLower() == emailAddress.ToLower() select m)
                         .FirstOrDefault();
                     if (mb != null)
                     {

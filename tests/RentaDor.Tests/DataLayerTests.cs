@@ -18,7 +18,7 @@ namespace RentaDor.Tests
         [Fact]
         public void NewDatabaseHasEveryTableAndTheAdminUser()
         {
-            foreach (string table in new[] { "AppUsers", "MailBoxes", "MailBoxFolders", "BaseMailMessages", "NetMailMessages", "AddressBook", "AddressBookAddresses", "VMailSettings" })
+            foreach (string table in new[] { "AppUsers", "MailBoxes", "MailBoxFolders", "BaseMailMessages", "NetMailMessages", "AddressBook", "AddressBookAddresses", "VMailSettings", "DB_Version" })
             {
                 Assert.True(GatewaysHelper.IsTableExists(table), table);
             }
