@@ -27,9 +27,10 @@ namespace RentaDor.EmailService
         private System.Timers.Timer _timer;
         /// <summary>
         /// Receive buffer; the serial event appends to it and the timer consumes it, from different
-        /// threads and without a lock.
+        /// threads, so every change goes through changeReceivedData.
         /// </summary>
         private String _localCachedDataReceived = String.Empty;
+        private readonly object _receivedDataLock = new object();
         private int _timerCounter;
         private SerialPort _port;
 
@@ -76,24 +77,43 @@ namespace RentaDor.EmailService
             _isPortBusy = true;
             while (_port.BytesToRead > 0)
             {
-                _localCachedDataReceived += _port.ReadExisting();
+                String data = _port.ReadExisting();
+                changeReceivedData(received => received + data);
             }
             _isPortBusy = false;
+        }
+
+        /// <summary>
+        /// Changes the receive buffer under a lock, so that an append and a rewrite made at the same
+        /// time on two threads do not overwrite each other.
+        /// </summary>
+        private void changeReceivedData(Func<String, String> change)
+        {
+            lock (_receivedDataLock)
+            {
+                _localCachedDataReceived = change(_localCachedDataReceived);
+            }
         }
 
         public void WriteData(String data)
         {
             _isPortBusy = true;
-            // Reopens the port on demand so a write after an unexpected close still goes out.
-            if (_port != null && !_port.IsOpen)
+            try
             {
-                _port.Open();
+                // Reopens the port on demand so a write after an unexpected close still goes out.
+                if (_port != null && !_port.IsOpen)
+                {
+                    _port.Open();
+                }
+                if (_port != null && _port.IsOpen)
+                {
+                    _port.Write(data);
+                }
             }
-            if (_port != null && _port.IsOpen)
+            finally
             {
-                _port.Write(data);
+                _isPortBusy = false;
             }
-            _isPortBusy = false;
         }
 
         /// <summary>
@@ -108,10 +128,12 @@ namespace RentaDor.EmailService
             }
             else
             {
-                // While the port is busy this recurses with no delay and no change to the attempt
-                // count, so it only ends once the port frees up or the count is already 6 or more.
+                // While the port is busy each try counts as an attempt and waits half a second, so
+                // it ends once the port frees up or the count reaches 6.
                 if (_handShakeAttempt < 6)
                 {
+                    _handShakeAttempt++;
+                    Thread.Sleep(500);
                     HandShake();
                 }
             }
@@ -137,6 +159,16 @@ namespace RentaDor.EmailService
         {
             try
             {
+                // A port and timer left by an earlier call, such as one whose port failed to open,
+                // are released first.
+                if (_timer != null)
+                {
+                    _timer.Dispose();
+                }
+                if (_port != null)
+                {
+                    _port.Dispose();
+                }
                 // 9600 baud, no parity, 8 data bits; stop bits stay at the SerialPort default.
                 _port = new SerialPort(portName, 9600, Parity.None, 8); 
                 if (_port != null)
@@ -196,34 +228,33 @@ namespace RentaDor.EmailService
                 Console.WriteLine("port_ws: "+_localCachedDataReceived);
                 _isHandShakeSuccessfull = true;
                 _handShakeAttempt = 0;
-                _localCachedDataReceived = _localCachedDataReceived.Replace("port_ws", String.Empty);
+                changeReceivedData(received => received.Replace("port_ws", String.Empty));
             }
             else if (_localCachedDataReceived.Contains("port_aoa"))
             {
                 WriteData("app_ws");
                 Console.WriteLine("port_aoa: " + _localCachedDataReceived);
-                _localCachedDataReceived = _localCachedDataReceived.Replace("port_aoa", String.Empty);
+                changeReceivedData(received => received.Replace("port_aoa", String.Empty));
             }
             else if (_localCachedDataReceived.Contains("<fmtstartemail>"))
             {
-                // With no subscriber the email frame stays in the buffer, and since this branch
-                // then wins every tick, frames further down the chain are never handled.
-                if (OnIdpBridaliaMessageReceived != null)
+                int startCutOfIndex = _localCachedDataReceived.IndexOf("<fmtstartemail>");
+                int endCutOfIndex = _localCachedDataReceived.IndexOf("<fmtendemail>", startCutOfIndex + "<fmtstartemail>".Length);
+                // When the end tag has not arrived yet, the frame is left in the buffer to be
+                // retried on a later tick.
+                if (startCutOfIndex >= 0 && endCutOfIndex > 1)
                 {
-                    int startCutOfIndex = _localCachedDataReceived.IndexOf("<fmtstartemail>");
-                    int endCutOfIndex = _localCachedDataReceived.IndexOf("<fmtendemail>", startCutOfIndex + "<fmtstartemail>".Length);
-                    // When the end tag has not arrived yet, the frame is left in the buffer to be
-                    // retried on a later tick.
-                    if (startCutOfIndex >= 0 && endCutOfIndex > 1)
+                    // The payload starts after the opening tag, e.g. a tag at 10 of length 15
+                    // gives a payload start of 25, and an end tag at 40 gives a length of 15.
+                    int sutStartingPointForSubStringing = startCutOfIndex + "<fmtstartemail>".Length;
+                    int subStringLength = endCutOfIndex - sutStartingPointForSubStringing;
+                    String dataToParse = _localCachedDataReceived.Substring(sutStartingPointForSubStringing, subStringLength);
+                    // Removes the whole frame by its text, so an identical earlier copy in the
+                    // buffer is removed as well. Like the other frames, it is removed even when
+                    // no one listens.
+                    changeReceivedData(received => received.Replace(String.Format("<fmtstartemail>{0}<fmtendemail>", dataToParse), String.Empty));
+                    if (OnIdpBridaliaMessageReceived != null)
                     {
-                        // The payload starts after the opening tag, e.g. a tag at 10 of length 15
-                        // gives a payload start of 25, and an end tag at 40 gives a length of 15.
-                        int sutStartingPointForSubStringing = startCutOfIndex + "<fmtstartemail>".Length;
-                        int subStringLength = endCutOfIndex - sutStartingPointForSubStringing;
-                        String dataToParse = _localCachedDataReceived.Substring(sutStartingPointForSubStringing, subStringLength);
-                        // Removes the whole frame by its text, so an identical earlier copy in the
-                        // buffer is removed as well.
-                        _localCachedDataReceived = _localCachedDataReceived.Replace(String.Format("<fmtstartemail>{0}<fmtendemail>", dataToParse), String.Empty);
                         var dataArgs = new BridaliaSerialArgs();
                         dataArgs.Data = dataToParse;
                         OnIdpBridaliaMessageReceived(sender, dataArgs);
@@ -239,7 +270,7 @@ namespace RentaDor.EmailService
                     int sutStartingPointForSubStringing = startCutOfIndex + "<trytofmtmessagestart>".Length;
                     int subStringLength = endCutOfIndex - sutStartingPointForSubStringing;
                     String dataToParse = _localCachedDataReceived.Substring(sutStartingPointForSubStringing, subStringLength);
-                    _localCachedDataReceived = _localCachedDataReceived.Replace(String.Format("<trytofmtmessagestart>{0}<trytofmtmessageend>", dataToParse), String.Empty);
+                    changeReceivedData(received => received.Replace(String.Format("<trytofmtmessagestart>{0}<trytofmtmessageend>", dataToParse), String.Empty));
                     // The payload is "<our message id> <terminal-assigned id>", separated by a
                     // space.
                     string[] idDetails = dataToParse.Split(" ".ToCharArray());
@@ -275,7 +306,7 @@ namespace RentaDor.EmailService
                     int sutStartingPointForSubStringing = startCutOfIndex + "<fmtmessageresultstart>".Length;
                     int subStringLength = endCutOfIndex - sutStartingPointForSubStringing;
                     String dataToParse = _localCachedDataReceived.Substring(sutStartingPointForSubStringing, subStringLength);
-                    _localCachedDataReceived = _localCachedDataReceived.Replace(String.Format("<fmtmessageresultstart>{0}<fmtmessageresultend>", dataToParse), String.Empty);
+                    changeReceivedData(received => received.Replace(String.Format("<fmtmessageresultstart>{0}<fmtmessageresultend>", dataToParse), String.Empty));
                     // The payload is "<terminal-assigned id> <status code>"; the code is mapped
                     // through CommonHelper.
                     string[] idDetails = dataToParse.Split(" ".ToCharArray());
@@ -306,7 +337,7 @@ namespace RentaDor.EmailService
                     int sutStartingPointForSubStringing = startCutOfIndex + "<sfmtLoginWOTPassword>".Length;
                     int subStringLength = endCutOfIndex - sutStartingPointForSubStringing;
                     String dataToParse = _localCachedDataReceived.Substring(sutStartingPointForSubStringing, subStringLength);
-                    _localCachedDataReceived = _localCachedDataReceived.Replace(String.Format("<sfmtLoginWOTPassword>{0}<efmtloginWOTPassword>", dataToParse), String.Empty);
+                    changeReceivedData(received => received.Replace(String.Format("<sfmtLoginWOTPassword>{0}<efmtloginWOTPassword>", dataToParse), String.Empty));
                 }
             }
             else if (_localCachedDataReceived.Contains("<sfmtAddressOptions>"))
@@ -318,7 +349,7 @@ namespace RentaDor.EmailService
                     int sutStartingPointForSubStringing = startCutOfIndex + "<sfmtAddressOptions>".Length;
                     int subStringLength = endCutOfIndex - sutStartingPointForSubStringing;
                     String dataToParse = _localCachedDataReceived.Substring(sutStartingPointForSubStringing, subStringLength);
-                    _localCachedDataReceived = _localCachedDataReceived.Replace(String.Format("<sfmtAddressOptions>{0}<efmtAddressOptions>", dataToParse), String.Empty);
+                    changeReceivedData(received => received.Replace(String.Format("<sfmtAddressOptions>{0}<efmtAddressOptions>", dataToParse), String.Empty));
                 }
             }
 
@@ -326,10 +357,7 @@ namespace RentaDor.EmailService
             // an incoming email frame may still be completing.
             if (_timerCounter > 1000)
             {
-                if (_localCachedDataReceived.IndexOf("<fmtstartemail>") == -1)
-                {
-                    _localCachedDataReceived = String.Empty;
-                }
+                changeReceivedData(received => received.IndexOf("<fmtstartemail>") == -1 ? String.Empty : received);
                 _timerCounter = 0;
             }
         }
@@ -344,20 +372,25 @@ namespace RentaDor.EmailService
             {
                 while (_port.BytesToRead > 0)
                 {
-                    _localCachedDataReceived += _port.ReadExisting();
+                    String data = _port.ReadExisting();
+                    changeReceivedData(received => received + data);
                 }
                 _port.Close();
-                _timer.Enabled = false;
-                _timer.Dispose();
-                _timer = null;
-                // Handlers attached to this instance are not moved to the new one, so subscribers
-                // must attach again after reconnecting.
-                _instance = null;
                 if (OnConnectionStateChanged != null)
                 {
                     OnConnectionStateChanged(this, EventArgs.Empty);
                 }
             }
+            // Also when the port has already closed by itself, the timer stops and the singleton
+            // is cleared. Handlers attached to this instance are not moved to the new one, so
+            // subscribers attach again after reconnecting, once, to the new instance.
+            if (_timer != null)
+            {
+                _timer.Enabled = false;
+                _timer.Dispose();
+                _timer = null;
+            }
+            _instance = null;
             _isPortBusy = false;
         }
 

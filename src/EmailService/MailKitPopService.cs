@@ -221,8 +221,8 @@ namespace RentaDor.EmailService
         {
             IList<int> messageSizes = new List<int>();
 
-            // popClient is not null-checked here, so this throws if no Connect has run yet.
-            if (MailKitPopService.popClient.IsConnected == false)
+            // With no client yet, or a closed one, the parameterless Connect makes and connects it.
+            if (MailKitPopService.popClient == null || MailKitPopService.popClient.IsConnected == false)
             {
                 Connect();
             }

@@ -64,8 +64,18 @@ namespace RentaDor.EmailService
         private bool connectSmtpServer()
         {
             this.smtpClient = new MailKit.Net.Smtp.SmtpClient();
-            this.smtpClient.Connect(this.smtpServerAddress, this.smtpServerPort, this.useSSL);
-            this.smtpClient.Authenticate(this.emailAddress, this.password);
+            try
+            {
+                this.smtpClient.Connect(this.smtpServerAddress, this.smtpServerPort, this.useSSL);
+                this.smtpClient.Authenticate(this.emailAddress, this.password);
+            }
+            catch
+            {
+                // A refused connection or login releases the client before the error goes on.
+                this.smtpClient.Dispose();
+                this.smtpClient = null;
+                throw;
+            }
             // Set after Connect and Authenticate, so those calls use the default timeout. Only
             // Send gets 600000 ms.
             this.smtpClient.Timeout = 600000; //10 min
@@ -89,7 +99,9 @@ namespace RentaDor.EmailService
             }
             catch
             {
-                //ignore this error
+                //ignore this error, but release the client
+                this.smtpClient?.Dispose();
+                this.smtpClient = null;
             }
         }
 
@@ -129,12 +141,16 @@ namespace RentaDor.EmailService
         private bool disposedValue = false; // To detect redundant calls
 
         /// <summary>
-        /// Releases nothing; the client is already disposed after each send.
+        /// Disconnects and releases a client still held, as after a failed send.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
             if (!disposedValue)
             {
+                if (disposing)
+                {
+                    this.Disconnect();
+                }
                 disposedValue = true;
             }
         }

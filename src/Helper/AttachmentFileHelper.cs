@@ -103,9 +103,8 @@ namespace RentaDor.Helper
         }
 
         /// <summary>
-        /// Copies the stream into the temp folder and returns the path it meant to write, even when
-        /// the write failed and was only logged, so callers cannot tell success from the returned
-        /// value.
+        /// Copies the whole stream into the temp folder and returns the file's path; a failed write
+        /// is logged and passed to the caller.
         /// </summary>
         public static string WriteFileInAttachmentTempFolder(System.IO.Stream stream, string fileName)
         {
@@ -127,13 +126,12 @@ namespace RentaDor.Helper
                 {
                     throw new UnauthorizedAccessException(string.Format("Attachment file name is outside the temp folder: {0}", fileName));
                 }
-                // Reads from the current position for Length bytes in one call; this assumes the
-                // stream is seekable and positioned at its start.
-                byte[] b = new byte[stream.Length];
-                stream.Read(b, 0, b.Length);
-                // OpenOrCreate does not truncate, so writing a shorter file over a longer one
-                // leaves the old tail bytes in place.
-                using (BinaryWriter w = new BinaryWriter(new FileStream(fileFullPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None)))
+                // The whole stream is read from its start, in as many reads as it takes; the stream
+                // must be seekable.
+                stream.Position = 0;
+                byte[] b = new BinaryReader(stream).ReadBytes((int)stream.Length);
+                // Create truncates a file already there, so a shorter file keeps no old tail bytes.
+                using (BinaryWriter w = new BinaryWriter(new FileStream(fileFullPath, FileMode.Create, FileAccess.Write, FileShare.None)))
                 {
                     w.Write(b);
                     w.Flush();
@@ -143,6 +141,7 @@ namespace RentaDor.Helper
             catch (Exception ex)
             {
                 CommonHelper.GetLoggerInstance.LogError("WriteFileInAttachmentTempFolder", ex);
+                throw;
             }
             return fileFullPath;
         }
@@ -154,9 +153,9 @@ namespace RentaDor.Helper
             string fileFullPath = GetAttachmentDayFolderPath + "\\" + attachmentDbId.ToString("0000");
             try
             {
-                byte[] b = new byte[stream.Length];
-                stream.Read(b, 0, b.Length);
-                using (BinaryWriter w = new BinaryWriter(new FileStream(fileFullPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None)))
+                stream.Position = 0;
+                byte[] b = new BinaryReader(stream).ReadBytes((int)stream.Length);
+                using (BinaryWriter w = new BinaryWriter(new FileStream(fileFullPath, FileMode.Create, FileAccess.Write, FileShare.None)))
                 {
                     w.Write(b);
                     w.Flush();
@@ -166,6 +165,7 @@ namespace RentaDor.Helper
             catch (Exception ex)
             {
                 CommonHelper.GetLoggerInstance.LogError("WriteFileInAttachmentFolder", ex);
+                throw;
             }
             return fileFullPath;
         }

@@ -105,9 +105,9 @@ namespace RentaDor.Helper
         }
 
         /// <summary>
-        /// Returns the HTML body; for GC1-marked messages it first decompresses the first matching
-        /// text part and moves its F#Cc: line into listOfCcAddresses. Plain-text mode also returns
-        /// HtmlBody, so it is empty when the message has no HTML part.
+        /// Returns the HTML body, or in plain-text mode the text body; for GC1-marked messages it
+        /// first decompresses the first matching text part and moves its F#Cc: line into
+        /// listOfCcAddresses.
         /// </summary>
         public static string GetEmailBodyText(bool isThisEmailFormatHtml, MimeMessage serverPopMessage, out List<InternetAddress> listOfCcAddresses)
         {
@@ -161,7 +161,7 @@ namespace RentaDor.Helper
                             }
                         }
                     }
-                    body = !string.IsNullOrEmpty(serverPopMessage.HtmlBody) ? serverPopMessage.HtmlBody : "";
+                    body = !string.IsNullOrEmpty(serverPopMessage.TextBody) ? serverPopMessage.TextBody : "";
                 }
             }
             catch
@@ -309,9 +309,10 @@ namespace RentaDor.Helper
         }
 
         /// <summary>
-        /// Moves extra To addresses, Cc, Bcc and Subject into F# lines before the body, compresses
-        /// that text, and removes those headers so only the first To address travels in clear. Any
-        /// failure is logged and the partly changed message is still returned.
+        /// Moves extra To addresses, Cc and Subject into F# lines before the body, compresses that
+        /// text, and removes those headers so only the first To address travels in clear. Bcc stays
+        /// out of the body: it is kept as a header, which the SMTP client uses for delivery and does
+        /// not send. Any failure is logged and the partly changed message is still returned.
         /// </summary>
         public static MimeMessage CompressEmailAndHeaders(MimeMessage mimeMessage)
         {
@@ -319,7 +320,6 @@ namespace RentaDor.Helper
             {
                 string toHeader = mimeMessage.Headers["To"];
                 string ccHeader = mimeMessage.Headers["Cc"];
-                string bccHeader = mimeMessage.Headers["Bcc"];
                 string subjectHeader = mimeMessage.Headers["Subject"];
 
                 var toAddresses = CommonHelper.CreateListFromCommaSeperatedString(toHeader);
@@ -346,11 +346,6 @@ namespace RentaDor.Helper
                     if (!string.IsNullOrEmpty(ccHeader) && ccHeader.Length > 0)
                     {
                         newBody += string.Format("F#Cc:{0}{1}", ccHeader, Environment.NewLine);
-                    }
-
-                    if (!string.IsNullOrEmpty(bccHeader) && bccHeader.Length > 0)
-                    {
-                        newBody += string.Format("F#Bcc:{0}{1}", bccHeader, Environment.NewLine);
                     }
 
                     if (!string.IsNullOrEmpty(subjectHeader) && subjectHeader.Length > 0)
@@ -388,8 +383,6 @@ namespace RentaDor.Helper
                 try { mimeMessage.Headers.Remove("Subject"); }
                 catch { }
                 try { mimeMessage.Headers.Remove("Cc"); }
-                catch { }
-                try { mimeMessage.Headers.Remove("Bcc"); }
                 catch { }
             }
             catch (Exception ex)

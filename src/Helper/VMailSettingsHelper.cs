@@ -87,15 +87,14 @@ namespace RentaDor.Helper
                 try
                 {
                     limit = int.Parse(batchDownloadLimitSizeSettingValue);
-                    // Has no effect: a limit of 0 still makes any batch above 0 bytes open the
-                    // window in the comparison below.
+                    // A limit of 0 means "do not check": the comparison below is skipped.
                     if (limit == 0)
                         shouldOpenEmailHeadersWindow = false;
                 }
                 catch
                 {
                 }
-                if (messageSizeSum > limit)
+                if (limit != 0 && messageSizeSum > limit)
                 {
                     shouldOpenEmailHeadersWindow = true;
                 }

@@ -58,7 +58,7 @@ namespace RentaDor.RentaVel
                 string body = MailMessageHelper.GetEmailBodyText(mimeMessage.HtmlBody != null, mimeMessage, out ccAddresses);
                 // GetEmailBodyText gives the HTML body; a plain text message (decompressed by it
                 // in place) is read from its text part.
-                this.richTextBoxBody.Text = !string.IsNullOrEmpty(body) ? CommonHelper.HtmlToText(body) : (mimeMessage.TextBody ?? string.Empty);
+                this.richTextBoxBody.Text = mimeMessage.HtmlBody != null && !string.IsNullOrEmpty(body) ? CommonHelper.HtmlToText(body) : (mimeMessage.TextBody ?? string.Empty);
                 if (string.IsNullOrEmpty(message.CC) && ccAddresses.Count > 0)
                 {
                     this.labelCc.Text = string.Join(", ", ccAddresses.Select(a => a.ToString()));
