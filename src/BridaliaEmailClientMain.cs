@@ -119,10 +119,14 @@ namespace RentaDor
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
-            e.Cancel = true;
-            previousWindowState = this.WindowState;
-            this.WindowState = FormWindowState.Minimized;
-            this.ShowInTaskbar = true;
+            // Only the user's own close minimizes; a Windows shutdown or an application exit closes.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                previousWindowState = this.WindowState;
+                this.WindowState = FormWindowState.Minimized;
+                this.ShowInTaskbar = true;
+            }
 
         }
 
@@ -222,7 +226,10 @@ namespace RentaDor
                     enableControl(buttonSendReceive, true);
                     
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    CommonHelper.GetLoggerInstance.LogError("BridaliaEmailClientMain.loadTreeViewMailBoxes", ex);
+                }
             }
             else
             {
@@ -274,7 +281,7 @@ namespace RentaDor
         {
             if (e != null)
             {
-                if (this.selectedFolder.MailBoxFolderId == e.MailBoxFolderId)
+                if (this.selectedFolder?.MailBoxFolderId == e.MailBoxFolderId)
                 {
                     updateMessagesCountOnToolStripStatusLables(e.Node.TotalMessages, e.Node.UnReadMessages);
                 }
@@ -882,16 +889,19 @@ namespace RentaDor
                                                 MailKitPopService.Instance.Disconnect();
                                                 menuButtonDownloadHeadersOnly_Click(this, EventArgs.Empty);
                                             }));
+                                            return;
                                         }
                                         else if (result == DataSizeLimitOverActionResult.Cancel)
                                         {
                                             updateToolStripStatusProcessingStatus("Emails in queue is more than the set limit. Download operation canceled");
+                                            MailKitPopService.Instance.Disconnect();
                                             return;
                                         }
                                     }
                                     else
                                     {
                                         updateToolStripStatusProcessingStatus("Emails in queue is more than the set limit. Check manually. Download operation canceled");
+                                        MailKitPopService.Instance.Disconnect();
                                         return;
                                     }                                                                       
                                 }
@@ -977,6 +987,10 @@ namespace RentaDor
                                                         {
                                                             from = (MailboxAddress)oMessage.From?[0] ?? new MailboxAddress("undisclosed", "undisclosed@undisclosed.com");
                                                         }
+                                                        else
+                                                        {
+                                                            from = new MailboxAddress("undisclosed", "undisclosed@undisclosed.com");
+                                                        }
                                                     }
                                                     catch { from = new MailboxAddress("undisclosed", "undisclosed@undisclosed.com"); }
 
@@ -1002,6 +1016,9 @@ namespace RentaDor
                                                     }
                                                     catch { }
 
+                                                    // The message leaves the server only once it is stored here, or once its
+                                                    // settings are applied.
+                                                    bool isMessageStored = true;
                                                     #region
                                                     if (emailSubject.Contains(Global.SettingsEmailSubject))
                                                     {
@@ -1010,7 +1027,7 @@ namespace RentaDor
                                                             #region
                                                             if(vmailSettingsEmailCount == 0)
                                                             {
-                                                                MailMessageHelper.UpdateVmailSettingsMessage((oMessage.To[0] as MailboxAddress).Address, emailBody);
+                                                                isMessageStored = MailMessageHelper.UpdateVmailSettingsMessage((oMessage.To[0] as MailboxAddress).Address, emailBody);
                                                                 vmailSettingsEmailCount++;
                                                                 this.loadTreeViewMailBoxes();
                                                             }
@@ -1028,10 +1045,11 @@ namespace RentaDor
                                                             long messageSize = 0;
                                                             #region
                                                             long newEmailId = gateway.InsertNetMail(inboxFolderID, from.Address, toAddresses, ccAddresses, string.Empty, emailSubject, string.Empty, isHtml, emailTime, Global.LoggedInUserName, false, false, hasAttachments, messageSize);
+                                                            isMessageStored = false;
                                                             if (newEmailId > 0)
                                                             {
                                                                 string relativePath = MailMessageHelper.WriteMimeMessageToFile(oMessage, newEmailId, out messageSize);
-                                                                gateway.UpdateMessage(newEmailId, relativePath, messageSize);
+                                                                isMessageStored = gateway.UpdateMessage(newEmailId, relativePath, messageSize);
                                                             }
                                                             if (this.selectedFolder != null)
                                                                 this.bridaliaMailsListViewControl.AddMessage(this.selectedFolder, newEmailId);
@@ -1041,7 +1059,10 @@ namespace RentaDor
                                                     #endregion
 
                                                     //delete downloaded message from server
-                                                    MailKitPopService.Instance.DeleteMessageByMessageNumberFromServer(index);
+                                                    if (isMessageStored)
+                                                    {
+                                                        MailKitPopService.Instance.DeleteMessageByMessageNumberFromServer(index);
+                                                    }
                                                     updateToolStripStatusProcessingStatus(emailCounter + " new message(s) found");
                                                 }
                                             }
@@ -1202,8 +1223,10 @@ namespace RentaDor
             using (MailBoxFoldersGateway mfGateway = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
             {
                 composeFolderID = mfGateway.GetMailBoxFolderId(mb.MailBoxId, BridaliaMessageFolderType.Compose);
-                IMailsDbMagament gateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance);
-                draftMails = gateway.GetMailsGivenByFolderID(composeFolderID);
+                using (IMailsDbMagament gateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+                {
+                    draftMails = gateway.GetMailsGivenByFolderID(composeFolderID);
+                }
             }
             progressSrc?.ProgressText("IDP: Checking outgoing messages", caption);
             this.updateToolStripStatusProcessingStatus("IDP: Checking outgoing messages");
@@ -1459,23 +1482,25 @@ namespace RentaDor
                         var ccList = CommonHelper.CreateListFromCommaSeperatedString(fmTemailMessage.CC);
                         var bccList =CommonHelper.CreateListFromCommaSeperatedString(fmTemailMessage.Bcc);
                         MimeMessage oMessage = MailMessageHelper.ToMineMessage(fmTemailMessage.From, string.Empty, toList, ccList, bccList, fmTemailMessage.Subject, emailBody, null, false);
-                        IMailsDbMagament gateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance);
-                        long newIDPEmailId = gateway.InsertNetMail(inboxFolderID, fmTemailMessage.From, fmTemailMessage.To, fmTemailMessage.CC, fmTemailMessage.Bcc, fmTemailMessage.Subject, string.Empty, false, fmTemailMessage.ReceivedOnUnix, Global.LoggedInUserName, false, false, false, messageSize);
-                        if (newIDPEmailId > 0)
+                        using (IMailsDbMagament gateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
                         {
-                            long newIdpMessageSize = 0;
-                            string relativePath = MailMessageHelper.WriteMimeMessageToFile(oMessage, newIDPEmailId, out newIdpMessageSize);
-                            gateway.UpdateMessage(newIDPEmailId, relativePath, messageSize);
-                            #region
-                            showEmailNotifier_Popup(fmTemailMessage.From, fmTemailMessage.Subject, emailBody);
-                            this.bridaliaTreeView.RefreshNodesData();
-                            if (this.selectedFolder.MailBoxFolderId == inboxFolderID)
-                                this.bridaliaMailsListViewControl.AddMessage(this.selectedFolder, newIDPEmailId);
-                            #endregion
-                        }
-                        else if (newIDPEmailId <= 0)
-                        {
-                            MessageBox.Show("Email received from satellite terminal but error occured while saving this email.");
+                            long newIDPEmailId = gateway.InsertNetMail(inboxFolderID, fmTemailMessage.From, fmTemailMessage.To, fmTemailMessage.CC, fmTemailMessage.Bcc, fmTemailMessage.Subject, string.Empty, false, fmTemailMessage.ReceivedOnUnix, Global.LoggedInUserName, false, false, false, messageSize);
+                            if (newIDPEmailId > 0)
+                            {
+                                long newIdpMessageSize = 0;
+                                string relativePath = MailMessageHelper.WriteMimeMessageToFile(oMessage, newIDPEmailId, out newIdpMessageSize);
+                                gateway.UpdateMessage(newIDPEmailId, relativePath, newIdpMessageSize);
+                                #region
+                                showEmailNotifier_Popup(fmTemailMessage.From, fmTemailMessage.Subject, emailBody);
+                                this.bridaliaTreeView.RefreshNodesData();
+                                if (this.selectedFolder?.MailBoxFolderId == inboxFolderID)
+                                    this.bridaliaMailsListViewControl.AddMessage(this.selectedFolder, newIDPEmailId);
+                                #endregion
+                            }
+                            else if (newIDPEmailId <= 0)
+                            {
+                                MessageBox.Show("Email received from satellite terminal but error occured while saving this email.");
+                            }
                         }
 
                         #endregion
@@ -1529,7 +1554,7 @@ namespace RentaDor
                                             MessageID = message.ID,
                                         };
                                         MASSAGE_SENDING_QUEUE.Add(bridalia);
-                                        if (this.selectedFolder.MailBoxFolderId == message.MailBoxFolderID)
+                                        if (this.selectedFolder?.MailBoxFolderId == message.MailBoxFolderID)
                                         {
                                             this.bridaliaMailsListViewControl.RemoveMessage(message.ID);
                                         }
@@ -1595,7 +1620,7 @@ namespace RentaDor
                 {
                     cts.Cancel();
                 };
-                if (this.selectedFolder.Folder == BridaliaMessageFolderType.Draft)
+                if (this.selectedFolder?.Folder == BridaliaMessageFolderType.Draft)
                 {
                     bridaliaMailsListViewControl.AddMessage(this.selectedFolder, e.MessageID);
                 }

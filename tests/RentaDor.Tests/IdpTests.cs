@@ -55,6 +55,16 @@ namespace RentaDor.Tests
         }
 
         [Fact]
+        public void DisconnectingAfterThePortClosedByItselfGivesTheNextConnectAFreshService()
+        {
+            IdpCommService first = IdpCommService.Instance;
+            // Its port is not open, as after the data cable was pulled; the main window then
+            // subscribes its handlers to a new service, not a second time to this one.
+            first.Disconnect();
+            Assert.NotSame(first, IdpCommService.Instance);
+        }
+
+        [Fact]
         public void TerminalSuccessMovesTheQueuedMessageFromOutboxToSent()
         {
             long mailBoxId = CreateIdpMailBoxWithOutgoingMessage(out long messageId);
@@ -81,12 +91,15 @@ namespace RentaDor.Tests
             using (var main = new BridaliaEmailClientMain())
             {
                 main.loadTreeViewMailBoxes();
+                // A frame that arrives before any folder is selected is stored as well.
+                main.commManager_OnIdpBridaliaMessageReceived(IdpCommService.Instance, new BridaliaSerialArgs { Data = "1699999999\n" + body });
                 new BridaliaTreeView().FireSelectedNodeEvent(new BridaliaTreeNodeArgs { MailBoxID = mailBoxId, MailBoxFolderId = inboxId, Folder = BridaliaMessageFolderType.Inbox, Node = new BridaliaTreeNode(mailBoxId, inboxId, (long)BridaliaMessageFolderType.Inbox, "Inbox", 0, 0) });
                 main.commManager_OnIdpBridaliaMessageReceived(IdpCommService.Instance, new BridaliaSerialArgs { Data = "1700000000\n" + body });
             }
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
             {
-                var received = mails.GetNetMessageByID(Assert.Single(mails.GetMailsGivenByFolderID(inboxId)).ID);
+                Assert.Equal(2, mails.GetMailsGivenByFolderID(inboxId).Count);
+                var received = mails.GetNetMessageByID(mails.GetMailsGivenByFolderID(inboxId).Single(m => m.ReceivedOnUnix == 1700000000).ID);
                 Assert.Equal("office@shore.example", received.From);
                 Assert.Equal("Weather routing", received.Subject);
                 Assert.Equal(1700000000, received.ReceivedOnUnix);

@@ -43,7 +43,8 @@ namespace RentaDor.Tests
         public void OutboxMessageIsSentAndComesBackIntoInbox()
         {
             CreateMailBox("secret");
-            long outboxId = PutInOutbox("Noon report");
+            // This account gets its copy as a blind copy of a message to the fleet office.
+            long outboxId = PutInOutbox("Noon report", "fleet@shore.example", Address);
             var main = ShowMainWindow();
 
             ClickSendReceive(main);
@@ -56,11 +57,34 @@ namespace RentaDor.Tests
             {
                 var received = mails.GetNetMessageByID(MessagesIn(BridaliaMessageFolderType.Inbox)[0].ID);
                 Assert.Equal(Address, received.From);
-                Assert.True(System.IO.File.Exists(MailMessageHelper.GetFullPathFromRelativePath(received.MailFileName)));
+                Assert.Equal("fleet@shore.example", received.To);
+                // The body arrives compressed and is stored unpacked; the blind copy shows nowhere.
+                MimeMessage stored = MimeMessage.Load(MailMessageHelper.GetFullPathFromRelativePath(received.MailFileName));
+                Assert.Contains("All well on board", stored.HtmlBody);
+                Assert.DoesNotContain("Bcc", stored.HtmlBody);
+                Assert.Null(stored.Headers["Bcc"]);
             }
             Assert.Equal(0, ServerMessageCount());
             using (IAddressBookDbManagement book = new AddressBookGateway(CommonHelper.GetLoggerInstance))
                 Assert.NotNull(book.GetAddressBookItemGivenEmail(Address));
+        }
+
+        [Fact]
+        public void MessageComposedBeforeAnyFolderIsSelectedIsSent()
+        {
+            CreateMailBox("secret");
+            using (var main = new BridaliaEmailClientMain())
+            {
+                IntPtr handle = main.Handle; // The window is there, but its folder tree has not loaded yet.
+                ((ToolStripMenuItem)TestData.Find<MenuStrip>(main, "emailClinetTopMenuStrip").Items["fileToolStripMenuItem1"]).DropDownItems["newToolStripMenuItem"].PerformClick();
+                EmailComposer composer = Application.OpenForms.OfType<EmailComposer>().Single();
+                composer.textBoxTo.Text = Address;
+                composer.textBoxSubject.Text = "Noon report";
+                composer.emailBodyEditorControl.RalvidorText = "All well on board";
+                Assert.Empty(TestData.AnswerMessageBoxes(() => TestData.Find<Button>(composer, "buttonSend").PerformClick()));
+            }
+            Assert.Single(MessagesIn(BridaliaMessageFolderType.Sent));
+            Assert.Equal(1, ServerMessageCount());
         }
 
         [Fact]
@@ -70,14 +94,25 @@ namespace RentaDor.Tests
             SendFromShore(Global.SettingsEmailSubject, "EmailBodyTextLimit: 4096<br>AttachmentSizeLimit: 2097152<br>AllowHtmlBody: 1<br>CheckMailsAddressMinutes: 30", true);
             var main = ShowMainWindow();
 
-            ClickSendReceive(main);
-            TestData.Pump(() => MailBox().EmailBodyTextLimit == 4096 && SendReceiveEnabled(main));
+            SendReceiveToTheEnd(main);
             var mb = MailBox();
             Assert.Equal(2097152, mb.AttachmentSizeLimit);
             Assert.Equal(1, mb.AllowHtmlBody);
             Assert.Equal(30, mb.CheckMailsAddressMinutes);
             Assert.Empty(MessagesIn(BridaliaMessageFolderType.Inbox));
             Assert.Equal(0, ServerMessageCount());
+
+            // A plain-text settings e-mail, marked as such, to the address written in capitals.
+            SendFromShore(Global.SettingsEmailSubject, "EmailBodyTextLimit: 2048", false, Address.ToUpper());
+            SendReceiveToTheEnd(main);
+            Assert.Equal(2048, MailBox().EmailBodyTextLimit);
+            Assert.Equal(0, ServerMessageCount());
+
+            // One for another vessel, copied here, changes nothing and is not lost from the server.
+            SendFromShore(Global.SettingsEmailSubject, "EmailBodyTextLimit: 1024", true, "vessel2@ship-post.example", Address);
+            SendReceiveToTheEnd(main);
+            Assert.Equal(2048, MailBox().EmailBodyTextLimit);
+            Assert.Equal(1, ServerMessageCount());
         }
 
         [Fact]
@@ -128,17 +163,21 @@ namespace RentaDor.Tests
             VMailSettingsHelper.UpsertSettingValue(VMailSettingName.BatchDownloadLimitSize, "1048576");
         }
 
-        private long PutInOutbox(string subject)
+        private long PutInOutbox(string subject, string to = Address, string bcc = "")
         {
             var message = new MimeMessage();
             message.From.Add(new MailboxAddress("Vessel One", Address));
-            message.To.Add(MailboxAddress.Parse(Address));
+            message.To.Add(MailboxAddress.Parse(to));
+            if (bcc != "")
+            {
+                message.Bcc.Add(MailboxAddress.Parse(bcc));
+            }
             message.Subject = subject;
             message.Body = new TextPart("html") { Text = "<p>All well on board</p>" };
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
             {
                 long folder = TestData.FolderId(mailBoxId, BridaliaMessageFolderType.Compose);
-                long id = mails.InsertNetMail(folder, Address, Address, "", "", subject, "", true, 0, "admin", true, false, false, 0);
+                long id = mails.InsertNetMail(folder, Address, to, "", bcc, subject, "", true, 0, "admin", true, false, false, 0);
                 long size;
                 string path = MailMessageHelper.WriteMimeMessageToFile(message, id, out size);
                 mails.UpdateMessage(id, path, size);
@@ -146,11 +185,19 @@ namespace RentaDor.Tests
             }
         }
 
-        private static void SendFromShore(string subject, string body, bool html)
+        private static void SendFromShore(string subject, string body, bool html, string to = Address, string cc = null)
         {
             var message = new MimeMessage();
             message.From.Add(new MailboxAddress("Fleet Office", "fleet@shore.example"));
-            message.To.Add(MailboxAddress.Parse(Address));
+            message.To.Add(MailboxAddress.Parse(to));
+            if (cc != null)
+            {
+                message.Cc.Add(MailboxAddress.Parse(cc));
+            }
+            if (!html)
+            {
+                message.Headers.Add("IsHtml", "false");
+            }
             message.Subject = subject;
             message.Body = new TextPart(html ? "html" : "plain") { Text = body };
             using (var smtp = new SmtpService(Address, "secret", "127.0.0.1", 2525, false))
@@ -188,6 +235,19 @@ namespace RentaDor.Tests
         private static void ClickSendReceive(BridaliaEmailClientMain main)
         {
             TestData.Find<Button>(main, "buttonSendReceive").PerformClick();
+        }
+
+        /// <summary>
+        /// Clicks Send/Receive and waits until its progress window says the whole run is over.
+        /// </summary>
+        private static void SendReceiveToTheEnd(BridaliaEmailClientMain main)
+        {
+            foreach (Form progress in Application.OpenForms.OfType<ProgressUI.ProgressEmailDataTransferWinForm>().ToList())
+            {
+                progress.Close();
+            }
+            ClickSendReceive(main);
+            TestData.Pump(() => SendReceiveEnabled(main) && ProgressLog()?.Items.Cast<ListViewItem>().Any(i => i.Text.Contains("Operation completed")) == true);
         }
 
         private static bool SendReceiveEnabled(BridaliaEmailClientMain main)
