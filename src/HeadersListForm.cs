@@ -267,6 +267,7 @@ namespace RentaDor
                 {
                     this.buttonHoldAndDownload.Enabled = false;
                     this.buttonDownloadAndDeleteMessages.Text = "Download All";
+                    toolTip1.SetToolTip(this.buttonDownloadAndDeleteMessages, "Download all messages");
                 }
             }
         }

@@ -75,30 +75,24 @@ namespace RentaDor
                             // MaxProgressValue. For example, 3 mails give 16666, and more than
                             // 50000 mails give 0.
                             progressFrom.ProgressStepValue = val;
+                            int deletedCount = 0;
                             foreach (var item in list_mailId)
                             {
                                 // Each message's stored file is removed before its database row.
                                 MailMessageHelper.DeleteEmlFile(item);
                                 mailMessageGateway.DeleteMessage(item);
+                                worker.ReportProgress(Math.Min(50000, 500 + val * ++deletedCount));
                             }
                         }
                         using (MailBoxesGateway mailBoxGateway = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
                         {
-                            // Any exception here is discarded, so folder deletion below still
-                            // runs.
-                            try
-                            {
-                                mailBoxGateway.DeleteMailBox(mailBoxId);
-                            }
-                            catch { }
+                            // An exception here stops the work and reaches RunWorkerCompleted,
+                            // which shows it, so the mailbox is never left without its folders.
+                            mailBoxGateway.DeleteMailBox(mailBoxId);
                         }
                         using (MailBoxFoldersGateway mailBoxFolderGateway = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
                         {
-                            try
-                            {
-                                mailBoxFolderGateway.DeleteMailBoxFolders(mailBoxId);
-                            }
-                            catch { }
+                            mailBoxFolderGateway.DeleteMailBoxFolders(mailBoxId);
                         }
                     }
                 };
@@ -116,9 +110,9 @@ namespace RentaDor
 
                 mailboxFolder_gateway.CreateMailBoxFolder(mailBoxId, rootId, BridaliaMessageFolderType.Inbox.ToString(), 1, BridaliaMessageFolderType.Inbox);
                 mailboxFolder_gateway.CreateMailBoxFolder(mailBoxId, rootId, BridaliaMessageFolderType.Draft.ToString(), 2, BridaliaMessageFolderType.Draft);
-                mailboxFolder_gateway.CreateMailBoxFolder(mailBoxId, rootId, BridaliaMessageFolderType.Compose.ToString(), 2, BridaliaMessageFolderType.Compose);
-                mailboxFolder_gateway.CreateMailBoxFolder(mailBoxId, rootId, BridaliaMessageFolderType.Sent.ToString(), 3, BridaliaMessageFolderType.Sent);
-                mailboxFolder_gateway.CreateMailBoxFolder(mailBoxId, rootId, BridaliaMessageFolderType.Trash.ToString(), 4, BridaliaMessageFolderType.Trash);
+                mailboxFolder_gateway.CreateMailBoxFolder(mailBoxId, rootId, BridaliaMessageFolderType.Compose.ToString(), 3, BridaliaMessageFolderType.Compose);
+                mailboxFolder_gateway.CreateMailBoxFolder(mailBoxId, rootId, BridaliaMessageFolderType.Sent.ToString(), 4, BridaliaMessageFolderType.Sent);
+                mailboxFolder_gateway.CreateMailBoxFolder(mailBoxId, rootId, BridaliaMessageFolderType.Trash.ToString(), 5, BridaliaMessageFolderType.Trash);
             }
         }
 

@@ -232,21 +232,16 @@ namespace RentaDor
                         this.textBoxIdpDisplayName.Text = dboMailBox.DisplayName;
                         this.textBoxIdpEmailAddress.Text = splitAccountNameAndDomainName(dboMailBox.EmailAddress);
                         // The signature is stored as two lines, the from name and then the phone,
-                        // joined by Environment.NewLine when saved. Splitting on both the CR and
-                        // LF characters with RemoveEmptyEntries drops the empty piece between
-                        // them, so "Name\r\n555" yields ["Name", "555"]. A blank from name is lost
-                        // too, so the phone would then show in the from name box.
-                        var splittedTexts = ((!string.IsNullOrEmpty(dboMailBox.Signature)) ? dboMailBox.Signature : "").Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                        // The boxes are filled only when a piece exists, so a signature with one
-                        // line leaves the phone box holding whatever it held before this reload.
+                        // joined by Environment.NewLine when saved. It is split on that same
+                        // separator keeping empty pieces, so a blank from name stays blank and
+                        // "\r\n555" yields ["", "555"].
+                        var splittedTexts = ((!string.IsNullOrEmpty(dboMailBox.Signature)) ? dboMailBox.Signature : "").Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                        // Both boxes are set on every reload, so no earlier value stays behind.
                         if (splittedTexts.Length > 0)
                         {
                             textBoxFromName.Text = splittedTexts[0];
                         }
-                        if (splittedTexts.Length > 1)
-                        {
-                            textBoxPhone.Text = splittedTexts[1];
-                        }
+                        textBoxPhone.Text = splittedTexts.Length > 1 ? splittedTexts[1] : string.Empty;
                         // The single & evaluates both sides, and the lifted comparison is false
                         // when IsEnabled is null, so a mailbox with no stored flag shows "Not
                         // Activated".
@@ -317,8 +312,9 @@ namespace RentaDor
                         }
                         catch
                         {
-                            // Fallback used when the stored batch limit cannot be read or applied.
-                            numericUpDownBatchDownloadLimit.Value = Convert.ToInt64((2)); 
+                            // Fallback used when the stored batch limit cannot be read or applied:
+                            // the 1 MB default.
+                            numericUpDownBatchDownloadLimit.Value = Convert.ToInt64(1024 * 1024);
                         }
                     }
                 }

@@ -161,7 +161,7 @@ namespace RentaDor.ProgressUI
         private void Timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             // Get the new byte value and transfer speed
-            long bytesTransfered = _dataTransfered - (int)_bytesTransferedPreviousForTimerFunction;
+            long bytesTransfered = _dataTransfered - _bytesTransferedPreviousForTimerFunction;
             // Speed is the change in bytes since the previous tick. With a 1000 ms interval this
             // reads as bytes per second. Example: 350,000 now and 200,000 at the last tick shows
             // the size string for 150,000 bytes plus "/s".

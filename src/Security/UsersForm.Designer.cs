@@ -73,7 +73,7 @@ namespace RentaDor.Security
             this.tlpButtonsContainer.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 100F));
             this.tlpButtonsContainer.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 100F));
             this.tlpButtonsContainer.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 100F));
-            this.tlpButtonsContainer.Controls.Add(this.buttonClose, 6, 0);
+            this.tlpButtonsContainer.Controls.Add(this.buttonClose, 5, 0);
             this.tlpButtonsContainer.Controls.Add(this.bttnDelete, 4, 0);
             this.tlpButtonsContainer.Controls.Add(this.bttnEdit, 3, 0);
             this.tlpButtonsContainer.Controls.Add(this.bttnNewUser, 2, 0);

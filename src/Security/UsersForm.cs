@@ -44,11 +44,13 @@ namespace RentaDor.Security
 
         private void bttnNewUser_Click(object sender, EventArgs e)
         {
-            UpSertUserForm userForm = new UpSertUserForm();
-            userForm.OnDataUpdated += UpSertUserForm_OnDataUpdated;
-            userForm.FormConnectionString = UpSertUserForm.ConnectionString.NewUser;
-            userForm.StartPosition = FormStartPosition.CenterParent;
-            userForm.ShowDialog(this);
+            using (UpSertUserForm userForm = new UpSertUserForm())
+            {
+                userForm.OnDataUpdated += UpSertUserForm_OnDataUpdated;
+                userForm.FormConnectionString = UpSertUserForm.ConnectionString.NewUser;
+                userForm.StartPosition = FormStartPosition.CenterParent;
+                userForm.ShowDialog(this);
+            }
         }
 
         private void bttnEdit_Click(object sender, EventArgs e)
@@ -73,15 +75,17 @@ namespace RentaDor.Security
                     // user is an Administrator or System user.
                     if (Global.LoggedInUserName == selectedEmailAddress || CommonHelper.GetUserRole(Global.LoggedInUserName) == RentaDorUserRole.Administrator || CommonHelper.GetUserRole(Global.LoggedInUserName) == RentaDorUserRole.System)
                     {
-                        UpSertUserForm userForm = new UpSertUserForm();
-                        userForm.GetUserInfo(selectedEmailAddress);
-                        userForm.OnDataUpdated += (a, b) =>
+                        using (UpSertUserForm userForm = new UpSertUserForm())
                         {
-                            this.bindUsersGridViewData();
-                        };
-                        userForm.FormConnectionString = UpSertUserForm.ConnectionString.UpdateUser;
-                        userForm.StartPosition = FormStartPosition.CenterParent;
-                        userForm.ShowDialog(this);
+                            userForm.GetUserInfo(selectedEmailAddress);
+                            userForm.OnDataUpdated += (a, b) =>
+                            {
+                                this.bindUsersGridViewData();
+                            };
+                            userForm.FormConnectionString = UpSertUserForm.ConnectionString.UpdateUser;
+                            userForm.StartPosition = FormStartPosition.CenterParent;
+                            userForm.ShowDialog(this);
+                        }
                     }
                     else
                     {
@@ -237,9 +241,11 @@ namespace RentaDor.Security
                                 // Same ownership and role rule as Edit.
                                 if (Global.LoggedInUserName == selectedUserName || CommonHelper.GetUserRole(Global.LoggedInUserName) == RentaDorUserRole.Administrator || CommonHelper.GetUserRole(Global.LoggedInUserName) == RentaDorUserRole.System)
                                 {
-                                    ChangePasswordForm form = new ChangePasswordForm(selectedUserName);
-                                    form.StartPosition = FormStartPosition.CenterParent;
-                                    form.ShowDialog(this);
+                                    using (ChangePasswordForm form = new ChangePasswordForm(selectedUserName))
+                                    {
+                                        form.StartPosition = FormStartPosition.CenterParent;
+                                        form.ShowDialog(this);
+                                    }
                                 }
                                 else
                                 {

@@ -220,6 +220,13 @@ namespace RentaDor.Tests
         public void ForwardCarriesTheOriginalsAttachmentsAndNoRecipient()
         {
             string file = Path.Combine(Path.GetTempPath(), "berth-plan.zip");
+            // An earlier forward left a longer attachment of the same name in the temp folder.
+            File.WriteAllText(file, "the earlier and longer plan");
+            long earlierId = storeReceived(file);
+            using (EmailComposer earlier = new EmailComposer(mailBoxId, null))
+            {
+                earlier.OpenMessage(earlierId, MessageUserAction.Forward, false);
+            }
             File.WriteAllText(file, "plan");
             long originalId = storeReceived(file);
             using (EmailComposer composer = new EmailComposer(mailBoxId, null))

@@ -58,7 +58,11 @@ namespace RentaDor.Tests
         {
             SelectTab(form, "tabPageIdpEmailSetting");
             Box(form, "textBoxIdpEmailAddress").Text = "vessel1.idp";
+            Box(form, "textBoxPhone").Text = "555 0100";
             Click(form, "buttonIdpSave");
+            // The form reloads after the save: the empty from name stays empty.
+            Assert.Equal("", Box(form, "textBoxFromName").Text);
+            Assert.Equal("555 0100", Box(form, "textBoxPhone").Text);
             Box(form, "textBoxIdpDisplayName").Text = "Satellite";
             Click(form, "buttonIdpSave");
 

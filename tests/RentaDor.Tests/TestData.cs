@@ -43,9 +43,9 @@ namespace RentaDor.Tests
                 long rootId = folders.CreateMailBoxFolder(mailBoxId, 0, displayName, 0, BridaliaMessageFolderType.Root);
                 folders.CreateMailBoxFolder(mailBoxId, rootId, "Inbox", 1, BridaliaMessageFolderType.Inbox);
                 folders.CreateMailBoxFolder(mailBoxId, rootId, "Draft", 2, BridaliaMessageFolderType.Draft);
-                folders.CreateMailBoxFolder(mailBoxId, rootId, "Compose", 2, BridaliaMessageFolderType.Compose);
-                folders.CreateMailBoxFolder(mailBoxId, rootId, "Sent", 3, BridaliaMessageFolderType.Sent);
-                folders.CreateMailBoxFolder(mailBoxId, rootId, "Trash", 4, BridaliaMessageFolderType.Trash);
+                folders.CreateMailBoxFolder(mailBoxId, rootId, "Compose", 3, BridaliaMessageFolderType.Compose);
+                folders.CreateMailBoxFolder(mailBoxId, rootId, "Sent", 4, BridaliaMessageFolderType.Sent);
+                folders.CreateMailBoxFolder(mailBoxId, rootId, "Trash", 5, BridaliaMessageFolderType.Trash);
             }
             return mailBoxId;
         }

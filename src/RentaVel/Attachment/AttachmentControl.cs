@@ -181,10 +181,12 @@ namespace RentaDor.RentaVel.Attachment
 
                     if (!string.IsNullOrEmpty(saveFolder))
                     {
-                        Process process = new Process();
-                        process.StartInfo.FileName = saveFolder;
-                        process.StartInfo.UseShellExecute = true;
-                        process.Start();
+                        using (Process process = new Process())
+                        {
+                            process.StartInfo.FileName = saveFolder;
+                            process.StartInfo.UseShellExecute = true;
+                            process.Start();
+                        }
                     }
                 }
             }

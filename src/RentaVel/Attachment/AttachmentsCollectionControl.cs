@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace RentaDor.RentaVel.Attachment
@@ -13,6 +14,11 @@ namespace RentaDor.RentaVel.Attachment
 
         public void ClearAttachments()
         {
+            // The removed controls are disposed, which releases their handles and menus.
+            foreach (Control control in flowLayoutPanelAttachments.Controls.OfType<Control>().ToList())
+            {
+                control.Dispose();
+            }
             flowLayoutPanelAttachments.Controls.Clear();
         }
 
@@ -53,6 +59,8 @@ namespace RentaDor.RentaVel.Attachment
         {
             AttachmentControl attachmentControl = (AttachmentControl)sender;
             flowLayoutPanelAttachments.Controls.Remove(attachmentControl);
+            // Disposed once its own menu click has finished.
+            this.BeginInvoke((MethodInvoker)attachmentControl.Dispose);
         }
 
         /// <summary>

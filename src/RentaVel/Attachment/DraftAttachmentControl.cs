@@ -98,12 +98,14 @@ namespace RentaDor.RentaVel.Attachment
         {
             try
             {
-                System.Diagnostics.Process process = new System.Diagnostics.Process();
-                // Shell execute hands the path to Windows, which starts the program registered for
-                // its extension.
-                process.StartInfo.FileName = FilePath;
-                process.StartInfo.UseShellExecute = true;
-                process.Start();
+                using (System.Diagnostics.Process process = new System.Diagnostics.Process())
+                {
+                    // Shell execute hands the path to Windows, which starts the program registered
+                    // for its extension.
+                    process.StartInfo.FileName = FilePath;
+                    process.StartInfo.UseShellExecute = true;
+                    process.Start();
+                }
             }
             catch (System.IO.FileNotFoundException fnex)
             {

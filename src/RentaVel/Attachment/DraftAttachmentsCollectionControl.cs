@@ -55,6 +55,11 @@ namespace RentaDor.RentaVel.Attachment
         /// </summary>
         public void ClearAttachments()
         {
+            // The removed controls are disposed, which releases their handles and menus.
+            foreach (Control control in flowLayoutPanelAttachments.Controls.OfType<Control>().ToList())
+            {
+                control.Dispose();
+            }
             flowLayoutPanelAttachments.Controls.Clear();
             updateAttachmentLables();
         }
@@ -89,6 +94,8 @@ namespace RentaDor.RentaVel.Attachment
             if (attachmentControl != null)
             {
                 flowLayoutPanelAttachments.Controls.Remove(attachmentControl);
+                // Disposed once its own menu click has finished.
+                this.BeginInvoke((MethodInvoker)attachmentControl.Dispose);
                 updateAttachmentLables();
             }
             // raise event
