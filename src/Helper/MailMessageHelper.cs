@@ -268,6 +268,12 @@ namespace RentaDor.Helper
             }
 
             message.Subject = subject;
+            // A plain-text message says so in the IsHtml header, which the receiving side reads to
+            // unpack its text part.
+            if (!isHtml)
+            {
+                message.Headers.Add("IsHtml", "false");
+            }
             var builder = new BodyBuilder();
 
             if (attachmentFileNames != null && attachmentFileNames.Count > 0)

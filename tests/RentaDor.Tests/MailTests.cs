@@ -70,7 +70,7 @@ namespace RentaDor.Tests
         }
 
         [Fact]
-        public void MessageComposedBeforeAnyFolderIsSelectedIsSent()
+        public void MessageComposedBeforeAnyFolderIsSelectedIsSentAndComesBackReadable()
         {
             CreateMailBox("secret");
             using (var main = new BridaliaEmailClientMain())
@@ -82,9 +82,18 @@ namespace RentaDor.Tests
                 composer.textBoxSubject.Text = "Noon report";
                 composer.emailBodyEditorControl.RalvidorText = "All well on board";
                 Assert.Empty(TestData.AnswerMessageBoxes(() => TestData.Find<Button>(composer, "buttonSend").PerformClick()));
+                Assert.Single(MessagesIn(BridaliaMessageFolderType.Sent));
+
+                // The plain-text message comes back and is stored unpacked.
+                main.Show();
+                TestData.Pump(() => SendReceiveEnabled(main));
+                SendReceiveToTheEnd(main);
             }
-            Assert.Single(MessagesIn(BridaliaMessageFolderType.Sent));
-            Assert.Equal(1, ServerMessageCount());
+            using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+            {
+                var received = mails.GetNetMessageByID(Assert.Single(MessagesIn(BridaliaMessageFolderType.Inbox)).ID);
+                Assert.Contains("All well on board", MimeMessage.Load(MailMessageHelper.GetFullPathFromRelativePath(received.MailFileName)).TextBody);
+            }
         }
 
         [Fact]
