@@ -136,7 +136,7 @@ namespace RentaDor.DataGateway
 
         List<BridaliaEmailMessageBase> IMailsDbSqlGateway.GetMailMessagesOfFilter(string sql,string filterLookIntoFolders)
         {
-            List<BridaliaEmailMessageBase> containt = null;
+            List<BridaliaEmailMessageBase> messages = null;
             try
             {
                 using (SQLiteConnection dbConnection = new SQLiteConnection(GatewaysHelper.GetConnectionString(ConnectionStringType.Slq)))
@@ -146,7 +146,7 @@ namespace RentaDor.DataGateway
                      Subject, ForwardOrReplyAction from BaseMailMessages where MailBoxFolderId in("+filterLookIntoFolders+") And ("+sql+")", dbConnection);
 
                     var reader = command.ExecuteReader();
-                    containt = new List<BridaliaEmailMessageBase>();
+                    messages = new List<BridaliaEmailMessageBase>();
                     while (reader.Read())
                     {
 
@@ -165,7 +165,7 @@ namespace RentaDor.DataGateway
 
                         message.ForwardOrReplyAction = (!reader.IsDBNull(9)) ? reader.GetInt64(9) : -1;
 
-                        containt.Add(message);
+                        messages.Add(message);
 
 
 
@@ -186,12 +186,12 @@ namespace RentaDor.DataGateway
                 }
             }
 
-            return containt;
+            return messages;
         }
 
         List<BridaliaEmailMessageBase> IMailsDbSqlGateway.GetSearchMailMessages(string sql,BridaliaMessageFolderType selectedFolderType,string lookIntoFolderIds, params SQLiteParameter[] parameters)
         {
-            List<BridaliaEmailMessageBase> containt = null;
+            List<BridaliaEmailMessageBase> messages = null;
             try
             {
                 using (SQLiteConnection dbConnection = new SQLiteConnection(GatewaysHelper.GetConnectionString(ConnectionStringType.Slq)))
@@ -226,7 +226,7 @@ namespace RentaDor.DataGateway
                     SQLiteCommand command = new SQLiteCommand(commandText, dbConnection);
                     command.Parameters.AddRange(parameters);
                     var reader = command.ExecuteReader();
-                    containt = new List<BridaliaEmailMessageBase>();
+                    messages = new List<BridaliaEmailMessageBase>();
                     while (reader.Read())
                     {
 
@@ -245,7 +245,7 @@ namespace RentaDor.DataGateway
 
                         message.ForwardOrReplyAction = (!reader.IsDBNull(9)) ? reader.GetInt64(9) : -1;
 
-                        containt.Add(message);
+                        messages.Add(message);
 
 
 
@@ -266,13 +266,13 @@ namespace RentaDor.DataGateway
                 }
             }
 
-            return containt;
+            return messages;
         }
 
 
         List<long> IMailsDbMagament.GetMailIdsGivenByMailBoxId(long mailBoxId)
         {
-            List<long> containt = new List<long>();
+            List<long> mailIds = new List<long>();
             try
             {
                 using (VmailDB dbContext = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
@@ -280,14 +280,14 @@ namespace RentaDor.DataGateway
                     var mailBase = dbContext.DboBaseMailMessages;
                     var mailBoxFolder = dbContext.DboMailBoxFolders;
 
-                    var baseMails2 = from m in mailBase
+                    var baseMailIds = from m in mailBase
                                      join f in mailBoxFolder on m.MailBoxFolderId equals f.MailBoxFolderId
                                      where f.MailBoxId == mailBoxId
                                      select m.BaseMailId;
 
-                    if (baseMails2 != null && baseMails2.Any())
+                    if (baseMailIds != null && baseMailIds.Any())
                     {
-                        containt.AddRange(baseMails2);
+                        mailIds.AddRange(baseMailIds);
                     }
                 }
 
@@ -300,12 +300,12 @@ namespace RentaDor.DataGateway
                     logger.LogError("GetMailIdsGivenByMailBoxId", ex);
                 }
             }
-            return containt;
+            return mailIds;
         }
 
         List<BridaliaEmailMessageBase> IMailsDbMagament.GetAllEmailsOfAllMailBoxes()
         {
-            List<BridaliaEmailMessageBase> containt = null;
+            List<BridaliaEmailMessageBase> messages = null;
             try
             {
                 using (VmailDB dbContext = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
@@ -329,8 +329,8 @@ namespace RentaDor.DataGateway
 
                     if (mails != null && mails.Any())
                     {
-                        containt = new List<BridaliaEmailMessageBase>();
-                        containt = mails.ToList();
+                        messages = new List<BridaliaEmailMessageBase>();
+                        messages = mails.ToList();
                     }
                 }
             }
@@ -342,12 +342,12 @@ namespace RentaDor.DataGateway
                     logger.LogError("GetAllEmailsOfAllMailBoxes", ex);
                 }
             }
-            return containt;
+            return messages;
         }
 
         List<BridaliaEmailMessageBase> IMailsDbMagament.GetAllFavoriteEmails()
         {
-            List<BridaliaEmailMessageBase> containt = null;
+            List<BridaliaEmailMessageBase> messages = null;
             try
             {
                 using (VmailDB dbContext = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
@@ -373,8 +373,8 @@ namespace RentaDor.DataGateway
 
                     if (mails != null && mails.Any())
                     {
-                        containt = new List<BridaliaEmailMessageBase>();
-                        containt = mails.ToList();
+                        messages = new List<BridaliaEmailMessageBase>();
+                        messages = mails.ToList();
                     }
                 }
             }
@@ -386,12 +386,12 @@ namespace RentaDor.DataGateway
                     logger.LogError("GetAllFavoriteEmails", ex);
                 }
             }
-            return containt;
+            return messages;
         }
 
         List<BridaliaEmailMessageBase> IMailsDbMagament.GetAllUnReadEmails()
         {
-            List<BridaliaEmailMessageBase> containt = null;
+            List<BridaliaEmailMessageBase> messages = null;
             try
             {
                 using (VmailDB dbContext = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
@@ -415,8 +415,8 @@ namespace RentaDor.DataGateway
 
                     if (mails != null && mails.Any())
                     {
-                        containt = new List<BridaliaEmailMessageBase>();
-                        containt = mails.ToList();
+                        messages = new List<BridaliaEmailMessageBase>();
+                        messages = mails.ToList();
                     }
                 }
             }
@@ -428,7 +428,7 @@ namespace RentaDor.DataGateway
                     logger.LogError("IMailsDbMagament.GetAllUnReadEmails", ex);
                 }
             }
-            return containt;
+            return messages;
         }
 
         BridaliaEmailMessageBase IMailsDbMagament.GetBaseMailGivenByID(long id)
