@@ -114,7 +114,6 @@ namespace RentaDor.DataGateway
 
                         if (mails != null && mails.Any())
                         {
-                            result = new List<BridaliaEmailMessageBase>();
                             result = mails.ToList();
                         }
                     }
@@ -329,7 +328,6 @@ namespace RentaDor.DataGateway
 
                     if (mails != null && mails.Any())
                     {
-                        messages = new List<BridaliaEmailMessageBase>();
                         messages = mails.ToList();
                     }
                 }
@@ -373,7 +371,6 @@ namespace RentaDor.DataGateway
 
                     if (mails != null && mails.Any())
                     {
-                        messages = new List<BridaliaEmailMessageBase>();
                         messages = mails.ToList();
                     }
                 }
@@ -415,7 +412,6 @@ namespace RentaDor.DataGateway
 
                     if (mails != null && mails.Any())
                     {
-                        messages = new List<BridaliaEmailMessageBase>();
                         messages = mails.ToList();
                     }
                 }
