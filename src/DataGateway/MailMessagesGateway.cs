@@ -436,7 +436,7 @@ namespace RentaDor.DataGateway
                 var mailBase = dbContext.DboBaseMailMessages;
                 var mailBoxFolder = dbContext.DboMailBoxFolders;
 
-                var mail2 = from m in mailBase
+                var mails = from m in mailBase
                             join f in mailBoxFolder on m.MailBoxFolderId equals f.MailBoxFolderId
                             where m.BaseMailId == id
                             select new BridaliaEmailMessageBase()
@@ -456,11 +456,7 @@ namespace RentaDor.DataGateway
                                 ForwardOrReplyAction = m.ForwardOrReplyAction
                             };
 
-                var mail3 = mail2.FirstOrDefault();
-                if (mail3 != null)
-                {
-                    mail = mail3;
-                }
+                mail = mails.FirstOrDefault();
 
             }
             return mail;
@@ -517,10 +513,9 @@ namespace RentaDor.DataGateway
             {
                 using (VmailDB dbContext = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
-                    var counts = (from m in dbContext.DboBaseMailMessages
+                    total = (from m in dbContext.DboBaseMailMessages
                                   where m.MailBoxFolderId == mailBoxFolderId
                                   select m.BaseMailId).Count();
-                    total = counts;
                 }
 
             }
@@ -540,10 +535,9 @@ namespace RentaDor.DataGateway
             {
                 using (VmailDB dbContext = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
-                    var counts = (from m in dbContext.DboBaseMailMessages
+                    total = (from m in dbContext.DboBaseMailMessages
                                   where m.MailBoxFolderId == mailBoxFolderId && m.IsRead == 0
                                   select m.BaseMailId).Count();
-                    total = counts;
                 }
 
             }
