@@ -57,11 +57,11 @@ namespace RentaDor.DataGateway
                     dbContext.DboBaseMailMessages.Add(mailmessage);
                     dbContext.SaveChanges();
 
-                    DboNetMailMessage detaiMail = new DboNetMailMessage();
-                    detaiMail.BaseMailId = mailmessage.BaseMailId;
-                    detaiMail.MailFilePath = mailFileName;
+                    DboNetMailMessage netMail = new DboNetMailMessage();
+                    netMail.BaseMailId = mailmessage.BaseMailId;
+                    netMail.MailFilePath = mailFileName;
 
-                    dbContext.DboNetMailMessages.Add(detaiMail);
+                    dbContext.DboNetMailMessages.Add(netMail);
                     dbContext.SaveChanges();
 
                     mailId = mailmessage.BaseMailId;
@@ -560,13 +560,13 @@ namespace RentaDor.DataGateway
             {
                 using (VmailDB dbContext = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
-                    var dbMails = (from m in dbContext.DboBaseMailMessages
+                    var dbMail = (from m in dbContext.DboBaseMailMessages
                                   where m.BaseMailId == mailID
                                   select m).FirstOrDefault();
 
-                    if (dbMails != null)
+                    if (dbMail != null)
                     {
-                        dbMails.IsFavorite = GatewaysHelper.ParseBoolToSqLiteInt(isFavorite);
+                        dbMail.IsFavorite = GatewaysHelper.ParseBoolToSqLiteInt(isFavorite);
                         dbContext.SaveChanges();
                         result = true;
                     }
@@ -593,13 +593,13 @@ namespace RentaDor.DataGateway
             {
                 using (VmailDB dbContext = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
-                    var dbMails = (from m in dbContext.DboBaseMailMessages
+                    var dbMail = (from m in dbContext.DboBaseMailMessages
                                   where m.BaseMailId == mailID
                                   select m).FirstOrDefault();
 
-                    if (dbMails != null)
+                    if (dbMail != null)
                     {
-                        dbMails.IsRead = GatewaysHelper.ParseBoolToSqLiteInt(isRead);
+                        dbMail.IsRead = GatewaysHelper.ParseBoolToSqLiteInt(isRead);
                         dbContext.SaveChanges();
                         result = true;
                     }
@@ -626,13 +626,13 @@ namespace RentaDor.DataGateway
             {
                 using (VmailDB dbContext = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
-                    var dbMails = (from m in dbContext.DboBaseMailMessages
+                    var dbMail = (from m in dbContext.DboBaseMailMessages
                                   where m.BaseMailId == mailID
                                   select m).FirstOrDefault();
 
-                    if (dbMails != null)
+                    if (dbMail != null)
                     {
-                        dbMails.MailBoxFolderId = toMessageFolderId;
+                        dbMail.MailBoxFolderId = toMessageFolderId;
                         dbContext.SaveChanges();
                         result = true;
                     }
@@ -656,14 +656,14 @@ namespace RentaDor.DataGateway
             {
                 using (VmailDB dbContext = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
-                    var dbMails = (from m in dbContext.DboBaseMailMessages
+                    var dbMail = (from m in dbContext.DboBaseMailMessages
                                   where m.BaseMailId == ofMailID
                                   select m).FirstOrDefault();
 
-                    if (dbMails != null)
+                    if (dbMail != null)
                     {
-                        dbMails.ForwardOrReplyAction = actionType;
-                        dbMails.ForwardOrReplyActionDateTime = CommonHelper.DateTimeToUnixTimeStamp(DateTime.Now);
+                        dbMail.ForwardOrReplyAction = actionType;
+                        dbMail.ForwardOrReplyActionDateTime = CommonHelper.DateTimeToUnixTimeStamp(DateTime.Now);
                         dbContext.SaveChanges();
                         result = true;
                     }
