@@ -10,7 +10,7 @@ namespace RentaDor
     interface IMailsDbMagament : IDisposable
     {
         long InsertNetMail(long mailBoxfolderId, string from, List<string> toAddresses, List<string> ccAddresses, List<string> bccAddresses, string subject, string mailFileName, bool isHtml, long? receivedOn, string userName, bool isRead, bool isFavorite, bool hasAttachments, long messageSize, long? forwardOrReplyActionType = null, long? forwardOrReplyActionMailId = null);
-        long InsertNetMail(long mailBoxfolerId, string from, string to, string cc, string bcc, string subject, string mailFileName, bool isHtml, long? receivedOn, string userName, bool isRead, bool isFavorite, bool hasAttachments, long messageSize, long? forwardOrReplyActionType = null, long? forwardOrReplyActionMailId = null);
+        long InsertNetMail(long mailBoxFolderId, string from, string to, string cc, string bcc, string subject, string mailFileName, bool isHtml, long? receivedOn, string userName, bool isRead, bool isFavorite, bool hasAttachments, long messageSize, long? forwardOrReplyActionType = null, long? forwardOrReplyActionMailId = null);
         List<BridaliaEmailMessageBase> GetMailsGivenByFolderID(long mailBoxFolderID);
         List<BridaliaEmailMessageBase> GetMailsGivenByFolderIDs(long[] mailBoxFolderIDs);
         List<long> GetMailIdsGivenByMailBoxId(long mailBoxId);

@@ -28,7 +28,7 @@ namespace RentaDor.DataGateway
 
         }
 
-        long IMailsDbMagament.InsertNetMail(long mailBoxfolerId, string from, string to, string cc, string bcc, string subject, string mailFileName, bool isHtml, long? receivedOn, string userName, bool isRead, bool isFavorite, bool hasAttachments, long messageSize,
+        long IMailsDbMagament.InsertNetMail(long mailBoxFolderId, string from, string to, string cc, string bcc, string subject, string mailFileName, bool isHtml, long? receivedOn, string userName, bool isRead, bool isFavorite, bool hasAttachments, long messageSize,
             long? forwardOrReplyActionType, long? forwardOrReplyActionMailId)
         {
             var mailId = -1L;
@@ -44,7 +44,7 @@ namespace RentaDor.DataGateway
                     mailmessage.HasAttachments = GatewaysHelper.ParseBoolToSqLiteInt(hasAttachments);
                     mailmessage.IsFavorite = GatewaysHelper.ParseBoolToSqLiteInt(isFavorite);
                     mailmessage.IsRead = GatewaysHelper.ParseBoolToSqLiteInt(isRead);
-                    mailmessage.MailBoxFolderId = mailBoxfolerId;
+                    mailmessage.MailBoxFolderId = mailBoxFolderId;
                     mailmessage.IsHtml = GatewaysHelper.ParseBoolToSqLiteInt(isHtml);
                     mailmessage.ReceivedOn = receivedOn;
                     mailmessage.Subject = subject;
