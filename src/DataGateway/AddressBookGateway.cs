@@ -295,7 +295,7 @@ namespace RentaDor.DataGateway
             return result;
         }
 
-        bool IAddressBookDbManagement.DeleteAddressBookItem(long adddressITemID)
+        bool IAddressBookDbManagement.DeleteAddressBookItem(long addressBookItemId)
         {
             bool result = false;
             try
@@ -304,12 +304,12 @@ namespace RentaDor.DataGateway
                 {
                     // The contact row and all its address rows are removed in the same save. The
                     // call returns true even when nothing had this id.
-                    var dboAddresses = ctx.DboAddressBooks.Where(a => a.AddressId == adddressITemID).FirstOrDefault();
+                    var dboAddresses = ctx.DboAddressBooks.Where(a => a.AddressId == addressBookItemId).FirstOrDefault();
                     if(dboAddresses != null)
                     {
                         ctx.DboAddressBooks.Remove(dboAddresses);
                     }
-                    var dboAddressAddresses = ctx.DboAddressBookAddresses.Where(a => a.AddressId == adddressITemID);
+                    var dboAddressAddresses = ctx.DboAddressBookAddresses.Where(a => a.AddressId == addressBookItemId);
                     if (dboAddressAddresses != null)
                     {
                         ctx.DboAddressBookAddresses.RemoveRange(dboAddressAddresses);

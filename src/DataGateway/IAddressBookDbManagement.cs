@@ -15,7 +15,7 @@ namespace RentaDor.DataGateway
         ViewAddressBookAutoComplete GetAddressBookItemGivenEmail(string emailAddress);
         AddressBookItem GetAddressBook_Address(long addressBookItemId);
         bool UpdateAddressBookItem(AddressBookItem item);
-        bool DeleteAddressBookItem(long adddressITemID);
+        bool DeleteAddressBookItem(long addressBookItemId);
         int UpsertAddressInAddressBook(string displayName, string mailAddress);
     }
 }
