@@ -203,22 +203,22 @@ namespace RentaDor.DataGateway
             {
                 using (var ctx = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
-                    var dboAddresses = ctx.DboAddressBooks.Where(a => a.AddressId == addressBookItemId).FirstOrDefault();
-                    if(dboAddresses != null)
+                    var dboContact = ctx.DboAddressBooks.Where(a => a.AddressId == addressBookItemId).FirstOrDefault();
+                    if(dboContact != null)
                     {
                             result = new AddressBookItem();
-                            result.AddressBookItemId = dboAddresses.AddressId;
-                            result.FirstName = dboAddresses.FirstName;
-                            result.LastName = dboAddresses.LastName;
-                            result.City = dboAddresses.City;
-                            result.CompanyName = dboAddresses.CompanyName;
-                            result.Country = dboAddresses.Country;
-                            result.Designation = dboAddresses.Designation;
+                            result.AddressBookItemId = dboContact.AddressId;
+                            result.FirstName = dboContact.FirstName;
+                            result.LastName = dboContact.LastName;
+                            result.City = dboContact.City;
+                            result.CompanyName = dboContact.CompanyName;
+                            result.Country = dboContact.Country;
+                            result.Designation = dboContact.Designation;
                             // The address rows are filtered by the id argument, so each row
                             // carries the same id as the contact returned.
                             result.ListOfAddresses = ctx.DboAddressBookAddresses.Where(l => l.AddressId == addressBookItemId)
                                 .Select(l => new AddressBookAddress() {AddressBookAddressIndex  = l.AddressIndex, AddressType = l.DestinationAddressType,
-                                    AddressBookItemId = dboAddresses.AddressId, DestinationAddress = l.DestinationEmail,BRIDALIA_Identifier = l.Bridalia_Identifier}).ToList();
+                                    AddressBookItemId = dboContact.AddressId, DestinationAddress = l.DestinationEmail,BRIDALIA_Identifier = l.Bridalia_Identifier}).ToList();
 
                     }
                 }
@@ -238,15 +238,15 @@ namespace RentaDor.DataGateway
             {
                 using (var ctx = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
-                    var dboAddresses = ctx.DboAddressBooks.Where(a => a.AddressId == item.AddressBookItemId).FirstOrDefault();
-                    if (dboAddresses != null)
+                    var dboContact = ctx.DboAddressBooks.Where(a => a.AddressId == item.AddressBookItemId).FirstOrDefault();
+                    if (dboContact != null)
                     {
-                        dboAddresses.City = CommonHelper.GetString(item.City ?? "", 150);
-                        dboAddresses.CompanyName = CommonHelper.GetString(item.CompanyName ?? "", 150);
-                        dboAddresses.Country = CommonHelper.GetString(item.Country ?? "", 150);
-                        dboAddresses.Designation = CommonHelper.GetString(item.Designation ?? "", 150);
-                        dboAddresses.FirstName = CommonHelper.GetString(item.FirstName ?? "", 150);
-                        dboAddresses.LastName = CommonHelper.GetString(item.LastName ?? "", 150);
+                        dboContact.City = CommonHelper.GetString(item.City ?? "", 150);
+                        dboContact.CompanyName = CommonHelper.GetString(item.CompanyName ?? "", 150);
+                        dboContact.Country = CommonHelper.GetString(item.Country ?? "", 150);
+                        dboContact.Designation = CommonHelper.GetString(item.Designation ?? "", 150);
+                        dboContact.FirstName = CommonHelper.GetString(item.FirstName ?? "", 150);
+                        dboContact.LastName = CommonHelper.GetString(item.LastName ?? "", 150);
                         // An empty or null address list leaves the stored addresses untouched;
                         // only a non-empty list replaces them.
                         if(item.ListOfAddresses != null && item.ListOfAddresses.Any())
@@ -304,10 +304,10 @@ namespace RentaDor.DataGateway
                 {
                     // The contact row and all its address rows are removed in the same save. The
                     // call returns true even when nothing had this id.
-                    var dboAddresses = ctx.DboAddressBooks.Where(a => a.AddressId == addressBookItemId).FirstOrDefault();
-                    if(dboAddresses != null)
+                    var dboContact = ctx.DboAddressBooks.Where(a => a.AddressId == addressBookItemId).FirstOrDefault();
+                    if(dboContact != null)
                     {
-                        ctx.DboAddressBooks.Remove(dboAddresses);
+                        ctx.DboAddressBooks.Remove(dboContact);
                     }
                     var dboAddressAddresses = ctx.DboAddressBookAddresses.Where(a => a.AddressId == addressBookItemId);
                     if (dboAddressAddresses != null)
