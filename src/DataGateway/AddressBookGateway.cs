@@ -168,7 +168,7 @@ namespace RentaDor.DataGateway
             {
                 using (var ctx = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
-                    var dboAddresses = (from a in ctx.DboAddressBooks
+                    result = (from a in ctx.DboAddressBooks
                                        join ada in ctx.DboAddressBookAddresses
                                        on a.AddressId equals ada.AddressId
                                        where ada.DestinationAddressType == 2 &&
@@ -182,10 +182,6 @@ namespace RentaDor.DataGateway
                                            FirstName = a.FirstName,
                                            LastName = a.LastName,
                                        }).FirstOrDefault();
-                    if (dboAddresses != null)
-                    {
-                        result = dboAddresses;
-                    }
                 }
             }
             catch (Exception ex)
