@@ -53,7 +53,7 @@ namespace RentaDor.DataGateway
                         {
                             var newAddItem = new DboAddressBookAddress();
                             newAddItem.AddressId = newItem.AddressId;
-                            newAddItem.DestinationAddressType = (int) _addItem.AddressType;
+                            newAddItem.DestinationAddressType = _addItem.AddressType;
                             newAddItem.DestinationEmail = CommonHelper.GetString(_addItem.DestinationAddress,150);
                             newAddItem.Bridalia_Identifier = string.Empty;
                             ctx.DboAddressBookAddresses.Add(newAddItem);
@@ -260,7 +260,7 @@ namespace RentaDor.DataGateway
                                 {
                                     var newAddItem = new DboAddressBookAddress();
                                     newAddItem.AddressId = item.AddressBookItemId;
-                                    newAddItem.DestinationAddressType = (int) _addItem.AddressType;
+                                    newAddItem.DestinationAddressType = _addItem.AddressType;
                                     newAddItem.DestinationEmail = CommonHelper.GetString(_addItem.DestinationAddress,150);
                                     newAddItem.Bridalia_Identifier = string.Empty;
                                     ctx.DboAddressBookAddresses.Add(newAddItem);
