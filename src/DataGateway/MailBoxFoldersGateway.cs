@@ -91,13 +91,9 @@ namespace RentaDor.DataGateway
             {
                 using (var entityDB = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
-                    var mailBox = (from m in entityDB.DboMailBoxFolders
+                    record = (from m in entityDB.DboMailBoxFolders
                                    where m.MailBoxFolderId == folderID
                                    select m).FirstOrDefault();
-                    if (mailBox != null)
-                    {
-                        record = mailBox;
-                    }
                 }
 
             }
