@@ -13,11 +13,11 @@ namespace RentaDor.DataGateway
         /// <summary>
         /// Get connection string of V-Mail data.
         /// </summary>
-        public static string GetConnectionString(ConnectionStringType ct)
+        public static string GetConnectionString(ConnectionStringType connectionStringType)
         {
-            if (ct == ConnectionStringType.EntityFramwork)
+            if (connectionStringType == ConnectionStringType.EntityFramwork)
                 return string.Format("metadata=res://*/Model.VmailModel.csdl|res://*/Model.VmailModel.ssdl|res://*/Model.VmailModel.msl;provider=System.Data.SQLite.EF6;provider connection string=data source={0}", System.IO.Path.Combine(CommonHelper.GetDatabaseFolderPath, Global.DatabaseFileName));
-            else if (ct == ConnectionStringType.Slq)
+            else if (connectionStringType == ConnectionStringType.Slq)
                 return string.Format("Data Source={0};Pooling=true;FailIfMissing=false", System.IO.Path.Combine(CommonHelper.GetDatabaseFolderPath, Global.DatabaseFileName));
 
             throw new System.Exception("BRIDALIA connection string type not defined. Connection String can not be empty");
@@ -73,20 +73,20 @@ namespace RentaDor.DataGateway
         {
             List<BridaliaEmailMessageBase> messages = null;
             // get the seach sql from the filter folder
-            using (MailBoxFoldersGateway mailboxdg = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
+            using (MailBoxFoldersGateway foldersGateway = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
             {
-                DboMailBoxFolder filterfolder = mailboxdg.GetMailBoxFolder(filterFolderId);
+                DboMailBoxFolder filterfolder = foldersGateway.GetMailBoxFolder(filterFolderId);
                 if (filterfolder != null && !string.IsNullOrEmpty(filterfolder.FilterRule) && !string.IsNullOrEmpty(filterfolder.FilterApplyOnFolders))
                 {
-                    string per = filterfolder.FilterRule;
+                    string filterSql = filterfolder.FilterRule;
 
                     //ALL_OR ALL_AND sql string for human readability
                     //"%Mars%" for search only filed marker
-                    per = FormatSql(per);
+                    filterSql = FormatSql(filterSql);
 
-                    using (IMailsDbSqlGateway maildg = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
+                    using (IMailsDbSqlGateway mailsGateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
                     {
-                        messages = maildg.GetMailMessagesOfFilter(per, filterfolder.FilterApplyOnFolders);
+                        messages = mailsGateway.GetMailMessagesOfFilter(filterSql, filterfolder.FilterApplyOnFolders);
                     }
                 }
             }
