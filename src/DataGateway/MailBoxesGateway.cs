@@ -22,11 +22,11 @@ namespace RentaDor.DataGateway
                 using (VmailDB db = new VmailDB(
                     GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
-                    IQueryable<DboMailBox> returnResultIQuriable =
+                    IQueryable<DboMailBox> mailBoxes =
                         (from m in db.DboMailBoxes select m);
-                    if (returnResultIQuriable != null && returnResultIQuriable.Any())
+                    if (mailBoxes != null && mailBoxes.Any())
                     {
-                        returnResult = returnResultIQuriable.ToList();
+                        returnResult = mailBoxes.ToList();
                     }
                 }
             }
@@ -38,7 +38,7 @@ namespace RentaDor.DataGateway
         }
 
         public long UpSertMailBox(long? mailBoxId, string displayName, string vesselName,
-            string emailAdddress, string password, MailProtocol protocol,
+            string emailAddress, string password, MailProtocol protocol,
             string incomingServerAddress, int incomingServerport, string outGoingServerAddress,
             int outGoingServerport, string signature, long autoCheckEmail, string loggedInUserName)
         {
@@ -53,7 +53,7 @@ namespace RentaDor.DataGateway
                     {
                         mb.DisplayName = CommonHelper.GetString(displayName, 150);
                         mb.VesselName = vesselName;
-                        mb.EmailAddress = emailAdddress;
+                        mb.EmailAddress = emailAddress;
                         mb.Password = password;
                         mb.Protocol = (long)protocol;
                         mb.IncomingServerAddress = incomingServerAddress;
@@ -76,7 +76,7 @@ namespace RentaDor.DataGateway
             DboMailBox mb = new DboMailBox();
             mb.DisplayName = CommonHelper.GetString(displayName, 150);
             mb.VesselName = vesselName;
-            mb.EmailAddress = emailAdddress;
+            mb.EmailAddress = emailAddress;
             mb.Password = password;
             mb.Protocol = (long) protocol;
             mb.IncomingServerAddress = incomingServerAddress;
