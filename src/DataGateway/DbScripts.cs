@@ -512,11 +512,11 @@ namespace RentaDor.DataGateway
                 {
                     m_dbConnection.Open();
 
-                    string createDBVersionTableQueryString= "select * from DB_Version";
+                    string selectQueryString= "select * from DB_Version";
 
                     using (SQLiteTransaction trans = m_dbConnection.BeginTransaction())
                     {
-                        SQLiteCommand sqlite = new SQLiteCommand(createDBVersionTableQueryString, m_dbConnection);
+                        SQLiteCommand sqlite = new SQLiteCommand(selectQueryString, m_dbConnection);
                         // HasRows only checks whether the select returned anything. The value read
                         // is not compared with the new one.
                         if (sqlite.ExecuteReader().HasRows)
