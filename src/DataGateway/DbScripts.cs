@@ -157,7 +157,7 @@ namespace RentaDor.DataGateway
                     {
                         // The provider opens its own connection after the one above has closed, so
                         // the table creation is committed before the user is inserted.
-                        _membershipProvider.CreateUser("admin", "admin", string.Empty, 1,"");
+                        _membershipProvider.CreateUser("admin", "admin", string.Empty, (int)Entity.RentaDorUserRole.System,"");
                     }
                     catch (DuplicateRentaDorUserName)
                     {
