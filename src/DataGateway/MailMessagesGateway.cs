@@ -276,11 +276,8 @@ namespace RentaDor.DataGateway
             {
                 using (VmailDB dbContext = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
-                    var mailBase = dbContext.DboBaseMailMessages;
-                    var mailBoxFolder = dbContext.DboMailBoxFolders;
-
-                    var baseMailIds = from m in mailBase
-                                     join f in mailBoxFolder on m.MailBoxFolderId equals f.MailBoxFolderId
+                    var baseMailIds = from m in dbContext.DboBaseMailMessages
+                                     join f in dbContext.DboMailBoxFolders on m.MailBoxFolderId equals f.MailBoxFolderId
                                      where f.MailBoxId == mailBoxId
                                      select m.BaseMailId;
 
@@ -350,9 +347,7 @@ namespace RentaDor.DataGateway
             {
                 using (VmailDB dbContext = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
                 {
-                    var mailBase = dbContext.DboBaseMailMessages;
-
-                    var mails = from m in mailBase
+                    var mails = from m in dbContext.DboBaseMailMessages
                                 where m.IsFavorite == 1
                                 orderby m.CreatedOn descending
                                 select new BridaliaEmailMessageBase()
@@ -433,11 +428,8 @@ namespace RentaDor.DataGateway
 
             using (VmailDB dbContext = new VmailDB(GatewaysHelper.GetConnectionString(ConnectionStringType.EntityFramwork)))
             {
-                var mailBase = dbContext.DboBaseMailMessages;
-                var mailBoxFolder = dbContext.DboMailBoxFolders;
-
-                var mails = from m in mailBase
-                            join f in mailBoxFolder on m.MailBoxFolderId equals f.MailBoxFolderId
+                var mails = from m in dbContext.DboBaseMailMessages
+                            join f in dbContext.DboMailBoxFolders on m.MailBoxFolderId equals f.MailBoxFolderId
                             where m.BaseMailId == id
                             select new BridaliaEmailMessageBase()
                             {
