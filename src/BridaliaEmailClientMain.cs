@@ -1481,7 +1481,7 @@ namespace RentaDor
                         var toList = CommonHelper.CreateListFromCommaSeperatedString(fmTemailMessage.To);
                         var ccList = CommonHelper.CreateListFromCommaSeperatedString(fmTemailMessage.CC);
                         var bccList =CommonHelper.CreateListFromCommaSeperatedString(fmTemailMessage.Bcc);
-                        MimeMessage oMessage = MailMessageHelper.ToMineMessage(fmTemailMessage.From, string.Empty, toList, ccList, bccList, fmTemailMessage.Subject, emailBody, null, false);
+                        MimeMessage oMessage = MailMessageHelper.ToMimeMessage(fmTemailMessage.From, string.Empty, toList, ccList, bccList, fmTemailMessage.Subject, emailBody, null, false);
                         using (IMailsDbMagament gateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
                         {
                             long newIDPEmailId = gateway.InsertNetMail(inboxFolderID, fmTemailMessage.From, fmTemailMessage.To, fmTemailMessage.CC, fmTemailMessage.Bcc, fmTemailMessage.Subject, string.Empty, false, fmTemailMessage.ReceivedOnUnix, Global.LoggedInUserName, false, false, false, messageSize);

@@ -396,7 +396,7 @@ namespace RentaDor
             List<string> files = this.draftAttachmentsCollectionControl.GetAttachmentsPath.Select(a => a.FilePath).ToList();
             string subject = this.textBoxSubject.Text;
             List<string> invalid;
-            MimeMessage mime = MailMessageHelper.ToMineMessage(mb.EmailAddress, mb.DisplayName, addresses(string.Join(",", to), out invalid), addresses(string.Join(",", cc), out invalid), addresses(string.Join(",", bcc), out invalid), subject, this.emailBodyEditorControl.RalvidorText, files, false);
+            MimeMessage mime = MailMessageHelper.ToMimeMessage(mb.EmailAddress, mb.DisplayName, addresses(string.Join(",", to), out invalid), addresses(string.Join(",", cc), out invalid), addresses(string.Join(",", bcc), out invalid), subject, this.emailBodyEditorControl.RalvidorText, files, false);
 
             using (IMailsDbMagament gateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
             {

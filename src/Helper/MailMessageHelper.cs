@@ -238,7 +238,7 @@ namespace RentaDor.Helper
         /// Builds an outgoing message; a null or empty recipient list is skipped. An attachment
         /// that fails to load shows a message box and the message is still built without it.
         /// </summary>
-        public static MimeMessage ToMineMessage(string fromEmailAddress, string fromDisplayName, List<string> toAddresses, List<string> ccAddresses, List<string> bccAddresses, string subject, string body, List<string> attachmentFileNames, bool isHtml)
+        public static MimeMessage ToMimeMessage(string fromEmailAddress, string fromDisplayName, List<string> toAddresses, List<string> ccAddresses, List<string> bccAddresses, string subject, string body, List<string> attachmentFileNames, bool isHtml)
         {
             MimeMessage message = new MimeMessage();
             message.From.Add(new MailboxAddress(fromDisplayName, fromEmailAddress));

@@ -184,7 +184,7 @@ namespace RentaDor.Tests
 
         private long storeReceived(string file)
         {
-            MimeMessage original = MailMessageHelper.ToMineMessage("port@harbour.test", "Port", new List<string> { "ship@vessel.test" }, null, null,
+            MimeMessage original = MailMessageHelper.ToMimeMessage("port@harbour.test", "Port", new List<string> { "ship@vessel.test" }, null, null,
                 "Berth 4", "Berth 4 is free.", file == null ? null : new List<string> { file }, false);
             using (MailBoxFoldersGateway folders = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))

@@ -32,7 +32,7 @@ namespace RentaDor.Tests
             long mailBoxId = TestData.CreateMailBox("MV Test", "ship@terminal-relay.example", string.Empty, MailProtocol.IDP);
             long composeId = TestData.FolderId(mailBoxId, BridaliaMessageFolderType.Compose);
             var to = new List<string> { "office@shore.example" };
-            MimeMessage mime = MailMessageHelper.ToMineMessage("ship@terminal-relay.example", string.Empty, to, null, null, "Noon report", "All well.", null, false);
+            MimeMessage mime = MailMessageHelper.ToMimeMessage("ship@terminal-relay.example", string.Empty, to, null, null, "Noon report", "All well.", null, false);
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
             {
                 messageId = mails.InsertNetMail(composeId, "ship@terminal-relay.example", to, null, null, "Noon report", string.Empty, false, 0, "admin", true, false, false, 0);
