@@ -285,9 +285,9 @@ namespace RentaDor.EmailService
         /// <summary>
         /// deletes multiple messages
         /// </summary>
-        /// <param name="listOfUids">list of ids of messages to be deleted</param>
+        /// <param name="messageIndexes">list of indexes of messages to be deleted</param>
         /// <returns>true if messages are deleted</returns>
-        public bool DeleteMessages(List<int> listOfUids, CancellationToken cancellationToken)
+        public bool DeleteMessages(List<int> messageIndexes, CancellationToken cancellationToken)
         {
             bool successful = false;
             if (MailKitPopService.popClient != null && MailKitPopService.popClient.IsConnected == false)
@@ -298,7 +298,7 @@ namespace RentaDor.EmailService
             {
                 // The list holds zero-based message indexes, and all of them are marked before the
                 // single QUIT that commits them.
-                MailKitPopService.popClient.DeleteMessages((IList<int>)listOfUids, cancellationToken);
+                MailKitPopService.popClient.DeleteMessages(messageIndexes, cancellationToken);
                 MailKitPopService.popClient.Disconnect(true, cancellationToken);
                 successful = true;
             }
