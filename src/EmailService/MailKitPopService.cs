@@ -191,12 +191,12 @@ namespace RentaDor.EmailService
                     if (emailSizes.Count > 0)
                     {
                         // Fetches headers for message indexes 0 through Count-1 in one call, so
-                        // index i in h matches emailSizes[i].
-                        var h = MailKitPopService.popClient.GetMessageHeaders(0, emailSizes.Count, cancellationToken);
-                        if (h != null && h.Count > 0)
+                        // index i in messageHeaders matches emailSizes[i].
+                        var messageHeaders = MailKitPopService.popClient.GetMessageHeaders(0, emailSizes.Count, cancellationToken);
+                        if (messageHeaders != null && messageHeaders.Count > 0)
                         {
                             int i = 0;
-                            foreach (var header in h)
+                            foreach (var header in messageHeaders)
                             {
                                 // Adds a "MailSize" header holding the size in bytes, so callers
                                 // can read the size without a second server call.
