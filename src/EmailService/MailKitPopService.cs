@@ -243,7 +243,7 @@ namespace RentaDor.EmailService
         /// <returns>a <see cref="MimeMessage"/></returns>
         public MimeMessage FetchMessageByID(int id, CancellationToken cancellationToken, MailKit.ITransferProgress dtp)
         {
-            MimeMessage ms = null; ;
+            MimeMessage ms = null;
             // id is a zero-based message index, not a UID; negative ids skip the fetch and return
             // null.
             if (MailKitPopService.popClient != null && MailKitPopService.popClient.IsConnected == false)
