@@ -343,7 +343,6 @@ namespace RentaDor.Helper
                 string newBody = string.Empty;
                 if (txt != null && !string.IsNullOrEmpty(txt.Text))
                 {
-                    string temp1 = txt != null && txt.Text.Length > 0 ? txt.Text : "";
                     if (!string.IsNullOrEmpty(toAddressesAfterFirst) && toAddressesAfterFirst.Length > 0)
                     {
                         newBody += string.Format("F#To:{0}{1}", toAddressesAfterFirst, Environment.NewLine);
@@ -359,7 +358,7 @@ namespace RentaDor.Helper
                         newBody += string.Format("F#Sub:{0}{1}", subjectHeader, Environment.NewLine);
                     }
 
-                    newBody += temp1;
+                    newBody += txt.Text;
                 }
                 txt.Text = SevenZipHelper.GCompressString(newBody);
                 mimeMessage.Headers.Add("BridaliaCom", "GC1");
