@@ -191,12 +191,12 @@ namespace RentaDor.EmailService
                     if (emailSizes.Count > 0)
                     {
                         // Fetches headers for message indexes 0 through Count-1 in one call, so
-                        // index i in h matches emailSizes[i].
-                        var h = MailKitPopService.popClient.GetMessageHeaders(0, emailSizes.Count, cancellationToken);
-                        if (h != null && h.Count > 0)
+                        // index i in messageHeaders matches emailSizes[i].
+                        var messageHeaders = MailKitPopService.popClient.GetMessageHeaders(0, emailSizes.Count, cancellationToken);
+                        if (messageHeaders != null && messageHeaders.Count > 0)
                         {
                             int i = 0;
-                            foreach (var header in h)
+                            foreach (var header in messageHeaders)
                             {
                                 // Adds a "MailSize" header holding the size in bytes, so callers
                                 // can read the size without a second server call.
@@ -243,7 +243,7 @@ namespace RentaDor.EmailService
         /// <returns>a <see cref="MimeMessage"/></returns>
         public MimeMessage FetchMessageByID(int id, CancellationToken cancellationToken, MailKit.ITransferProgress dtp)
         {
-            MimeMessage ms = null; ;
+            MimeMessage ms = null;
             // id is a zero-based message index, not a UID; negative ids skip the fetch and return
             // null.
             if (MailKitPopService.popClient != null && MailKitPopService.popClient.IsConnected == false)
@@ -285,9 +285,9 @@ namespace RentaDor.EmailService
         /// <summary>
         /// deletes multiple messages
         /// </summary>
-        /// <param name="listOfUids">list of ids of messages to be deleted</param>
+        /// <param name="messageIndexes">list of indexes of messages to be deleted</param>
         /// <returns>true if messages are deleted</returns>
-        public bool DeleteMessages(List<int> listOfUids, CancellationToken cancellationToken)
+        public bool DeleteMessages(List<int> messageIndexes, CancellationToken cancellationToken)
         {
             bool successful = false;
             if (MailKitPopService.popClient != null && MailKitPopService.popClient.IsConnected == false)
@@ -298,7 +298,7 @@ namespace RentaDor.EmailService
             {
                 // The list holds zero-based message indexes, and all of them are marked before the
                 // single QUIT that commits them.
-                MailKitPopService.popClient.DeleteMessages((IList<int>)listOfUids, cancellationToken);
+                MailKitPopService.popClient.DeleteMessages(messageIndexes, cancellationToken);
                 MailKitPopService.popClient.Disconnect(true, cancellationToken);
                 successful = true;
             }

@@ -238,7 +238,7 @@ namespace RentaDor.Helper
         /// Builds an outgoing message; a null or empty recipient list is skipped. An attachment
         /// that fails to load shows a message box and the message is still built without it.
         /// </summary>
-        public static MimeMessage ToMineMessage(string fromEmailAddress, string fromDisplayName, List<string> toAddresses, List<string> ccAddresses, List<string> bccAddresses, string subject, string body, List<string> attachmentFileNames, bool isHtml)
+        public static MimeMessage ToMimeMessage(string fromEmailAddress, string fromDisplayName, List<string> toAddresses, List<string> ccAddresses, List<string> bccAddresses, string subject, string body, List<string> attachmentFileNames, bool isHtml)
         {
             MimeMessage message = new MimeMessage();
             message.From.Add(new MailboxAddress(fromDisplayName, fromEmailAddress));
@@ -343,7 +343,6 @@ namespace RentaDor.Helper
                 string newBody = string.Empty;
                 if (txt != null && !string.IsNullOrEmpty(txt.Text))
                 {
-                    string temp1 = txt != null && txt.Text.Length > 0 ? txt.Text : "";
                     if (!string.IsNullOrEmpty(toAddressesAfterFirst) && toAddressesAfterFirst.Length > 0)
                     {
                         newBody += string.Format("F#To:{0}{1}", toAddressesAfterFirst, Environment.NewLine);
@@ -359,7 +358,7 @@ namespace RentaDor.Helper
                         newBody += string.Format("F#Sub:{0}{1}", subjectHeader, Environment.NewLine);
                     }
 
-                    newBody += temp1;
+                    newBody += txt.Text;
                 }
                 txt.Text = SevenZipHelper.GCompressString(newBody);
                 mimeMessage.Headers.Add("BridaliaCom", "GC1");
