@@ -29,7 +29,7 @@ namespace RentaDor
         private long IdpMailBoxId;
         private IdpCommService commManager;
         private BackgroundWorker myWorker;
-        public static List<BridaliaTerminalMessage> MASSAGE_SENDING_QUEUE = new List<BridaliaTerminalMessage>();
+        public static List<BridaliaTerminalMessage> MESSAGE_SENDING_QUEUE = new List<BridaliaTerminalMessage>();
         BridaliaTreeNodeArgs selectedFolder;
         bool isMouseRightButtonClicked = false;
         List<Model.DboMailBox> _listMailBoxes;
@@ -510,7 +510,7 @@ namespace RentaDor
                 if (message.MailBoxFolderType == (long?) BridaliaMessageFolderType.Draft || message.MailBoxFolderType == (long?) BridaliaMessageFolderType.Compose)
                 {
                     //To open draft to compose message
-                    if(MASSAGE_SENDING_QUEUE.Count == 0)
+                    if(MESSAGE_SENDING_QUEUE.Count == 0)
                     {
                         EmailComposer c = new EmailComposer(this.selectedFolder?.MailBoxID, this);
                         c.WindowState = FormWindowState.Maximized;
@@ -1266,7 +1266,7 @@ namespace RentaDor
                     t.Enabled = true;
                     t.Elapsed += (a, b) =>
                     {
-                        if (MASSAGE_SENDING_QUEUE.Count == 0)
+                        if (MESSAGE_SENDING_QUEUE.Count == 0)
                         {
                             t.Enabled = false;
                             t.Dispose();
@@ -1317,7 +1317,7 @@ namespace RentaDor
             {
                 if (commManager != null)
                 {
-                    MASSAGE_SENDING_QUEUE.Clear();
+                    MESSAGE_SENDING_QUEUE.Clear();
                     commManager.Disconnect();
                     this.buttonConnectSerialPort.Image = Properties.Resources.Connect_COM_Blue_24x24;
                     this.buttonConnectSerialPort.Text = "IDP Connect";
@@ -1331,7 +1331,7 @@ namespace RentaDor
             if (e != null)
             {
                 BridaliaTerminalMessage t = null;
-                foreach (BridaliaTerminalMessage item in MASSAGE_SENDING_QUEUE)
+                foreach (BridaliaTerminalMessage item in MESSAGE_SENDING_QUEUE)
                 {
                     if (item.MessageID == e.MessageID)
                     {
@@ -1341,23 +1341,23 @@ namespace RentaDor
                 }
                 if (t != null)
                 {
-                    MASSAGE_SENDING_QUEUE.Remove(t);
+                    MESSAGE_SENDING_QUEUE.Remove(t);
                 }
                 BridaliaTerminalMessage t1 = new BridaliaTerminalMessage()
                 {
                     MessageID = e.MessageID,
                     TerminalAssigesMessageID = e.TerminalAssigesMessageID
                 };
-                MASSAGE_SENDING_QUEUE.Add(t1);
+                MESSAGE_SENDING_QUEUE.Add(t1);
             }
         }
 
         internal void commManager_OnIdpMessageStatusChanged(object sender, BridaliaTerminalMessageStatusArgs e)
         {
-            if (MASSAGE_SENDING_QUEUE != null)
+            if (MESSAGE_SENDING_QUEUE != null)
             {
                 BridaliaTerminalMessage bridalia = null;
-                foreach (BridaliaTerminalMessage item in MASSAGE_SENDING_QUEUE)
+                foreach (BridaliaTerminalMessage item in MESSAGE_SENDING_QUEUE)
                 {
                     if (item.TerminalAssigesMessageID == e.TerminalAssigesMessageID)
                     {
@@ -1384,7 +1384,7 @@ namespace RentaDor
                             if (updateStatus)
                             {
                                 this.bridaliaMailsListViewControl.RemoveMessage(bridalia.MessageID);
-                                MASSAGE_SENDING_QUEUE.Remove(bridalia);
+                                MESSAGE_SENDING_QUEUE.Remove(bridalia);
                                 if (updateStatus && this.selectedFolder?.Folder == BridaliaMessageFolderType.Compose)
                                 {
                                     this.bridaliaMailsListViewControl.RemoveMessage(bridalia.MessageID);
@@ -1393,7 +1393,7 @@ namespace RentaDor
                                 {
                                     this.bridaliaMailsListViewControl.AddMessage(this.selectedFolder, bridalia.MessageID);
                                 }
-                                if (MASSAGE_SENDING_QUEUE.Count == 0)
+                                if (MESSAGE_SENDING_QUEUE.Count == 0)
                                 {
                                     enableControl(buttonSendReceive, true);
                                 }
@@ -1403,7 +1403,7 @@ namespace RentaDor
                     }
                     else
                     {
-                        MASSAGE_SENDING_QUEUE.Remove(bridalia);
+                        MESSAGE_SENDING_QUEUE.Remove(bridalia);
                     }
                 }
             }
@@ -1553,7 +1553,7 @@ namespace RentaDor
                                         {
                                             MessageID = message.ID,
                                         };
-                                        MASSAGE_SENDING_QUEUE.Add(bridalia);
+                                        MESSAGE_SENDING_QUEUE.Add(bridalia);
                                         if (this.selectedFolder?.MailBoxFolderId == message.MailBoxFolderID)
                                         {
                                             this.bridaliaMailsListViewControl.RemoveMessage(message.ID);

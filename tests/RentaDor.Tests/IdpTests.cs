@@ -20,7 +20,7 @@ namespace RentaDor.Tests
         {
             TestData.FreshDatabase();
             Global.LoggedInUserName = "admin"; // As the sign-in leaves it.
-            BridaliaEmailClientMain.MASSAGE_SENDING_QUEUE.Clear();
+            BridaliaEmailClientMain.MESSAGE_SENDING_QUEUE.Clear();
         }
 
         /// <summary>
@@ -69,14 +69,14 @@ namespace RentaDor.Tests
         {
             long mailBoxId = CreateIdpMailBoxWithOutgoingMessage(out long messageId);
             // What sendIdpMessage queues once it has written the frame to the terminal.
-            BridaliaEmailClientMain.MASSAGE_SENDING_QUEUE.Add(new BridaliaTerminalMessage { MessageID = messageId });
+            BridaliaEmailClientMain.MESSAGE_SENDING_QUEUE.Add(new BridaliaTerminalMessage { MessageID = messageId });
             using (var main = new BridaliaEmailClientMain())
             {
                 // <trytofmtmessagestart>id 41<trytofmtmessageend>, then <fmtmessageresultstart>41 3<fmtmessageresultend>
                 main.commManager_OnFromVmailClientToIdpMessageReceived(null, new BridaliaTerminalMessageReceivedArgs { MessageID = (int)messageId, TerminalAssigesMessageID = 41 });
                 main.commManager_OnIdpMessageStatusChanged(null, new BridaliaTerminalMessageStatusArgs { TerminalAssigesMessageID = 41, ToMobileMessageStatus = CommonHelper.GetTerminalSendingMessageStatus(3) });
             }
-            Assert.Empty(BridaliaEmailClientMain.MASSAGE_SENDING_QUEUE);
+            Assert.Empty(BridaliaEmailClientMain.MESSAGE_SENDING_QUEUE);
             using (IMailsDbMagament mails = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
                 Assert.Equal(TestData.FolderId(mailBoxId, BridaliaMessageFolderType.Sent), mails.GetNetMessageByID(messageId).MailBoxFolderID);
         }
