@@ -56,7 +56,7 @@ namespace RentaDor
 
                 InitializeMenuItems();
 
-                initilizeCommManager();
+                initializeCommManager();
 
                 this.toolStripStatusEmpty1.Text = string.Empty;                
                 this.toolStripStatusEmpty2.Text = string.Empty;                
@@ -1177,7 +1177,7 @@ namespace RentaDor
             #endregion
         }
        
-        private void initilizeCommManager()
+        private void initializeCommManager()
         {
             this.commManager = IdpCommService.Instance;
             if (commManager != null)
@@ -1299,7 +1299,7 @@ namespace RentaDor
                 }
                 if (commManager == null)
                 {
-                    initilizeCommManager();
+                    initializeCommManager();
                 }
                 if (commManager != null)
                 {
