@@ -1376,8 +1376,8 @@ namespace RentaDor
                             {
                                 using (MailBoxesGateway mGateway = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
                                 {
-                                    var ignMailBox = mGateway.GetAllMailBoxes().Where(w => w.Protocol == 1).FirstOrDefault();
-                                    sendFolderID = mfGateway.GetMailBoxFolderId(ignMailBox.MailBoxId, BridaliaMessageFolderType.Sent);
+                                    var idpMailBox = mGateway.GetAllMailBoxes().Where(w => w.Protocol == 1).FirstOrDefault();
+                                    sendFolderID = mfGateway.GetMailBoxFolderId(idpMailBox.MailBoxId, BridaliaMessageFolderType.Sent);
                                 }
                             }
                             bool updateStatus = gateway.UpdateMessageFolder(bridalia.MessageID, sendFolderID);
