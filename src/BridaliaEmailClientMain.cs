@@ -1371,7 +1371,7 @@ namespace RentaDor
                     {
                         using (IMailsDbMagament gateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
                         {
-                            long composeFolderID = 0, sendFolderID = 0;
+                            long sendFolderID = 0;
                             using (MailBoxFoldersGateway mfGateway = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
                             {
                                 using (MailBoxesGateway mGateway = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
