@@ -170,7 +170,7 @@ namespace RentaDor
             }
             if (_listMailBoxes != null && _listMailBoxes.Count > 0)
             {
-                var idpMailBox = _listMailBoxes.Where(p => p.Protocol != null && p.Protocol == 1); // IDP mail box, will be only one idp mail box, so using First;
+                var idpMailBox = _listMailBoxes.Where(p => p.Protocol != null && p.Protocol == (long)MailProtocol.IDP); // IDP mail box, will be only one idp mail box, so using First;
                 if (idpMailBox != null && idpMailBox.Count() > 0)
                 {
                     this.IdpMailBoxId = idpMailBox.First().MailBoxId;
@@ -187,7 +187,7 @@ namespace RentaDor
                 }
                 try
                 {
-                    var pop3MailBoxes = _listMailBoxes.Where(p => p.Protocol != null && p.Protocol == 2);
+                    var pop3MailBoxes = _listMailBoxes.Where(p => p.Protocol != null && p.Protocol == (long)MailProtocol.POP3);
                     if (pop3MailBoxes != null && pop3MailBoxes.Count() > 0)
                     {
                         var pop3MailBox = pop3MailBoxes.First();
@@ -594,7 +594,7 @@ namespace RentaDor
 
                     if (_listMailBoxes != null && _listMailBoxes.Count > 0)
                     {
-                        var pop3MailBoxes = _listMailBoxes.Where(p => p.Protocol != null && p.Protocol == 2 && p.IsEnabled != null && p.IsEnabled > 0);
+                        var pop3MailBoxes = _listMailBoxes.Where(p => p.Protocol != null && p.Protocol == (long)MailProtocol.POP3 && p.IsEnabled != null && p.IsEnabled > 0);
                         if (pop3MailBoxes != null && pop3MailBoxes.Count() > 0)
                         {                            
                             enableControl(menuButtonDownloadHeadersOnly, true);
@@ -635,7 +635,7 @@ namespace RentaDor
                     {
                         foreach (Model.DboMailBox mb in _listMailBoxes)
                         {
-                            if (mb.Protocol != null && mb.Protocol == 2 && mb.IsEnabled != null && mb.IsEnabled.Value == 1)
+                            if (mb.Protocol != null && mb.Protocol == (long)MailProtocol.POP3 && mb.IsEnabled != null && mb.IsEnabled.Value == 1)
                             {
                                 fetchPop3Messages(mb, shouldShowPopupWindow, isCaller_TimerFunction, cancellationToken, progressSrc, args);
                                 if (isCaller_TimerFunction || cancellationToken.IsCancellationRequested)
@@ -646,7 +646,7 @@ namespace RentaDor
                                 sendSmtpEmail(mb, null, !isCaller_TimerFunction, cancellationToken, progressSrc);
                                 continue;
                             }
-                            if (mb.Protocol != null && mb.Protocol == 1 && mb.IsEnabled != null && mb.IsEnabled.Value == 1)
+                            if (mb.Protocol != null && mb.Protocol == (long)MailProtocol.IDP && mb.IsEnabled != null && mb.IsEnabled.Value == 1)
                             {
                                 if (!isCaller_TimerFunction)
                                 {
@@ -1376,7 +1376,7 @@ namespace RentaDor
                             {
                                 using (MailBoxesGateway mGateway = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
                                 {
-                                    var idpMailBox = mGateway.GetAllMailBoxes().Where(w => w.Protocol == 1).FirstOrDefault();
+                                    var idpMailBox = mGateway.GetAllMailBoxes().Where(w => w.Protocol == (long)MailProtocol.IDP).FirstOrDefault();
                                     sendFolderID = mfGateway.GetMailBoxFolderId(idpMailBox.MailBoxId, BridaliaMessageFolderType.Sent);
                                 }
                             }
@@ -1631,11 +1631,11 @@ namespace RentaDor
                 }
                 if (mb != null)
                 {
-                    if (mb.Protocol != null && mb.Protocol == 1)
+                    if (mb.Protocol != null && mb.Protocol == (long)MailProtocol.IDP)
                     {
                         this.sendIDPMessages(mb, e.MessageID, progressSrc);
                     }
-                    else if (mb.Protocol != null && (mb.Protocol == 2 || mb.Protocol == 3))
+                    else if (mb.Protocol != null && (mb.Protocol == (long)MailProtocol.POP3 || mb.Protocol == (long)MailProtocol.IMAP4))
                     {
                         this.sendSmtpEmail(mb, e.MessageID, true, token, progressSrc);
                         IS_SMTP_SEND_EXECUTING = false;
@@ -1817,7 +1817,7 @@ namespace RentaDor
             {
                 foreach (Model.DboMailBox mb in _listMailBoxes)
                 {
-                    if (mb.Protocol != null && mb.Protocol == 2 && mb.IsEnabled != null && mb.IsEnabled.Value == 1)
+                    if (mb.Protocol != null && mb.Protocol == (long)MailProtocol.POP3 && mb.IsEnabled != null && mb.IsEnabled.Value == 1)
                     {
                         var openForms = Application.OpenForms;
                         if (openForms != null && openForms.Count > 0)
