@@ -1217,7 +1217,7 @@ namespace RentaDor
                 }
             }));
             string caption = "IDP - Send messages";
-            int counter = 1000;
+            int timerInterval = 1000;
             long composeFolderID = 0;
             List<BridaliaEmailMessageBase> draftMails = null;
             using (MailBoxFoldersGateway mfGateway = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
@@ -1247,21 +1247,21 @@ namespace RentaDor
                             draftMails = result.ToList();
                         }
                     }
-                    int counter1 = 0;
+                    int counter = 0;
                     foreach (var item in draftMails)
                     {
                         if (item != null)
                         {
-                            counter1++;
-                            progressSrc?.ProgressText(string.Format("IDP: Sending {0} of {1}. Please wait...", counter1, draftMails.Count), caption);
+                            counter++;
+                            progressSrc?.ProgressText(string.Format("IDP: Sending {0} of {1}. Please wait...", counter, draftMails.Count), caption);
                             System.Threading.Thread.Sleep(200);
                             this.sendIdpMessage(item.ID);
-                            counter = counter + 1000;
+                            timerInterval = timerInterval + 1000;
                         }
                     }
 
                     System.Timers.Timer t = new System.Timers.Timer();
-                    t.Interval = counter;
+                    t.Interval = timerInterval;
                     t.AutoReset = true;
                     t.Enabled = true;
                     t.Elapsed += (a, b) =>
@@ -1270,7 +1270,7 @@ namespace RentaDor
                         {
                             t.Enabled = false;
                             t.Dispose();
-                            progressSrc?.ProgressText(string.Format("IDP: {0} of {1} sent successfully.", counter1, draftMails.Count), caption);
+                            progressSrc?.ProgressText(string.Format("IDP: {0} of {1} sent successfully.", counter, draftMails.Count), caption);
                             progressSrc?.SetOperationCompleted();
                         }
                     };
