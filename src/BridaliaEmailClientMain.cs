@@ -1691,18 +1691,18 @@ namespace RentaDor
             list.RemoveHandler(obj, list[obj]);
         }
 
-        void enableControl(Control c, bool shouldEnalbe)
+        void enableControl(Control c, bool shouldEnable)
         {
             if (c.InvokeRequired)
             {
                 c.Invoke((MethodInvoker)(() =>
                 {
-                    c.Enabled = shouldEnalbe;
+                    c.Enabled = shouldEnable;
                 }));
             }
             else
             {
-                c.Enabled = shouldEnalbe;
+                c.Enabled = shouldEnable;
             }
         }
 
