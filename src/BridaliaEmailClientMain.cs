@@ -702,7 +702,7 @@ namespace RentaDor
                                     }
                                 }
                                 
-                                using (SmtpService smtServer = new SmtpService(mb.EmailAddress, mb.Password, mb.OutGoingServerAddress, (int)mb.OutGoingServerPort, false))
+                                using (SmtpService smtpServer = new SmtpService(mb.EmailAddress, mb.Password, mb.OutGoingServerAddress, (int)mb.OutGoingServerPort, false))
                                 {
                                     int counter = 0;
                                     int errorCounter = 0;
@@ -745,7 +745,7 @@ namespace RentaDor
                                                     }
 
                                                     progressSrc.TransferDirection = TransferProgressContext.Upload;
-                                                    bool isMessageSent = smtServer.SendEmail(oMessage, token, progressSrc);
+                                                    bool isMessageSent = smtpServer.SendEmail(oMessage, token, progressSrc);
                                                     progressSrc.ProgressText(string.Format("Net: {0} of {1} email(s) sent successfully! Please wait", counter, mails.Count), subject);
                                                     if (isMessageSent)
                                                     {
@@ -804,7 +804,7 @@ namespace RentaDor
 
                                     progressSrc.ProgressText(string.Format("Net: {0} email(s) sent, {1} failed", counter - errorCounter, errorCounter), "Sending Emails");
                                     progressSrc.SetOperationCompleted();
-                                    smtServer.Disconnect();
+                                    smtpServer.Disconnect();
                                 }
                             }
                             else
