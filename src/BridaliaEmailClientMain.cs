@@ -730,8 +730,7 @@ namespace RentaDor
                                                     {
                                                         try
                                                         {
-                                                            var size = (int)MailMessageHelper.GetFileSizeInBytes(absolutePath);
-                                                            progressSrc.MessageSizeInBytes = size;
+                                                            progressSrc.MessageSizeInBytes = (int)MailMessageHelper.GetFileSizeInBytes(absolutePath);
                                                         }
                                                         catch { }
                                                     }
