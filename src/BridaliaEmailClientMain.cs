@@ -1414,7 +1414,7 @@ namespace RentaDor
             {
                 if (!string.IsNullOrEmpty(e.Data))
                 {
-                    BridaliaEmailMessage fmTemailMessage = new BridaliaEmailMessage();
+                    BridaliaEmailMessage fmtEmailMessage = new BridaliaEmailMessage();
                     string st = string.Empty;
                     if (!string.IsNullOrEmpty(e.Data))
                     {
@@ -1446,22 +1446,22 @@ namespace RentaDor
                         #region
 
                         string emailBody = string.Empty;
-                        fmTemailMessage.ReceivedOnUnix = int.Parse(emailArrayData[0]);
+                        fmtEmailMessage.ReceivedOnUnix = int.Parse(emailArrayData[0]);
                         if (emailArrayData.Length > 1)
                         {
-                            fmTemailMessage.From = emailArrayData[1];
+                            fmtEmailMessage.From = emailArrayData[1];
                         }
                         if (emailArrayData.Length > 2)
                         {
-                            fmTemailMessage.To = emailArrayData[2];
+                            fmtEmailMessage.To = emailArrayData[2];
                         }
                         if (emailArrayData.Length > 3)
                         {
-                            fmTemailMessage.CC = emailArrayData[3];
+                            fmtEmailMessage.CC = emailArrayData[3];
                         }
                         if (emailArrayData.Length > 4)
                         {
-                            fmTemailMessage.Subject = emailArrayData[4];
+                            fmtEmailMessage.Subject = emailArrayData[4];
                         }
                         if (emailArrayData.Length > 5)
                         {
@@ -1477,20 +1477,20 @@ namespace RentaDor
                             inboxFolderID = mfGateway.GetMailBoxFolderId(this.IdpMailBoxId, BridaliaMessageFolderType.Inbox);
                         }
                         long messageSize = System.Text.Encoding.ASCII.GetByteCount(e.Data);
-                        var toList = CommonHelper.CreateListFromCommaSeperatedString(fmTemailMessage.To);
-                        var ccList = CommonHelper.CreateListFromCommaSeperatedString(fmTemailMessage.CC);
-                        var bccList =CommonHelper.CreateListFromCommaSeperatedString(fmTemailMessage.Bcc);
-                        MimeMessage oMessage = MailMessageHelper.ToMineMessage(fmTemailMessage.From, string.Empty, toList, ccList, bccList, fmTemailMessage.Subject, emailBody, null, false);
+                        var toList = CommonHelper.CreateListFromCommaSeperatedString(fmtEmailMessage.To);
+                        var ccList = CommonHelper.CreateListFromCommaSeperatedString(fmtEmailMessage.CC);
+                        var bccList =CommonHelper.CreateListFromCommaSeperatedString(fmtEmailMessage.Bcc);
+                        MimeMessage oMessage = MailMessageHelper.ToMineMessage(fmtEmailMessage.From, string.Empty, toList, ccList, bccList, fmtEmailMessage.Subject, emailBody, null, false);
                         using (IMailsDbMagament gateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
                         {
-                            long newIDPEmailId = gateway.InsertNetMail(inboxFolderID, fmTemailMessage.From, fmTemailMessage.To, fmTemailMessage.CC, fmTemailMessage.Bcc, fmTemailMessage.Subject, string.Empty, false, fmTemailMessage.ReceivedOnUnix, Global.LoggedInUserName, false, false, false, messageSize);
+                            long newIDPEmailId = gateway.InsertNetMail(inboxFolderID, fmtEmailMessage.From, fmtEmailMessage.To, fmtEmailMessage.CC, fmtEmailMessage.Bcc, fmtEmailMessage.Subject, string.Empty, false, fmtEmailMessage.ReceivedOnUnix, Global.LoggedInUserName, false, false, false, messageSize);
                             if (newIDPEmailId > 0)
                             {
                                 long newIdpMessageSize = 0;
                                 string relativePath = MailMessageHelper.WriteMimeMessageToFile(oMessage, newIDPEmailId, out newIdpMessageSize);
                                 gateway.UpdateMessage(newIDPEmailId, relativePath, newIdpMessageSize);
                                 #region
-                                showEmailNotifier_Popup(fmTemailMessage.From, fmTemailMessage.Subject, emailBody);
+                                showEmailNotifier_Popup(fmtEmailMessage.From, fmtEmailMessage.Subject, emailBody);
                                 this.bridaliaTreeView.RefreshNodesData();
                                 if (this.selectedFolder?.MailBoxFolderId == inboxFolderID)
                                     this.bridaliaMailsListViewControl.AddMessage(this.selectedFolder, newIDPEmailId);
