@@ -29,7 +29,7 @@ namespace RentaDor
         private long IdpMailBoxId;
         private IdpCommService commManager;
         private BackgroundWorker myWorker;
-        public static List<BridaliaTerminalMessage> MASSAGE_SENDING_QUEUE = new List<BridaliaTerminalMessage>();
+        public static List<BridaliaTerminalMessage> MESSAGE_SENDING_QUEUE = new List<BridaliaTerminalMessage>();
         BridaliaTreeNodeArgs selectedFolder;
         bool isMouseRightButtonClicked = false;
         List<Model.DboMailBox> _listMailBoxes;
@@ -56,7 +56,7 @@ namespace RentaDor
 
                 InitializeMenuItems();
 
-                initilizeCommManager();
+                initializeCommManager();
 
                 this.toolStripStatusEmpty1.Text = string.Empty;                
                 this.toolStripStatusEmpty2.Text = string.Empty;                
@@ -170,7 +170,7 @@ namespace RentaDor
             }
             if (_listMailBoxes != null && _listMailBoxes.Count > 0)
             {
-                var idpMailBox = _listMailBoxes.Where(p => p.Protocol != null && p.Protocol == 1); // IDP mail box, will be only one idp mail box, so using First;
+                var idpMailBox = _listMailBoxes.Where(p => p.Protocol != null && p.Protocol == (long)MailProtocol.IDP); // IDP mail box, will be only one idp mail box, so using First;
                 if (idpMailBox != null && idpMailBox.Count() > 0)
                 {
                     this.IdpMailBoxId = idpMailBox.First().MailBoxId;
@@ -187,7 +187,7 @@ namespace RentaDor
                 }
                 try
                 {
-                    var pop3MailBoxes = _listMailBoxes.Where(p => p.Protocol != null && p.Protocol == 2);
+                    var pop3MailBoxes = _listMailBoxes.Where(p => p.Protocol != null && p.Protocol == (long)MailProtocol.POP3);
                     if (pop3MailBoxes != null && pop3MailBoxes.Count() > 0)
                     {
                         var pop3MailBox = pop3MailBoxes.First();
@@ -510,7 +510,7 @@ namespace RentaDor
                 if (message.MailBoxFolderType == (long?) BridaliaMessageFolderType.Draft || message.MailBoxFolderType == (long?) BridaliaMessageFolderType.Compose)
                 {
                     //To open draft to compose message
-                    if(MASSAGE_SENDING_QUEUE.Count == 0)
+                    if(MESSAGE_SENDING_QUEUE.Count == 0)
                     {
                         EmailComposer c = new EmailComposer(this.selectedFolder?.MailBoxID, this);
                         c.WindowState = FormWindowState.Maximized;
@@ -594,7 +594,7 @@ namespace RentaDor
 
                     if (_listMailBoxes != null && _listMailBoxes.Count > 0)
                     {
-                        var pop3MailBoxes = _listMailBoxes.Where(p => p.Protocol != null && p.Protocol == 2 && p.IsEnabled != null && p.IsEnabled > 0);
+                        var pop3MailBoxes = _listMailBoxes.Where(p => p.Protocol != null && p.Protocol == (long)MailProtocol.POP3 && p.IsEnabled != null && p.IsEnabled > 0);
                         if (pop3MailBoxes != null && pop3MailBoxes.Count() > 0)
                         {                            
                             enableControl(menuButtonDownloadHeadersOnly, true);
@@ -635,7 +635,7 @@ namespace RentaDor
                     {
                         foreach (Model.DboMailBox mb in _listMailBoxes)
                         {
-                            if (mb.Protocol != null && mb.Protocol == 2 && mb.IsEnabled != null && mb.IsEnabled.Value == 1)
+                            if (mb.Protocol != null && mb.Protocol == (long)MailProtocol.POP3 && mb.IsEnabled != null && mb.IsEnabled.Value == 1)
                             {
                                 fetchPop3Messages(mb, shouldShowPopupWindow, isCaller_TimerFunction, cancellationToken, progressSrc, args);
                                 if (isCaller_TimerFunction || cancellationToken.IsCancellationRequested)
@@ -646,7 +646,7 @@ namespace RentaDor
                                 sendSmtpEmail(mb, null, !isCaller_TimerFunction, cancellationToken, progressSrc);
                                 continue;
                             }
-                            if (mb.Protocol != null && mb.Protocol == 1 && mb.IsEnabled != null && mb.IsEnabled.Value == 1)
+                            if (mb.Protocol != null && mb.Protocol == (long)MailProtocol.IDP && mb.IsEnabled != null && mb.IsEnabled.Value == 1)
                             {
                                 if (!isCaller_TimerFunction)
                                 {
@@ -702,7 +702,7 @@ namespace RentaDor
                                     }
                                 }
                                 
-                                using (SmtpService smtServer = new SmtpService(mb.EmailAddress, mb.Password, mb.OutGoingServerAddress, (int)mb.OutGoingServerPort, false))
+                                using (SmtpService smtpServer = new SmtpService(mb.EmailAddress, mb.Password, mb.OutGoingServerAddress, (int)mb.OutGoingServerPort, false))
                                 {
                                     int counter = 0;
                                     int errorCounter = 0;
@@ -730,8 +730,7 @@ namespace RentaDor
                                                     {
                                                         try
                                                         {
-                                                            var size = (int)MailMessageHelper.GetFileSizeInBytes(absolutePath);
-                                                            progressSrc.MessageSizeInBytes = size;
+                                                            progressSrc.MessageSizeInBytes = (int)MailMessageHelper.GetFileSizeInBytes(absolutePath);
                                                         }
                                                         catch { }
                                                     }
@@ -745,7 +744,7 @@ namespace RentaDor
                                                     }
 
                                                     progressSrc.TransferDirection = TransferProgressContext.Upload;
-                                                    bool isMessageSent = smtServer.SendEmail(oMessage, token, progressSrc);
+                                                    bool isMessageSent = smtpServer.SendEmail(oMessage, token, progressSrc);
                                                     progressSrc.ProgressText(string.Format("Net: {0} of {1} email(s) sent successfully! Please wait", counter, mails.Count), subject);
                                                     if (isMessageSent)
                                                     {
@@ -804,7 +803,7 @@ namespace RentaDor
 
                                     progressSrc.ProgressText(string.Format("Net: {0} email(s) sent, {1} failed", counter - errorCounter, errorCounter), "Sending Emails");
                                     progressSrc.SetOperationCompleted();
-                                    smtServer.Disconnect();
+                                    smtpServer.Disconnect();
                                 }
                             }
                             else
@@ -1177,7 +1176,7 @@ namespace RentaDor
             #endregion
         }
        
-        private void initilizeCommManager()
+        private void initializeCommManager()
         {
             this.commManager = IdpCommService.Instance;
             if (commManager != null)
@@ -1217,7 +1216,7 @@ namespace RentaDor
                 }
             }));
             string caption = "IDP - Send messages";
-            int counter = 1000;
+            int timerInterval = 1000;
             long composeFolderID = 0;
             List<BridaliaEmailMessageBase> draftMails = null;
             using (MailBoxFoldersGateway mfGateway = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
@@ -1247,30 +1246,30 @@ namespace RentaDor
                             draftMails = result.ToList();
                         }
                     }
-                    int counter1 = 0;
+                    int counter = 0;
                     foreach (var item in draftMails)
                     {
                         if (item != null)
                         {
-                            counter1++;
-                            progressSrc?.ProgressText(string.Format("IDP: Sending {0} of {1}. Please wait...", counter1, draftMails.Count), caption);
+                            counter++;
+                            progressSrc?.ProgressText(string.Format("IDP: Sending {0} of {1}. Please wait...", counter, draftMails.Count), caption);
                             System.Threading.Thread.Sleep(200);
                             this.sendIdpMessage(item.ID);
-                            counter = counter + 1000;
+                            timerInterval = timerInterval + 1000;
                         }
                     }
 
                     System.Timers.Timer t = new System.Timers.Timer();
-                    t.Interval = counter;
+                    t.Interval = timerInterval;
                     t.AutoReset = true;
                     t.Enabled = true;
                     t.Elapsed += (a, b) =>
                     {
-                        if (MASSAGE_SENDING_QUEUE.Count == 0)
+                        if (MESSAGE_SENDING_QUEUE.Count == 0)
                         {
                             t.Enabled = false;
                             t.Dispose();
-                            progressSrc?.ProgressText(string.Format("IDP: {0} of {1} sent successfully.", counter1, draftMails.Count), caption);
+                            progressSrc?.ProgressText(string.Format("IDP: {0} of {1} sent successfully.", counter, draftMails.Count), caption);
                             progressSrc?.SetOperationCompleted();
                         }
                     };
@@ -1299,7 +1298,7 @@ namespace RentaDor
                 }
                 if (commManager == null)
                 {
-                    initilizeCommManager();
+                    initializeCommManager();
                 }
                 if (commManager != null)
                 {
@@ -1317,7 +1316,7 @@ namespace RentaDor
             {
                 if (commManager != null)
                 {
-                    MASSAGE_SENDING_QUEUE.Clear();
+                    MESSAGE_SENDING_QUEUE.Clear();
                     commManager.Disconnect();
                     this.buttonConnectSerialPort.Image = Properties.Resources.Connect_COM_Blue_24x24;
                     this.buttonConnectSerialPort.Text = "IDP Connect";
@@ -1331,7 +1330,7 @@ namespace RentaDor
             if (e != null)
             {
                 BridaliaTerminalMessage t = null;
-                foreach (BridaliaTerminalMessage item in MASSAGE_SENDING_QUEUE)
+                foreach (BridaliaTerminalMessage item in MESSAGE_SENDING_QUEUE)
                 {
                     if (item.MessageID == e.MessageID)
                     {
@@ -1341,23 +1340,23 @@ namespace RentaDor
                 }
                 if (t != null)
                 {
-                    MASSAGE_SENDING_QUEUE.Remove(t);
+                    MESSAGE_SENDING_QUEUE.Remove(t);
                 }
                 BridaliaTerminalMessage t1 = new BridaliaTerminalMessage()
                 {
                     MessageID = e.MessageID,
                     TerminalAssigesMessageID = e.TerminalAssigesMessageID
                 };
-                MASSAGE_SENDING_QUEUE.Add(t1);
+                MESSAGE_SENDING_QUEUE.Add(t1);
             }
         }
 
         internal void commManager_OnIdpMessageStatusChanged(object sender, BridaliaTerminalMessageStatusArgs e)
         {
-            if (MASSAGE_SENDING_QUEUE != null)
+            if (MESSAGE_SENDING_QUEUE != null)
             {
                 BridaliaTerminalMessage bridalia = null;
-                foreach (BridaliaTerminalMessage item in MASSAGE_SENDING_QUEUE)
+                foreach (BridaliaTerminalMessage item in MESSAGE_SENDING_QUEUE)
                 {
                     if (item.TerminalAssigesMessageID == e.TerminalAssigesMessageID)
                     {
@@ -1371,20 +1370,20 @@ namespace RentaDor
                     {
                         using (IMailsDbMagament gateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
                         {
-                            long composeFolderID = 0, sendFolderID = 0;
+                            long sendFolderID = 0;
                             using (MailBoxFoldersGateway mfGateway = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
                             {
                                 using (MailBoxesGateway mGateway = new MailBoxesGateway(CommonHelper.GetLoggerInstance))
                                 {
-                                    var ignMailBox = mGateway.GetAllMailBoxes().Where(w => w.Protocol == 1).FirstOrDefault();
-                                    sendFolderID = mfGateway.GetMailBoxFolderId(ignMailBox.MailBoxId, BridaliaMessageFolderType.Sent);
+                                    var idpMailBox = mGateway.GetAllMailBoxes().Where(w => w.Protocol == (long)MailProtocol.IDP).FirstOrDefault();
+                                    sendFolderID = mfGateway.GetMailBoxFolderId(idpMailBox.MailBoxId, BridaliaMessageFolderType.Sent);
                                 }
                             }
                             bool updateStatus = gateway.UpdateMessageFolder(bridalia.MessageID, sendFolderID);
                             if (updateStatus)
                             {
                                 this.bridaliaMailsListViewControl.RemoveMessage(bridalia.MessageID);
-                                MASSAGE_SENDING_QUEUE.Remove(bridalia);
+                                MESSAGE_SENDING_QUEUE.Remove(bridalia);
                                 if (updateStatus && this.selectedFolder?.Folder == BridaliaMessageFolderType.Compose)
                                 {
                                     this.bridaliaMailsListViewControl.RemoveMessage(bridalia.MessageID);
@@ -1393,7 +1392,7 @@ namespace RentaDor
                                 {
                                     this.bridaliaMailsListViewControl.AddMessage(this.selectedFolder, bridalia.MessageID);
                                 }
-                                if (MASSAGE_SENDING_QUEUE.Count == 0)
+                                if (MESSAGE_SENDING_QUEUE.Count == 0)
                                 {
                                     enableControl(buttonSendReceive, true);
                                 }
@@ -1403,7 +1402,7 @@ namespace RentaDor
                     }
                     else
                     {
-                        MASSAGE_SENDING_QUEUE.Remove(bridalia);
+                        MESSAGE_SENDING_QUEUE.Remove(bridalia);
                     }
                 }
             }
@@ -1415,7 +1414,7 @@ namespace RentaDor
             {
                 if (!string.IsNullOrEmpty(e.Data))
                 {
-                    BridaliaEmailMessage fmTemailMessage = new BridaliaEmailMessage();
+                    BridaliaEmailMessage fmtEmailMessage = new BridaliaEmailMessage();
                     string st = string.Empty;
                     if (!string.IsNullOrEmpty(e.Data))
                     {
@@ -1447,22 +1446,22 @@ namespace RentaDor
                         #region
 
                         string emailBody = string.Empty;
-                        fmTemailMessage.ReceivedOnUnix = int.Parse(emailArrayData[0]);
+                        fmtEmailMessage.ReceivedOnUnix = int.Parse(emailArrayData[0]);
                         if (emailArrayData.Length > 1)
                         {
-                            fmTemailMessage.From = emailArrayData[1];
+                            fmtEmailMessage.From = emailArrayData[1];
                         }
                         if (emailArrayData.Length > 2)
                         {
-                            fmTemailMessage.To = emailArrayData[2];
+                            fmtEmailMessage.To = emailArrayData[2];
                         }
                         if (emailArrayData.Length > 3)
                         {
-                            fmTemailMessage.CC = emailArrayData[3];
+                            fmtEmailMessage.CC = emailArrayData[3];
                         }
                         if (emailArrayData.Length > 4)
                         {
-                            fmTemailMessage.Subject = emailArrayData[4];
+                            fmtEmailMessage.Subject = emailArrayData[4];
                         }
                         if (emailArrayData.Length > 5)
                         {
@@ -1478,20 +1477,20 @@ namespace RentaDor
                             inboxFolderID = mfGateway.GetMailBoxFolderId(this.IdpMailBoxId, BridaliaMessageFolderType.Inbox);
                         }
                         long messageSize = System.Text.Encoding.ASCII.GetByteCount(e.Data);
-                        var toList = CommonHelper.CreateListFromCommaSeperatedString(fmTemailMessage.To);
-                        var ccList = CommonHelper.CreateListFromCommaSeperatedString(fmTemailMessage.CC);
-                        var bccList =CommonHelper.CreateListFromCommaSeperatedString(fmTemailMessage.Bcc);
-                        MimeMessage oMessage = MailMessageHelper.ToMimeMessage(fmTemailMessage.From, string.Empty, toList, ccList, bccList, fmTemailMessage.Subject, emailBody, null, false);
+                        var toList = CommonHelper.CreateListFromCommaSeperatedString(fmtEmailMessage.To);
+                        var ccList = CommonHelper.CreateListFromCommaSeperatedString(fmtEmailMessage.CC);
+                        var bccList =CommonHelper.CreateListFromCommaSeperatedString(fmtEmailMessage.Bcc);
+                        MimeMessage oMessage = MailMessageHelper.ToMimeMessage(fmtEmailMessage.From, string.Empty, toList, ccList, bccList, fmtEmailMessage.Subject, emailBody, null, false);
                         using (IMailsDbMagament gateway = new MailMessagesGateway(CommonHelper.GetLoggerInstance))
                         {
-                            long newIDPEmailId = gateway.InsertNetMail(inboxFolderID, fmTemailMessage.From, fmTemailMessage.To, fmTemailMessage.CC, fmTemailMessage.Bcc, fmTemailMessage.Subject, string.Empty, false, fmTemailMessage.ReceivedOnUnix, Global.LoggedInUserName, false, false, false, messageSize);
+                            long newIDPEmailId = gateway.InsertNetMail(inboxFolderID, fmtEmailMessage.From, fmtEmailMessage.To, fmtEmailMessage.CC, fmtEmailMessage.Bcc, fmtEmailMessage.Subject, string.Empty, false, fmtEmailMessage.ReceivedOnUnix, Global.LoggedInUserName, false, false, false, messageSize);
                             if (newIDPEmailId > 0)
                             {
                                 long newIdpMessageSize = 0;
                                 string relativePath = MailMessageHelper.WriteMimeMessageToFile(oMessage, newIDPEmailId, out newIdpMessageSize);
                                 gateway.UpdateMessage(newIDPEmailId, relativePath, newIdpMessageSize);
                                 #region
-                                showEmailNotifier_Popup(fmTemailMessage.From, fmTemailMessage.Subject, emailBody);
+                                showEmailNotifier_Popup(fmtEmailMessage.From, fmtEmailMessage.Subject, emailBody);
                                 this.bridaliaTreeView.RefreshNodesData();
                                 if (this.selectedFolder?.MailBoxFolderId == inboxFolderID)
                                     this.bridaliaMailsListViewControl.AddMessage(this.selectedFolder, newIDPEmailId);
@@ -1553,7 +1552,7 @@ namespace RentaDor
                                         {
                                             MessageID = message.ID,
                                         };
-                                        MASSAGE_SENDING_QUEUE.Add(bridalia);
+                                        MESSAGE_SENDING_QUEUE.Add(bridalia);
                                         if (this.selectedFolder?.MailBoxFolderId == message.MailBoxFolderID)
                                         {
                                             this.bridaliaMailsListViewControl.RemoveMessage(message.ID);
@@ -1631,11 +1630,11 @@ namespace RentaDor
                 }
                 if (mb != null)
                 {
-                    if (mb.Protocol != null && mb.Protocol == 1)
+                    if (mb.Protocol != null && mb.Protocol == (long)MailProtocol.IDP)
                     {
                         this.sendIDPMessages(mb, e.MessageID, progressSrc);
                     }
-                    else if (mb.Protocol != null && (mb.Protocol == 2 || mb.Protocol == 3))
+                    else if (mb.Protocol != null && (mb.Protocol == (long)MailProtocol.POP3 || mb.Protocol == (long)MailProtocol.IMAP4))
                     {
                         this.sendSmtpEmail(mb, e.MessageID, true, token, progressSrc);
                         IS_SMTP_SEND_EXECUTING = false;
@@ -1691,18 +1690,18 @@ namespace RentaDor
             list.RemoveHandler(obj, list[obj]);
         }
 
-        void enableControl(Control c, bool shouldEnalbe)
+        void enableControl(Control c, bool shouldEnable)
         {
             if (c.InvokeRequired)
             {
                 c.Invoke((MethodInvoker)(() =>
                 {
-                    c.Enabled = shouldEnalbe;
+                    c.Enabled = shouldEnable;
                 }));
             }
             else
             {
-                c.Enabled = shouldEnalbe;
+                c.Enabled = shouldEnable;
             }
         }
 
@@ -1817,7 +1816,7 @@ namespace RentaDor
             {
                 foreach (Model.DboMailBox mb in _listMailBoxes)
                 {
-                    if (mb.Protocol != null && mb.Protocol == 2 && mb.IsEnabled != null && mb.IsEnabled.Value == 1)
+                    if (mb.Protocol != null && mb.Protocol == (long)MailProtocol.POP3 && mb.IsEnabled != null && mb.IsEnabled.Value == 1)
                     {
                         var openForms = Application.OpenForms;
                         if (openForms != null && openForms.Count > 0)
