@@ -55,7 +55,7 @@ namespace RentaDor.Security
 
         private void bttnEdit_Click(object sender, EventArgs e)
         {
-            string selectedEmailAddress = string.Empty;
+            string selectedUserName = string.Empty;
 
             if (this.dgvUsers.SelectedRows != null && this.dgvUsers.SelectedRows.Count > 0)
             {
@@ -65,19 +65,19 @@ namespace RentaDor.Security
                     {
                         // Cells[1] is the UserName column, because the hidden UserID column is at
                         // index 0. MultiSelect is off, so this loop sees at most one row.
-                        selectedEmailAddress = row.Cells[1].Value.ToString();
+                        selectedUserName = row.Cells[1].Value.ToString();
                     }
                 }
 
-                if (!string.IsNullOrEmpty(selectedEmailAddress))
+                if (!string.IsNullOrEmpty(selectedUserName))
                 {
                     // Editing is allowed for the user's own account, or for any account when the
                     // user is an Administrator or System user.
-                    if (Global.LoggedInUserName == selectedEmailAddress || CommonHelper.GetUserRole(Global.LoggedInUserName) == RentaDorUserRole.Administrator || CommonHelper.GetUserRole(Global.LoggedInUserName) == RentaDorUserRole.System)
+                    if (Global.LoggedInUserName == selectedUserName || CommonHelper.GetUserRole(Global.LoggedInUserName) == RentaDorUserRole.Administrator || CommonHelper.GetUserRole(Global.LoggedInUserName) == RentaDorUserRole.System)
                     {
                         using (UpSertUserForm userForm = new UpSertUserForm())
                         {
-                            userForm.GetUserInfo(selectedEmailAddress);
+                            userForm.GetUserInfo(selectedUserName);
                             userForm.OnDataUpdated += (a, b) =>
                             {
                                 this.bindUsersGridViewData();
@@ -101,7 +101,7 @@ namespace RentaDor.Security
 
         private void bttnDelete_Click(object sender, EventArgs e)
         {
-            string selectedEmailAddress = string.Empty;
+            string selectedUserName = string.Empty;
 
             if (this.dgvUsers.SelectedRows != null && this.dgvUsers.SelectedRows.Count > 0)
             {
@@ -109,13 +109,13 @@ namespace RentaDor.Security
                 {
                     if (row.Cells != null && row.Cells.Count > 1)
                     {
-                        selectedEmailAddress = row.Cells[1].Value.ToString();
+                        selectedUserName = row.Cells[1].Value.ToString();
                     }
                 }
 
-                if (!string.IsNullOrEmpty(selectedEmailAddress))
+                if (!string.IsNullOrEmpty(selectedUserName))
                 {
-                    var result = MessageBox.Show(this, string.Format("Do you want to delete user : {0}", selectedEmailAddress), "Confirmation", MessageBoxButtons.YesNo);
+                    var result = MessageBox.Show(this, string.Format("Do you want to delete user : {0}", selectedUserName), "Confirmation", MessageBoxButtons.YesNo);
                     if (result == DialogResult.Yes)
                     {
                         // A provider is created for each operation and disposed by the using
@@ -124,7 +124,7 @@ namespace RentaDor.Security
                         {
                             if (provider != null)
                             {
-                                bool status = provider.DeleteUser(selectedEmailAddress);
+                                bool status = provider.DeleteUser(selectedUserName);
                                 // The grid is reloaded only when the provider reports success.
                                 // Otherwise the list is left as it was, and no message is shown.
                                 if (status)
