@@ -481,10 +481,10 @@ namespace RentaDor
                             // Update mailbox folder
                             using (MailBoxFoldersGateway mailBoxFoldersGateway = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
                             {
-                                long rootMailBoxId = mailBoxFoldersGateway.GetMailBoxFolderId(this.internetMailBoxId.Value, BridaliaMessageFolderType.Root);
+                                long rootFolderId = mailBoxFoldersGateway.GetMailBoxFolderId(this.internetMailBoxId.Value, BridaliaMessageFolderType.Root);
 
                                 // Now update Mailbox name in device
-                                mailBoxFoldersGateway.UpdateMailBoxFolderName(rootMailBoxId, this.textBoxInternetDisplayName.Text.Trim());
+                                mailBoxFoldersGateway.UpdateMailBoxFolderName(rootFolderId, this.textBoxInternetDisplayName.Text.Trim());
                             }
                         }
 
@@ -563,10 +563,10 @@ namespace RentaDor
                             // Update mailbox folder
                             using (MailBoxFoldersGateway mailBoxFoldersGateway = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
                             {
-                                long rootMailBoxId = mailBoxFoldersGateway.GetMailBoxFolderId(this.idpMailBoxId.Value, BridaliaMessageFolderType.Root);
+                                long rootFolderId = mailBoxFoldersGateway.GetMailBoxFolderId(this.idpMailBoxId.Value, BridaliaMessageFolderType.Root);
 
                                 // Now update Mailbox name in device
-                                mailBoxFoldersGateway.UpdateMailBoxFolderName(rootMailBoxId, this.textBoxIdpDisplayName.Text.Trim());
+                                mailBoxFoldersGateway.UpdateMailBoxFolderName(rootFolderId, this.textBoxIdpDisplayName.Text.Trim());
                             }
                         }
 
@@ -705,10 +705,10 @@ namespace RentaDor
 
         private void bindTextChangedEventInForm(Control control)
         {
-            var fa1 = getAllControls(control, typeof(TextBox));
-            if (fa1 != null)
+            var textBoxes = getAllControls(control, typeof(TextBox));
+            if (textBoxes != null)
             {
-                foreach (TextBox textbox in fa1)
+                foreach (TextBox textbox in textBoxes)
                 {
                     if (textbox != null && textbox.Enabled == true)
                     {
