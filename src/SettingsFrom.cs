@@ -223,7 +223,7 @@ namespace RentaDor
                     // Protocol 1 is the satellite terminal mailbox and protocol 2 the internet
                     // one. Only the first of each is shown, so the form manages at most one
                     // mailbox per protocol.
-                    DboMailBox dboMailBox = dboMailBoxList.Where(m => m.Protocol == 1).FirstOrDefault();
+                    DboMailBox dboMailBox = dboMailBoxList.Where(m => m.Protocol == (long)MailProtocol.IDP).FirstOrDefault();
                     if (dboMailBox != null)
                     {
                         this.buttonIdpDelete.Enabled = true;
@@ -265,7 +265,7 @@ namespace RentaDor
                     }
 
                     // For Internet email settings
-                    DboMailBox dboMailBoxInternet = dboMailBoxList.Where(m => m.Protocol == 2).FirstOrDefault();
+                    DboMailBox dboMailBoxInternet = dboMailBoxList.Where(m => m.Protocol == (long)MailProtocol.POP3).FirstOrDefault();
                     if (dboMailBoxInternet != null)
                     {
                         this.buttonInternetDelete.Enabled = true;

@@ -67,7 +67,7 @@ namespace RentaDor.RentaVel
                 {
                     List<Model.DboMailBoxFolder> folders = gateway.GetAllMailBoxesFolders(mailBox.MailBoxId) ?? new List<Model.DboMailBoxFolder>();
                     Model.DboMailBoxFolder root = folders.FirstOrDefault(f => f.FolderType == (long)BridaliaMessageFolderType.Root);
-                    int rootImage = (mailBox.Protocol == 1) ? IDP_MAILBOX_IMAGE_INDEX : 0;
+                    int rootImage = (mailBox.Protocol == (long)MailProtocol.IDP) ? IDP_MAILBOX_IMAGE_INDEX : 0;
                     BridaliaTreeNode rootNode = new BridaliaTreeNode(mailBox.MailBoxId, root != null ? root.MailBoxFolderId : 0, (long)BridaliaMessageFolderType.Root,
                         root != null ? root.DisplayName : mailBox.DisplayName, rootImage, rootImage);
                     if (root != null)
