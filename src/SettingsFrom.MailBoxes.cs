@@ -25,13 +25,13 @@ namespace RentaDor
         {
             if (MessageBox.Show(this, "All emails will be deleted permanently. Do you want to continure ?", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
             {
-                ProgressWinForm progressFrom = new ProgressWinForm();
-                progressFrom.TopMost = true;
-                progressFrom.MaxProgressValue = 50000;
+                ProgressWinForm progressForm = new ProgressWinForm();
+                progressForm.TopMost = true;
+                progressForm.MaxProgressValue = 50000;
                 BackgroundWorker worker = new BackgroundWorker() { WorkerReportsProgress = true };
                 worker.ProgressChanged += (s3, e3) =>
                 {
-                    progressFrom.ProgressValue = e3.ProgressPercentage;
+                    progressForm.ProgressValue = e3.ProgressPercentage;
                 };
 
                 // Runs after DoWork finishes, even when it threw: shows the error, re-enables the
@@ -44,7 +44,7 @@ namespace RentaDor
                     }
 
                     buttonIdpDelete.Enabled = true;
-                    progressFrom.Close();
+                    progressForm.Close();
                     getBothMailBoxes();
                 };
 
@@ -54,11 +54,11 @@ namespace RentaDor
                     {
                         // DoWork runs off the UI thread, so showing the progress form is
                         // marshalled to the form's thread when needed.
-                        Invoke((MethodInvoker)(() => { progressFrom.Show(this); }));
+                        Invoke((MethodInvoker)(() => { progressForm.Show(this); }));
                     }
                     else
                     {
-                        progressFrom.Show(this);
+                        progressForm.Show(this);
                     }
                     // Reports 500 of 50000, an initial 1% before any deletion starts.
                     worker.ReportProgress(500);
@@ -74,7 +74,7 @@ namespace RentaDor
                             // Integer division sets the step so the full run of messages spans
                             // MaxProgressValue. For example, 3 mails give 16666, and more than
                             // 50000 mails give 0.
-                            progressFrom.ProgressStepValue = val;
+                            progressForm.ProgressStepValue = val;
                             int deletedCount = 0;
                             foreach (var item in list_mailId)
                             {
