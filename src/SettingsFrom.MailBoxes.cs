@@ -70,7 +70,7 @@ namespace RentaDor
                         if (list_mailId?.Count > 0)
                         {
                             // 50000 / count
-                            int val = Convert.ToInt32(50000 / list_mailId.Count);
+                            int val = 50000 / list_mailId.Count;
                             // Integer division sets the step so the full run of messages spans
                             // MaxProgressValue. For example, 3 mails give 16666, and more than
                             // 50000 mails give 0.
