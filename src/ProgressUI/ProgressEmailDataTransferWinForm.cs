@@ -112,7 +112,7 @@ namespace RentaDor.ProgressUI
             {
                 e.DrawBackground();
                 //Initialize the brush
-                Brush foreBrush_XXX = Brushes.Black;
+                Brush foreBrush = Brushes.Black;
                 // 定義行的顯示
                 //Set the foreground for each string
                 if (e.Index >= 0)
@@ -127,7 +127,7 @@ namespace RentaDor.ProgressUI
                         // drawn black.
                         if (lBoxItem.ForeColor == Color.Red)
                         {
-                            foreBrush_XXX = Brushes.Red;
+                            foreBrush = Brushes.Red;
                         }
 
                         //判斷字串是否顯示的完全
@@ -140,7 +140,7 @@ namespace RentaDor.ProgressUI
                         }
 
                         //Draw each module
-                        e.Graphics.DrawString(lBoxItem.Text, e.Font, foreBrush_XXX, e.Bounds, StringFormat.GenericDefault);
+                        e.Graphics.DrawString(lBoxItem.Text, e.Font, foreBrush, e.Bounds, StringFormat.GenericDefault);
                     }
                 }
                 e.DrawFocusRectangle();
