@@ -122,10 +122,10 @@ namespace RentaDor.RentaVel.Attachment
                 // This pass also covers non-image parts, matched on the Content-Disposition file
                 // name only. Entities that are not MimePart, such as attached messages, are
                 // skipped by the cast below.
-                var imageParts = message?.BodyParts?.Where(x => x.ContentDisposition != null && x.ContentDisposition.FileName != null && x.ContentDisposition?.FileName == fileName);
-                if (imageParts != null)
+                var namedParts = message?.BodyParts?.Where(x => x.ContentDisposition != null && x.ContentDisposition.FileName != null && x.ContentDisposition?.FileName == fileName);
+                if (namedParts != null)
                 {
-                    foreach (MimeKit.MimeEntity entity in imageParts)
+                    foreach (MimeKit.MimeEntity entity in namedParts)
                     {
                         if (entity != null)
                         {
@@ -169,24 +169,16 @@ namespace RentaDor.RentaVel.Attachment
         {
             try
             {
-                string saveFolder = string.Empty;
+                // When the path is empty nothing is opened and no message is shown.
+                string filePath = this.saveEmlFileAttachmentInTempFolder(linkLabelAttachmentFile.Text);
 
-                // The result is a file path, not a folder. When it is empty nothing is opened and
-                // no message is shown.
-                string folder = this.saveEmlFileAttachmentInTempFolder(linkLabelAttachmentFile.Text);
-
-                if (!string.IsNullOrEmpty(folder))
+                if (!string.IsNullOrEmpty(filePath))
                 {
-                    saveFolder = folder;
-
-                    if (!string.IsNullOrEmpty(saveFolder))
+                    using (Process process = new Process())
                     {
-                        using (Process process = new Process())
-                        {
-                            process.StartInfo.FileName = saveFolder;
-                            process.StartInfo.UseShellExecute = true;
-                            process.Start();
-                        }
+                        process.StartInfo.FileName = filePath;
+                        process.StartInfo.UseShellExecute = true;
+                        process.Start();
                     }
                 }
             }
