@@ -393,7 +393,7 @@ namespace RentaDor
                 throw new InvalidOperationException(string.Format("The account {0} has no {1} folder.", mb.EmailAddress, folderType));
             }
 
-            List<string> files = this.draftAttachmentsCollectionControl.GetAttachmentsPath.Select(a => a.FilePath).ToList();
+            List<string> files = this.draftAttachmentsCollectionControl.Attachments.Select(a => a.FilePath).ToList();
             string subject = this.textBoxSubject.Text;
             List<string> invalid;
             MimeMessage mime = MailMessageHelper.ToMineMessage(mb.EmailAddress, mb.DisplayName, addresses(string.Join(",", to), out invalid), addresses(string.Join(",", cc), out invalid), addresses(string.Join(",", bcc), out invalid), subject, this.emailBodyEditorControl.RalvidorText, files, false);

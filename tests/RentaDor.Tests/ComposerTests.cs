@@ -77,7 +77,7 @@ namespace RentaDor.Tests
 
         private static void hasOneAttachment(EmailComposer composer, string name, string content)
         {
-            var attachment = Assert.Single(composer.draftAttachmentsCollectionControl.GetAttachmentsPath);
+            var attachment = Assert.Single(composer.draftAttachmentsCollectionControl.Attachments);
             Assert.Equal(name, Path.GetFileName(attachment.FilePath));
             Assert.Equal(content, File.ReadAllText(attachment.FilePath));
         }

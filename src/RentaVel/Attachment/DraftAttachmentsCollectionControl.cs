@@ -262,11 +262,11 @@ namespace RentaDor.RentaVel.Attachment
         /// <summary>
         /// Returns the attachment controls themselves, in panel order, not path strings.
         /// </summary>
-        public List<DraftAttachmentControl> GetAttachmentsPath
+        public List<DraftAttachmentControl> Attachments
         {
             get
             {
-                List<DraftAttachmentControl> attachmentsPath = new List<DraftAttachmentControl>();
+                List<DraftAttachmentControl> attachmentControls = new List<DraftAttachmentControl>();
                 foreach (Control control in flowLayoutPanelAttachments.Controls)
                 {
                     try
@@ -274,7 +274,7 @@ namespace RentaDor.RentaVel.Attachment
                         DraftAttachmentControl attachmentControl = (DraftAttachmentControl)control;
                         if (attachmentControl != null)
                         {
-                            attachmentsPath.Add(attachmentControl);
+                            attachmentControls.Add(attachmentControl);
                         }
                     }
                     catch (Exception ex)
@@ -282,7 +282,7 @@ namespace RentaDor.RentaVel.Attachment
                         CommonHelper.GetLoggerInstance.LogError("DraftAttachmentsCollectionControl.GetAttachments", ex);
                     }
                 }
-                return attachmentsPath;
+                return attachmentControls;
             }
         }
 
