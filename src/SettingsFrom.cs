@@ -211,7 +211,7 @@ namespace RentaDor
             // SelectedValue must be a long to match the long values of the dictionary behind the
             // combo box; an int -1 would not select the "Disabled" entry.
             this.comboBoxAutoCheckEmails.SelectedValue = Convert.ToInt64(-1);
-            numericUpDownBatchDownloadLimit.Value = Convert.ToInt64(1024 * 1024);
+            numericUpDownBatchDownloadLimit.Value = 1024 * 1024;
 
             textBoxAttachmentSize.Text = CommonHelper.ConvertToDataSizeString((1024 * 1024));
 
@@ -314,7 +314,7 @@ namespace RentaDor
                         {
                             // Fallback used when the stored batch limit cannot be read or applied:
                             // the 1 MB default.
-                            numericUpDownBatchDownloadLimit.Value = Convert.ToInt64(1024 * 1024);
+                            numericUpDownBatchDownloadLimit.Value = 1024 * 1024;
                         }
                     }
                 }
