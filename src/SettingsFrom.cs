@@ -211,7 +211,7 @@ namespace RentaDor
             // SelectedValue must be a long to match the long values of the dictionary behind the
             // combo box; an int -1 would not select the "Disabled" entry.
             this.comboBoxAutoCheckEmails.SelectedValue = Convert.ToInt64(-1);
-            numericUpDownBatchDownloadLimit.Value = Convert.ToInt64(1024 * 1024);
+            numericUpDownBatchDownloadLimit.Value = 1024 * 1024;
 
             textBoxAttachmentSize.Text = CommonHelper.ConvertToDataSizeString((1024 * 1024));
 
@@ -223,7 +223,7 @@ namespace RentaDor
                     // Protocol 1 is the satellite terminal mailbox and protocol 2 the internet
                     // one. Only the first of each is shown, so the form manages at most one
                     // mailbox per protocol.
-                    DboMailBox dboMailBox = dboMailBoxList.Where(m => m.Protocol == 1).FirstOrDefault();
+                    DboMailBox dboMailBox = dboMailBoxList.Where(m => m.Protocol == (long)MailProtocol.IDP).FirstOrDefault();
                     if (dboMailBox != null)
                     {
                         this.buttonIdpDelete.Enabled = true;
@@ -265,7 +265,7 @@ namespace RentaDor
                     }
 
                     // For Internet email settings
-                    DboMailBox dboMailBoxInternet = dboMailBoxList.Where(m => m.Protocol == 2).FirstOrDefault();
+                    DboMailBox dboMailBoxInternet = dboMailBoxList.Where(m => m.Protocol == (long)MailProtocol.POP3).FirstOrDefault();
                     if (dboMailBoxInternet != null)
                     {
                         this.buttonInternetDelete.Enabled = true;
@@ -314,7 +314,7 @@ namespace RentaDor
                         {
                             // Fallback used when the stored batch limit cannot be read or applied:
                             // the 1 MB default.
-                            numericUpDownBatchDownloadLimit.Value = Convert.ToInt64(1024 * 1024);
+                            numericUpDownBatchDownloadLimit.Value = 1024 * 1024;
                         }
                     }
                 }
@@ -481,10 +481,10 @@ namespace RentaDor
                             // Update mailbox folder
                             using (MailBoxFoldersGateway mailBoxFoldersGateway = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
                             {
-                                long rootMailBoxId = mailBoxFoldersGateway.GetMailBoxFolderId(this.internetMailBoxId.Value, BridaliaMessageFolderType.Root);
+                                long rootFolderId = mailBoxFoldersGateway.GetMailBoxFolderId(this.internetMailBoxId.Value, BridaliaMessageFolderType.Root);
 
                                 // Now update Mailbox name in device
-                                mailBoxFoldersGateway.UpdateMailBoxFolderName(rootMailBoxId, this.textBoxInternetDisplayName.Text.Trim());
+                                mailBoxFoldersGateway.UpdateMailBoxFolderName(rootFolderId, this.textBoxInternetDisplayName.Text.Trim());
                             }
                         }
 
@@ -563,10 +563,10 @@ namespace RentaDor
                             // Update mailbox folder
                             using (MailBoxFoldersGateway mailBoxFoldersGateway = new MailBoxFoldersGateway(CommonHelper.GetLoggerInstance))
                             {
-                                long rootMailBoxId = mailBoxFoldersGateway.GetMailBoxFolderId(this.idpMailBoxId.Value, BridaliaMessageFolderType.Root);
+                                long rootFolderId = mailBoxFoldersGateway.GetMailBoxFolderId(this.idpMailBoxId.Value, BridaliaMessageFolderType.Root);
 
                                 // Now update Mailbox name in device
-                                mailBoxFoldersGateway.UpdateMailBoxFolderName(rootMailBoxId, this.textBoxIdpDisplayName.Text.Trim());
+                                mailBoxFoldersGateway.UpdateMailBoxFolderName(rootFolderId, this.textBoxIdpDisplayName.Text.Trim());
                             }
                         }
 
@@ -705,10 +705,10 @@ namespace RentaDor
 
         private void bindTextChangedEventInForm(Control control)
         {
-            var fa1 = getAllControls(control, typeof(TextBox));
-            if (fa1 != null)
+            var textBoxes = getAllControls(control, typeof(TextBox));
+            if (textBoxes != null)
             {
-                foreach (TextBox textbox in fa1)
+                foreach (TextBox textbox in textBoxes)
                 {
                     if (textbox != null && textbox.Enabled == true)
                     {
