@@ -92,7 +92,7 @@ namespace RentaDor.ProgressUI
             this.tableLayoutPanelMainOuter.RowCount = 3;
             this.tableLayoutPanelMainOuter.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
             this.tableLayoutPanelMainOuter.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this.tableLayoutPanelMainOuter.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
+            this.tableLayoutPanelMainOuter.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanelMainOuter.Size = new System.Drawing.Size(570, 297);
             this.tableLayoutPanelMainOuter.TabIndex = 1;
             // 
